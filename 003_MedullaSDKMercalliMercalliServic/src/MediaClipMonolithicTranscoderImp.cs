@@ -1,0 +1,53 @@
+using System;
+
+namespace Medulla.SDK.Mercalli.MercalliServiceClr
+{
+    using melveLia.MedullaClr;
+    using melveLia.MedullaClr.MediaClr.Service;
+
+    public unsafe partial class MediaClipMonolithicTranscoderImp : MediaClipMonolithicTranscoder, IDisposable
+    {
+        private global::Medulla.Media.IExportMediaShell* mExportMedia;
+
+        private void Release()
+        {
+            ReleaseResources();
+        }
+
+        public global::Medulla.Media.IExportMedia* GetExportMedia()
+        {
+            // Returns the stored shell pointer reinterpreted as IExportMedia*, with no check or
+            // count taken here. It is only as valid as mExportMedia.
+            global::Medulla.Media.IExportMedia* ret = (global::Medulla.Media.IExportMedia*)mExportMedia;
+            return ret;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                try
+                {
+                    Release();
+                }
+                finally
+                {
+                    // This is in finally so that base disposal runs even when ReleaseResources
+                    // throws.
+                    base.Dispose();
+                }
+            }
+            else
+            {
+                ReleaseResources();
+            }
+        }
+
+
+        public sealed override void Dispose()
+        {
+            Dispose(true);
+	        GC.SuppressFinalize(this);
+        }
+    }
+}
