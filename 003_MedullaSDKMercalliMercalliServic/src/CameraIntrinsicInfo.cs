@@ -1,4 +1,4 @@
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
     /// <summary>
     /// Holds camera intrinsic info.

@@ -2,7 +2,7 @@ using System;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
     /// <summary>
     /// Common display attributes

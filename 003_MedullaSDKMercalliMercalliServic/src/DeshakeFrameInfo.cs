@@ -1,6 +1,6 @@
 using melveLia.MedullaClr;
 
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
     /// <summary>
     /// Info for a single frame

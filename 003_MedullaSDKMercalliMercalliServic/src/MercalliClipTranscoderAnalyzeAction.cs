@@ -1,7 +1,7 @@
 using melveLia.MedullaClr.MediaClr;
 using System;
 
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
     using melveLia.MedullaClr;
     using melveLia.MedullaClr.MediaClr.Service;

@@ -13,7 +13,7 @@ using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.pSystemClr.ContainerClr;
 
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
 	public unsafe partial class MercalliMediaServiceComponent : Component, ISupportInitialize
 	{

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices; 
 
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
 
 	/// <summary>

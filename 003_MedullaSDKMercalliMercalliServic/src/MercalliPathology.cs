@@ -1,7 +1,7 @@
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
     /// <summary>
     /// Timecodes and frame infos of a stabilization

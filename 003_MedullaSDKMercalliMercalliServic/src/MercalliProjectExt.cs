@@ -1,5 +1,5 @@
 using System;
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
 
     using melveLia.MedullaClr;

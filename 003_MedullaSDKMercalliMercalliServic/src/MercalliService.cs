@@ -1,6 +1,6 @@
 using System;
 
-namespace Medulla.SDK.Mercalli.MercalliServiceClr
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
     using System.Runtime.InteropServices;
 
