@@ -636,9 +636,9 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			if (mFrame != null)
 			{
-				// Releases the frame's runtime-callable wrapper once, then clears the field. A
+				// Releases the frame (a COM wrapper or the engine's object) once, then clears the field. A
 				// second Close or Dispose call does nothing.
-				Marshal.ReleaseComObject(mFrame);
+				MedullaMedia.ReleaseMediaObject(mFrame);
 				mFrame = null;
 			}
 		}
@@ -750,7 +750,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 			if (mFrame != null)
 			{
-				Marshal.ReleaseComObject(mFrame);
+				MedullaMedia.ReleaseMediaObject(mFrame);
 				mFrame = null;
 			}
 			mAsyncProgress = null;
@@ -1009,7 +1009,7 @@ namespace melveLia.MedullaClr.MediaClr
 			// Only the root media object is released. The streams and decoder are cleared without
 			// a separate release. The cache time region is kept.
 			if (mMediaObject != null) {
-				Marshal.ReleaseComObject(mMediaObject);
+				MedullaMedia.ReleaseMediaObject(mMediaObject);
 				mMediaObject = null;
 			}
 			mMedia = null;

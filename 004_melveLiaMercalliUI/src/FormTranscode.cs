@@ -341,7 +341,7 @@ namespace melveLia.MercalliUI
 
 		private void cancelButton_Click(object sender, EventArgs e)
 		{
-			Medulla.VerboseEvent( "FormTranscode::cancelButton_Click" );
+			MedullaClr.Medulla.VerboseEvent( "FormTranscode::cancelButton_Click" );
 			if ( MediaTranscodeService != null )
 			{
 				// Stop is only requested while Processing, so a late click after the job ends does
@@ -355,7 +355,7 @@ namespace melveLia.MercalliUI
 
 		private void FormAnalyze_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			Medulla.VerboseEvent( "FormTranscode::FormAnalyze_FormClosing" );
+			MedullaClr.Medulla.VerboseEvent( "FormTranscode::FormAnalyze_FormClosing" );
 			if ( MediaTranscodeService != null )
 			{
 				// The Stop request is only sent during Processing, so closing an idle form is

@@ -538,7 +538,7 @@ namespace melveLia.MercalliUI {
             // Only user toggles reach the service: any nonzero count means the change came from
             // UpdateControlStatus or SetValue itself.
             if (DisableNotifyCount == 0) {
-                Medulla.VerboseEvent("OptionCheckboxControl::checkBox_CheckedChanged " + Option + " = " + checkBox.Checked);
+                MedullaClr.Medulla.VerboseEvent("OptionCheckboxControl::checkBox_CheckedChanged " + Option + " = " + checkBox.Checked);
                 SetValue(checkBox.Checked);
             }
         }

@@ -457,7 +457,7 @@ namespace melveLia.MercalliUI
 				// This divides by Maximum to get back to the service scale: a slider position of
 				// 40 sends 0.4, and -30 on the VideoSharp range sends -0.3.
 				float num = (float)(this.valueSliderControl.Value / this.valueSliderControl.Maximum);
-				Medulla.VerboseEvent("OptionSliderControl::ValueChanged " + this.Option + " = " + num);
+				MedullaClr.Medulla.VerboseEvent("OptionSliderControl::ValueChanged " + this.Option + " = " + num);
 				this.DisableNotifyCount++;
 				this.SetValue(num);
 				this.DisableNotifyCount--;

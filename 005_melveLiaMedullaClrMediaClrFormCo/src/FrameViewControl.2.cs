@@ -11,7 +11,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.MedullaClr.SuperVidClr;
 
 namespace melveLia.MedullaClr.MediaClr.FormControls
 {

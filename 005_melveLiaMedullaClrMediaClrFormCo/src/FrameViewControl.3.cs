@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
@@ -11,7 +12,6 @@ using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pSystemClr;
-using melveLia.MedullaClr.Editing;
 
 namespace melveLia.MedullaClr.MediaClr.FormControls
 {
@@ -566,7 +566,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             if (!IsPlayback || !PlayThreadEnabled)
             {
                 // MaxValue never matches a frame time code, so the next paint reloads the frame.
-                if (InvalidateMode == InvalidateModeType.Normal)
+                if (InvalidateMode == InvalidateModeType.NewRenderFrame)
                     DisplayFrameTimeCode = double.MaxValue;
                 base.Invalidate();
             }

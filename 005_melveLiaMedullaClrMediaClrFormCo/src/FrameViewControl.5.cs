@@ -10,10 +10,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 	using melveLia.MedullaClr;
 	using melveLia.MedullaClr.MediaClr;
 	using melveLia.MedullaClr.MediaClr.Service;
-	using melveLia.MedullaClr.MediaClr.Forms;
-	using melveLia.SystemClr;
-	using melveLia.SystemContainer.MediaClr;
-	using melveLia.SystemContainer.MediaClr.TypeEditorForms;
 	using WinForm = System.Windows.Forms;
 	using WinDraw = System.Drawing;
 
@@ -154,7 +150,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 					}
 					else
 					{
-						bool fireEvents = this.u != null && this.FireDisplayFrameEventOnPlayback;
+						bool fireEvents = this.mDisplayFrameChanged != null && this.FireDisplayFrameEventOnPlayback;
 						// Handlers run only when at least 10 ms of wait remain, so they use time
 						// that would otherwise be spent waiting.
 						if (fireEvents

@@ -1,4 +1,3 @@
-using melveLia.MedullaClr.SuperVidClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr;
 using System.Drawing;

@@ -11,7 +11,6 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pSystemClr;
-using melveLia.UI.Compat;
 using melveLia.UI.Controls;
 using ComponentFactory.Krypton.Toolkit;
 namespace melveLia.MedullaClr.MediaClr.KryptonEx

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using melveLia.MedullaClr.MediaClr.Screwdrivers;
 using melveLia.pSystemClr;
 
 namespace melveLia.MedullaClr.MediaClr.KryptonEx {

@@ -230,7 +230,7 @@ private set;
 
 public enum ErrorExtensionType {
 None,
-NoCodec
+InstallCodec
 }
 
 [Browsable(false)]
@@ -410,7 +410,7 @@ if (!ok) {
 // extended error info:
 if (!MedullaMedia.HasInstalledMediaFileImportService()) {
 extxt = Localize.Dialog_CodecsNotInstalled_2556C00438DF448CAB9716ECA5798DBC ;
-ext = ErrorExtensionType.NoCodec;
+ext = ErrorExtensionType.InstallCodec;
 }
 if (extxt == null) {
 // Test2: File exists func ?

@@ -456,12 +456,6 @@ namespace ProdrenalinApplication
 		}
 
 
-		enum AppPropID
-		{
-			None = 0, Workspace, Device
-		}
-
-
 		void PerformAppPropertes(AppPropID id)
 		{
 			// Project properties

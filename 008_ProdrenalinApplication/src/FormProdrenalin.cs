@@ -50,7 +50,6 @@ namespace ProdrenalinApplication
     /// Starts true, so the first pass lays out the overlay at least once.
     /// </summary>
     private bool Need_UpdateFrameViewOverlay = true;
-    private enum OverlayControlType { None, JoystickSpeedGrid, SuperLoupe, VrtShutterSimulator, }
     /// <summary>
     /// Only one overlay type can be active at a time, and None means no overlay.
     /// </summary>
@@ -63,9 +62,6 @@ namespace ProdrenalinApplication
 
     #region Components
 
-    private System.ComponentModel.IContainer components;
-    private ComponentFactory.Krypton.Toolkit.KryptonManager kryptonManager;
-    private System.Windows.Forms.StatusStrip statusStrip;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbon kryptonRibbon;
     private ComponentFactory.Krypton.Toolkit.KryptonPanel kryptonPanel;
     private melveLia.MedullaClr.MediaClr.Service.MediaBinComponent sourceMediaBin;
@@ -111,11 +107,6 @@ namespace ProdrenalinApplication
     private melveLia.pProject.ProjectManagerComponent projectManager;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab startRibbonTab;
     private System.Windows.Forms.Timer updateTimer;
-    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
-    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel2;
-    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel3;
-    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel4;
-    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel5;
     private melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliProjectServiceComponent mercalliProjectService;
     private melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliMediaServiceComponent mercalliMediaService;
     private melveLia.MedullaClr.MediaClr.Krypton.TimeRulerControl timeRuler;
@@ -161,7 +152,6 @@ namespace ProdrenalinApplication
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines kryptonRibbonGroupLines6;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton clearMediaBinRibbonGroupButton;
     private melveLia.MercalliUI.DeshakeViewFrameControl frameView;
-    private ComponentFactory.Krypton.Toolkit.KryptonPalette stylePalette;
     private melveLia.MedullaClr.PAV2ServiceComponentClr paV2Service;
     private melveLia.pApplication.ApplicationServiceComponent applicationService;
     private EffectSettingsControl effectSettings;
@@ -171,20 +161,13 @@ namespace ProdrenalinApplication
     private ComponentFactory.Krypton.Navigator.KryptonPage videoScopePage;
     private ComponentFactory.Krypton.Navigator.KryptonPage kryptonPage9;
     private melveLia.MedullaClr.MediaClr.FormControls.VideoScopeViewControl videoScopeView;
-    private System.Windows.Forms.ToolStripStatusLabel springToolStripStatusLabel;
-    private melveLia.UI.Controls.ZoomSlider.ToolStripZoomSlider toolStripZoomSlider;
     private melveLia.MedullaClr.MedullaValueTreeComponentClr presetValues;
     private melveLia.MedullaClr.MediaClr.Krypton.PresetValueTreeService presetService;
     private ComponentFactory.Krypton.Workspace.KryptonWorkspaceSequence kryptonWorkspaceSequence4;
     private ComponentFactory.Krypton.Workspace.KryptonWorkspaceCell kryptonWorkspaceCell6;
     private ComponentFactory.Krypton.Navigator.KryptonPage kryptonPage8;
     private ComponentFactory.Krypton.Navigator.KryptonPage kryptonPage10;
-    private System.Windows.Forms.ToolStrip presetToolStrip;
     private melveLia.MedullaClr.MediaClr.Krypton.ValueTreeView presetTreeView;
-    private System.Windows.Forms.ToolStripButton newPresetToolStripButton;
-    private System.Windows.Forms.ToolStripButton presetDeleteToolStripButton;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-    private System.Windows.Forms.ToolStripButton newPresetFolderToolStripButton;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem newProjectContextMenuItem;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuSeparator kryptonContextMenuSeparator1;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem openProjectContextMenuItem;
