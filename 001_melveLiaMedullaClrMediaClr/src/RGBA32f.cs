@@ -25,6 +25,25 @@ namespace melveLia.MedullaClr.MediaClr
 		/// <summary>No colour: every channel outside 0..1.</summary>
 		public static readonly RGBA32f Disabled = new RGBA32f(-1, -1, -1, -1);
 
+		/// <summary>True when the service edits a colour; a null service gives false.</summary>
+		public static bool Contains(IValueEditorService s)
+		{
+			return s == null ? false : s.Contains(MediaParam.ValueType_RGBA32f);
+		}
+
+		/// <summary>Takes the edited colour; stays unchanged when the service holds none.</summary>
+		public void ReadFrom(IValueEditorService s)
+		{
+			object v = s.GetValue(MediaParam.ValueType_RGBA32f);
+			if (v is RGBA32f)
+				this = (RGBA32f)v;
+		}
+
+		public void WriteTo(IValueEditorService s)
+		{
+			s.SetValue(MediaParam.ValueType_RGBA32f, this);
+		}
+
 		public static RGBA32f FromColor(Color c)
 		{
 			return new RGBA32f(c.R / 255f, c.G / 255f, c.B / 255f, c.A / 255f);

@@ -20,6 +20,28 @@ namespace melveLia.MedullaClr.MediaClr
 		public static readonly Vector3D32f Null = new Vector3D32f(0, 0, 0);
 		public static readonly Vector3D32f One = new Vector3D32f(1, 1, 1);
 
+		/// <summary>The type id of a vector value in a value editor.</summary>
+		public static readonly Guid ValueType = new Guid("85ABAC1D-A5A1-406A-B804-A9A24926E2D8");
+
+		/// <summary>True when the service edits a vector; a null service gives false.</summary>
+		public static bool Contains(IValueEditorService s)
+		{
+			return s == null ? false : s.Contains(ValueType);
+		}
+
+		/// <summary>Takes the edited vector; stays unchanged when the service holds none.</summary>
+		public void ReadFrom(IValueEditorService s)
+		{
+			object v = s.GetValue(ValueType);
+			if (v is Vector3D32f)
+				this = (Vector3D32f)v;
+		}
+
+		public void WriteTo(IValueEditorService s)
+		{
+			s.SetValue(ValueType, this);
+		}
+
 		/// <summary>The squared euclidean distance of a and b.</summary>
 		public static float SquareDistance(Vector3D32f a, Vector3D32f b)
 		{

@@ -206,7 +206,7 @@ namespace ProdrenalinApplication
             this.cutAndAddClipButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.trimmingCheckButton = new ComponentFactory.Krypton.Toolkit.KryptonCheckButton();
             this.timelineTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.timeRuler = new melveLia.MedullaClr.MediaClr.Krypton.TimeRulerControl();
+            this.timeRuler = new melveLia.MercalliUI.TimeRulerControl();
             this.timeRulerHrzScrollbar = new melveLia.MedullaClr.MediaClr.Krypton.TimeRulerHrzScrollbar();
             this.timelineRulerService = new melveLia.MedullaClr.MediaClr.FormControls.TimelineRulerServiceComponent(this.components);
             this.appKeys = new melveLia.MedullaClr.MediaClr.Service.AppKeysComponent(this.components);

@@ -109,7 +109,7 @@ namespace ProdrenalinApplication
     private System.Windows.Forms.Timer updateTimer;
     private melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliProjectServiceComponent mercalliProjectService;
     private melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliMediaServiceComponent mercalliMediaService;
-    private melveLia.MedullaClr.MediaClr.Krypton.TimeRulerControl timeRuler;
+    private melveLia.MercalliUI.TimeRulerControl timeRuler;
     private melveLia.MedullaClr.MediaClr.Krypton.RangeButtonControl clipRangeButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup kryptonRibbonGroup1;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple kryptonRibbonGroupTriple1;

@@ -265,17 +265,43 @@ namespace ComponentFactory.Krypton.Ribbon
 			mTabStrip.Invalidate();
 		}
 
-		/// <summary>Places the group views side by side at the group area's height.</summary>
+		/// <summary>
+		/// Places the group views side by side at the group area's height. While they do not fit
+		/// the ribbon's width, groups from the right on show their items one size smaller.
+		/// </summary>
 		internal void LayoutGroups()
 		{
-			int x = 2;
 			int height = Math.Max(40, mGroupArea.ClientSize.Height - 4);
-			foreach (RibbonGroupView view in mGroupViews)
+			int available = mGroupArea.ClientSize.Width - 2;
+			int[] reduction = new int[mGroupViews.Count];
+			int[] widths = new int[mGroupViews.Count];
+			for (int i = 0; i < mGroupViews.Count; i++)
+				widths[i] = mGroupViews[i].Arrange(height, 0);
+			int index = mGroupViews.Count - 1;
+			while (Total(widths) > available && index >= 0)
 			{
-				int width = view.Arrange(height);
-				view.Bounds = new Rectangle(x, 2, width, height);
-				x += width + 2;
+				if (reduction[index] < RibbonGroupView.MaxReduction)
+				{
+					reduction[index]++;
+					widths[index] = mGroupViews[index].Arrange(height, reduction[index]);
+				}
+				else
+					index--;
 			}
+			int x = 2;
+			for (int i = 0; i < mGroupViews.Count; i++)
+			{
+				mGroupViews[i].Bounds = new Rectangle(x, 2, widths[i], height);
+				x += widths[i] + 2;
+			}
+		}
+
+		static int Total(int[] widths)
+		{
+			int total = 2;
+			foreach (int width in widths)
+				total += width + 2;
+			return total;
 		}
 
 		protected override void OnLayout(LayoutEventArgs levent)

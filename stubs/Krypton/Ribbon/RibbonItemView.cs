@@ -22,7 +22,7 @@ namespace ComponentFactory.Krypton.Ribbon
 		public enum ViewMode { Large, Medium, Small, Cluster }
 
 		readonly IRibbonClickable mItem;
-		readonly ViewMode mMode;
+		ViewMode mMode;
 		bool mHot;
 		bool mPressed;
 
@@ -43,6 +43,19 @@ namespace ComponentFactory.Krypton.Ribbon
 		internal IRibbonClickable Item
 		{
 			get { return mItem; }
+		}
+
+		/// <summary>How large the view shows its item.</summary>
+		internal ViewMode Mode
+		{
+			get { return mMode; }
+			set
+			{
+				if (mMode == value)
+					return;
+				mMode = value;
+				Invalidate();
+			}
 		}
 
 		bool HasArrow

@@ -12,8 +12,6 @@ namespace ComponentFactory.Krypton.Toolkit
 	public abstract class ButtonSpec : Component
 	{
 		private string text = string.Empty;
-		private string extraText = string.Empty;
-		private string toolTipTitle = string.Empty;
 		private Image image;
 		private PaletteButtonSpecStyle type = PaletteButtonSpecStyle.Generic;
 		private PaletteButtonStyle style = PaletteButtonStyle.Inherit;
@@ -29,8 +27,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		public event EventHandler SpecChanged;
 
 		public string Text { get { return text; } set { text = value ?? string.Empty; OnSpecChanged(); } }
-		public string ExtraText { get { return extraText; } set { extraText = value ?? string.Empty; OnSpecChanged(); } }
-		public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value ?? string.Empty; OnSpecChanged(); } }
 		public Image Image { get { return image; } set { image = value; OnSpecChanged(); } }
 		public PaletteButtonSpecStyle Type { get { return type; } set { type = value; OnSpecChanged(); } }
 		public PaletteButtonStyle Style { get { return style; } set { style = value; OnSpecChanged(); } }
@@ -38,7 +34,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		public bool Visible { get { return visible; } set { visible = value; OnSpecChanged(); } }
 		public bool Enabled { get { return enabled; } set { enabled = value; OnSpecChanged(); } }
 		public string UniqueName { get; set; }
-		public object Tag { get; set; }
 
 		/// <summary>The text the owner shows: the Text, else a glyph for the Type.</summary>
 		public string DisplayText
@@ -137,7 +132,6 @@ namespace ComponentFactory.Krypton.Toolkit
 	public class ButtonSpecButton : Button
 	{
 		private readonly ButtonSpec spec;
-		private readonly ToolTip toolTip = new ToolTip();
 
 		public ButtonSpecButton(ButtonSpec spec)
 		{
@@ -174,7 +168,6 @@ namespace ComponentFactory.Krypton.Toolkit
 			{
 				spec.SpecChanged -= Spec_SpecChanged;
 				if (spec.View == this) spec.View = null;
-				toolTip.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -191,7 +184,6 @@ namespace ComponentFactory.Krypton.Toolkit
 			TextImageRelation = TextImageRelation.ImageBeforeText;
 			Visible = spec.Visible;
 			Enabled = spec.Enabled;
-			toolTip.SetToolTip(this, spec.ToolTipTitle);
 		}
 	}
 }

@@ -13,7 +13,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		private string text = string.Empty;
 		private string extraText = string.Empty;
 		private Image image;
-		private Color imageTransparentColor = Color.Empty;
 
 		public ContentValues(Action changed)
 		{
@@ -23,7 +22,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		public string Text { get { return text; } set { text = value ?? string.Empty; OnChanged(); } }
 		public string ExtraText { get { return extraText; } set { extraText = value ?? string.Empty; OnChanged(); } }
 		public Image Image { get { return image; } set { image = value; OnChanged(); } }
-		public Color ImageTransparentColor { get { return imageTransparentColor; } set { imageTransparentColor = value; OnChanged(); } }
 
 		private void OnChanged()
 		{

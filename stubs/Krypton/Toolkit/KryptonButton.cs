@@ -1,6 +1,6 @@
 // Stand-in for the ComponentFactory.Krypton.Toolkit UI toolkit, written from its callers in this program.
 // A Button drawn flat: back colour, border and content (Values.Image, Values.Text, Values.ExtraText)
-// come from its states (StateNormal, StateTracking, StatePressed, StateDisabled, StateChecked*,
+// come from its states (StateNormal, StateTracking, StatePressed, StateDisabled, StateCheckedNormal,
 // falling back to StateCommon), else from its ButtonStyle. Clicks are the Button's own.
 
 using System;
@@ -27,9 +27,6 @@ namespace ComponentFactory.Krypton.Toolkit
 			StateTracking = new PaletteTriple(StyleChanged);
 			StatePressed = new PaletteTriple(StyleChanged);
 			StateCheckedNormal = new PaletteTriple(StyleChanged);
-			StateCheckedTracking = new PaletteTriple(StyleChanged);
-			StateCheckedPressed = new PaletteTriple(StyleChanged);
-			OverrideFocus = new PaletteTriple(StyleChanged);
 			UseVisualStyleBackColor = false;
 		}
 
@@ -40,17 +37,12 @@ namespace ComponentFactory.Krypton.Toolkit
 		public PaletteTriple StateTracking { get; private set; }
 		public PaletteTriple StatePressed { get; private set; }
 		public PaletteTriple StateCheckedNormal { get; private set; }
-		public PaletteTriple StateCheckedTracking { get; private set; }
-		public PaletteTriple StateCheckedPressed { get; private set; }
-		public PaletteTriple OverrideFocus { get; private set; }
 
 		public ButtonStyle ButtonStyle
 		{
 			get { return buttonStyle; }
 			set { buttonStyle = value; StyleChanged(); }
 		}
-
-		public VisualOrientation Orientation { get; set; }
 
 		/// <summary>When false the button never takes the keyboard focus (a click still works).</summary>
 		public new bool CanFocus
@@ -171,7 +163,7 @@ namespace ComponentFactory.Krypton.Toolkit
 			{
 				if (!Enabled) return StateDisabled;
 				if (IsCheckedLook)
-					return pressed ? StateCheckedPressed : tracking ? StateCheckedTracking : StateCheckedNormal;
+					return StateCheckedNormal;
 				return pressed ? StatePressed : tracking ? StateTracking : StateNormal;
 			}
 		}

@@ -40,12 +40,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
 		public object Tag { get; set; }
 
-		/// <summary>True while the menu is shown.</summary>
-		public bool IsOpen
-		{
-			get { return strip != null && strip.Visible; }
-		}
-
 		/// <summary>The strip of the open menu (null when closed).</summary>
 		public ContextMenuStrip ToolStrip
 		{
@@ -92,12 +86,6 @@ namespace ComponentFactory.Krypton.Toolkit
 			};
 			shown.Show(screenPt);
 			return true;
-		}
-
-		/// <summary>Shows the menu at a screen position.</summary>
-		public bool Show(object caller, Point screenPt)
-		{
-			return Show(caller as Control, screenPt);
 		}
 
 		/// <summary>Closes the menu if it is shown.</summary>

@@ -31,7 +31,6 @@ namespace ComponentFactory.Krypton.Toolkit
 			this.text = text ?? string.Empty;
 			StateNormal = new PaletteContextMenuState(Refresh);
 			StateDisabled = new PaletteContextMenuState(Refresh);
-			AutoClose = true;
 		}
 
 		public KryptonContextMenuItem(string text, EventHandler clickHandler) : this(text)
@@ -45,16 +44,11 @@ namespace ComponentFactory.Krypton.Toolkit
 		/// <summary>Raised when the pointer enters (Tracked) or leaves the entry.</summary>
 		public event EventHandler<TrackingEventArgs> Tracking;
 
-		/// <summary>Raised when Checked changes.</summary>
-		public event EventHandler CheckedChanged;
-
 		public string Text { get { return text; } set { text = value ?? string.Empty; Refresh(); } }
 		public string ExtraText { get { return extraText; } set { extraText = value ?? string.Empty; Refresh(); } }
 		public Image Image { get { return image; } set { image = value; Refresh(); } }
 		public Keys ShortcutKeys { get { return shortcutKeys; } set { shortcutKeys = value; Refresh(); } }
 		public bool Enabled { get { return enabled; } set { enabled = value; Refresh(); } }
-		public bool CheckOnClick { get; set; }
-		public bool AutoClose { get; set; }
 
 		public bool Checked
 		{
@@ -64,7 +58,6 @@ namespace ComponentFactory.Krypton.Toolkit
 				if (isChecked == value) return;
 				isChecked = value;
 				Refresh();
-				if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
 			}
 		}
 
@@ -80,9 +73,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		/// <summary>Raises Click, as a user's click does.</summary>
 		public void PerformClick()
 		{
-			if (!enabled) return;
-			if (CheckOnClick) Checked = !Checked;
-			OnClick(EventArgs.Empty);
+			if (enabled) OnClick(EventArgs.Empty);
 		}
 
 		protected virtual void OnClick(EventArgs e)

@@ -20,18 +20,14 @@ namespace ComponentFactory.Krypton.Toolkit
 			SetStyle(ControlStyles.ResizeRedraw, true);
 			StateCommon = new PaletteForm(UpdateBorder);
 			StateNormal = new PaletteForm(UpdateBorder);
-			StateInactive = new PaletteForm(UpdateBorder);
 			AllowFormChrome = true;
 		}
 
 		public PaletteForm StateCommon { get; private set; }
 		public PaletteForm StateNormal { get; private set; }
-		public PaletteForm StateInactive { get; private set; }
 
 		/// <summary>Kept; the system draws the window chrome.</summary>
 		public bool AllowFormChrome { get; set; }
-
-		public string TextExtra { get; set; }
 
 		public PaletteBackStyle GroupBackStyle
 		{

@@ -13,7 +13,6 @@ namespace ComponentFactory.Krypton.Toolkit
 	public class KryptonHeader : Control
 	{
 		private HeaderStyle headerStyle = HeaderStyle.Primary;
-		private VisualOrientation orientation = VisualOrientation.Top;
 		private readonly ButtonSpecCollection<ButtonSpecAny> buttonSpecs = new ButtonSpecCollection<ButtonSpecAny>();
 		private readonly KryptonButtonSpecHost specHost;
 		private bool updating;
@@ -51,12 +50,6 @@ namespace ComponentFactory.Krypton.Toolkit
 			set { headerStyle = value; StyleChanged(); }
 		}
 
-		public VisualOrientation Orientation
-		{
-			get { return orientation; }
-			set { orientation = value; Invalidate(); }
-		}
-
 		public override string Text
 		{
 			get { return Values != null ? Values.Heading : base.Text; }
@@ -87,9 +80,15 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			base.OnLayout(levent);
 			specHost.Layout(ClientRectangle, ButtonPadding);
-			Color fore = KryptonButton.ContrastText(CurrentBack);
+			Color back = CurrentBack;
+			bool dark = KryptonButton.ContrastText(back) != Color.Black;
 			foreach (ButtonSpecButton b in specHost.Buttons)
-				b.ForeColor = fore;
+			{
+				b.ForeColor = KryptonButton.ContrastText(back);
+				b.BackColor = back;
+				b.FlatAppearance.MouseOverBackColor = dark ? ControlPaint.Light(back, 0.3f) : ControlPaint.Dark(back, 0.05f);
+				b.FlatAppearance.MouseDownBackColor = dark ? ControlPaint.Light(back, 0.7f) : ControlPaint.Dark(back, 0.15f);
+			}
 		}
 
 		/// <summary>The back colour the bar shows now.</summary>

@@ -61,11 +61,6 @@ namespace ComponentFactory.Krypton.Toolkit
 			get { return primary.Values; }
 		}
 
-		public HeaderValues ValuesSecondary
-		{
-			get { return secondary.Values; }
-		}
-
 		public ButtonSpecCollection<ButtonSpecHeaderGroup> ButtonSpecs
 		{
 			get { return buttonSpecs; }
@@ -98,16 +93,7 @@ namespace ComponentFactory.Krypton.Toolkit
 						Height = expandedHeight;
 					}
 				}
-				OnCollapsedChanged(EventArgs.Empty);
 			}
-		}
-
-		public event EventHandler CollapsedChanged;
-
-		public bool HeaderVisiblePrimary
-		{
-			get { return primary.Visible; }
-			set { primary.Visible = value; }
 		}
 
 		public bool HeaderVisibleSecondary
@@ -120,12 +106,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			get { return primary.HeaderStyle; }
 			set { primary.HeaderStyle = value; }
-		}
-
-		public HeaderStyle HeaderStyleSecondary
-		{
-			get { return secondary.HeaderStyle; }
-			set { secondary.HeaderStyle = value; }
 		}
 
 		public PaletteBackStyle GroupBackStyle
@@ -153,11 +133,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		public void EndInit()
 		{
 			ApplyStyle();
-		}
-
-		protected virtual void OnCollapsedChanged(EventArgs e)
-		{
-			if (CollapsedChanged != null) CollapsedChanged(this, e);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)

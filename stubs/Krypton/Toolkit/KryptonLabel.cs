@@ -12,7 +12,6 @@ namespace ComponentFactory.Krypton.Toolkit
 	public class KryptonLabel : Label
 	{
 		private LabelStyle labelStyle = LabelStyle.NormalControl;
-		private VisualOrientation orientation = VisualOrientation.Top;
 		private bool updating;
 
 		public KryptonLabel()
@@ -35,12 +34,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			get { return labelStyle; }
 			set { labelStyle = value; StyleChanged(); }
-		}
-
-		public VisualOrientation Orientation
-		{
-			get { return orientation; }
-			set { orientation = value; Invalidate(); }
 		}
 
 		public override string Text

@@ -1,6 +1,5 @@
 // Stand-in for the ComponentFactory.Krypton.Toolkit UI toolkit, written from its callers in this program.
-// A label drawn as a link (underlined, hand cursor); LinkVisited changes its colour, and a click
-// raises Click and LinkClicked.
+// A label drawn as a link (underlined, hand cursor); LinkVisited changes its colour.
 
 using System;
 using System.Drawing;
@@ -18,18 +17,10 @@ namespace ComponentFactory.Krypton.Toolkit
 			ApplyLinkStyle();
 		}
 
-		public event EventHandler LinkClicked;
-
 		public bool LinkVisited
 		{
 			get { return linkVisited; }
 			set { linkVisited = value; ApplyLinkStyle(); }
-		}
-
-		protected override void OnClick(EventArgs e)
-		{
-			base.OnClick(e);
-			if (LinkClicked != null) LinkClicked(this, EventArgs.Empty);
 		}
 
 		protected override void OnFontChanged(EventArgs e)

@@ -15,9 +15,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
 	public enum PaletteMode
 	{
-		Global,
-		Office2010Black,
-		Custom
+		Office2010Black
 	}
 
 	public enum PaletteModeManager
@@ -108,10 +106,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
 	public enum PaletteState
 	{
-		Normal,
-		Disabled,
-		Tracking,
-		Pressed,
-		CheckedNormal
+		Normal
 	}
 }

@@ -1,4 +1,4 @@
-namespace melveLia.MercalliUI
+namespace melveLia.Math3D
 {
     /// <summary>A perspective view through a window of the near plane, the eye looking down -Z.</summary>
     public static class Frustum

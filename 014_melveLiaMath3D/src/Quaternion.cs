@@ -1,6 +1,6 @@
 using System;
 
-namespace melveLia.MercalliUI
+namespace melveLia.Math3D
 {
     /// <summary>A rotation as a unit quaternion w + xi + yj + zk.</summary>
     public struct Quaternion

@@ -1,4 +1,4 @@
-namespace melveLia.MercalliUI
+namespace melveLia.Math3D
 {
     /// <summary>
     /// A 4x4 matrix acting on column vectors (x, y, z, 1): M[row, col], the last column holds the

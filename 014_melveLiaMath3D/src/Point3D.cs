@@ -1,4 +1,4 @@
-namespace melveLia.MercalliUI
+namespace melveLia.Math3D
 {
     /// <summary>A point in 3D space, in single floats.</summary>
     public struct Point3D
