@@ -30,6 +30,11 @@ namespace melveLia.MedullaClr.MediaClr {
 			get { return Den == 0 ? 0.0 : (double)Num / (double)Den; }
 		}
 
+		/// <summary>The value as a real number, like Rate (e.g. an audio sample rate).</summary>
+		public double ToDouble() {
+			return Rate;
+		}
+
 		/// <summary>The reciprocal as a real number (for a frame rate: the frame duration in seconds).</summary>
 		public double IRate {
 			get { return Num == 0 ? 0.0 : (double)Den / (double)Num; }

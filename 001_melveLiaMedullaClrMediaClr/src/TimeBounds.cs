@@ -28,6 +28,11 @@ namespace melveLia.MedullaClr.MediaClr {
 			return new TimeBounds(start, end);
 		}
 
+		/// <summary>The length of the range, End - Start.</summary>
+		public TimeCode Duration {
+			get { return End - Start; }
+		}
+
 		public static bool operator ==(TimeBounds a, TimeBounds b) {
 			return a.Start == b.Start && a.End == b.End;
 		}

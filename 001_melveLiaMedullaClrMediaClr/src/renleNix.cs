@@ -782,7 +782,7 @@ namespace melveLia.MedullaClr.MediaClr
 		}
 	}
 
-	public class SuperMedia : ISuperMedia, IDisposable
+	public partial class SuperMedia : ISuperMedia, IDisposable
 	{
 		private object mMediaObject = null;
 		private IMedia mMedia = null;

@@ -7,18 +7,18 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
     public unsafe partial class MediaClipMonolithicTranscoderImp : MediaClipMonolithicTranscoder, IDisposable
     {
-        private global::Medulla.Media.IExportMediaShell* mExportMedia;
+        private melveLia.Medulla.Media.IExportMediaShell* mExportMedia;
 
         private void Release()
         {
             ReleaseResources();
         }
 
-        public global::Medulla.Media.IExportMedia* GetExportMedia()
+        public melveLia.Medulla.Media.IExportMedia* GetExportMedia()
         {
             // Returns the stored shell pointer reinterpreted as IExportMedia*, with no check or
             // count taken here. It is only as valid as mExportMedia.
-            global::Medulla.Media.IExportMedia* ret = (global::Medulla.Media.IExportMedia*)mExportMedia;
+            melveLia.Medulla.Media.IExportMedia* ret = (melveLia.Medulla.Media.IExportMedia*)mExportMedia;
             return ret;
         }
 

@@ -17,8 +17,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
         private bool Tryout;
 
-        private global::Medulla.Media.IExportMedia* mExportMedia;
-        private global::Medulla.Media.IMediaTranscoderProcess* mTranscoderProcess;
+        private melveLia.Medulla.Media.IExportMedia* mExportMedia;
+        private melveLia.Medulla.Media.IMediaTranscoderProcess* mTranscoderProcess;
 
         private Image SourceDecoImage;
         private Image TargetDecoImage;

@@ -40,6 +40,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                     throw new NullReferenceException("mercalliUnit");
                 }
 
+                Deshaker = Module1.DeshakerOf(MercalliUnit);
+                if (Deshaker != null)
+                    Analyzer = Deshaker->CreateAnalysisIterator(SourceClip.GetFullFileName(), AnalyzeRange == MercalliAnalyzeRangeMode.ClipRange ? SourceClip.CutInTimeCode.Time : 0, AnalyzeRange == MercalliAnalyzeRangeMode.ClipRange ? SourceClip.CutOutTimeCode.Time : 0);
+
                 ok = true;
             }
             finally

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.Medulla.SDK.Mercalli;
+using MercalliServiceClr = melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 
 namespace melveLia.MercalliUI
 {

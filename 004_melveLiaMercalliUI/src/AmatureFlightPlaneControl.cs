@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLia.Geometry3D;
 
 namespace melveLia.MercalliUI {
 

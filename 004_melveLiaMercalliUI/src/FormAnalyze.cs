@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using melveLia.MedullaUI;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLia.Medulla.SDK.Media.MedullaMediaServiceKryptonClr;
 using melveLia.MedullaClr.MediaClr;
 
 namespace melveLia.MercalliUI

@@ -30,11 +30,11 @@ namespace melveLia.MercalliUI
 			// value. With a start at 100 s, this holds 105 and the label can first appear at 115.
 			LastRemainingTime = melveLia.pSystemClr.Performence.PerformanceTime() + 5d;
 
-			fileNameLabel.Values.Text = Localize.Status_Name + ":";
-			pathLabel.Values.Text = Localize.Status_Folder + ":";
-			this.sourceLabel.Text = Localize.Standard_SourcePath + ":";
-			this.rangeLabel.Text = Localize.Standard_Range + ":";
-			this.cancelButton.Values.Text = Localize.Button_Cancel;
+			fileNameLabel.Values.Text = Localize.Status_Name_74E685E5FD30470B8B4C37CFDF601CBD + ":";
+			pathLabel.Values.Text = Localize.Status_Folder_F10E4751974C49B2A8B89C7C1120799A + ":";
+			this.sourceLabel.Text = Localize.Standard_SourcePath_864554D982ED43E29C9E59A50A1622C5 + ":";
+			this.rangeLabel.Text = Localize.Standard_Range_F2815D6D5BC14CF6A42808DADEDFBBEB + ":";
+			this.cancelButton.Values.Text = Localize.Button_Cancel_689B830B3168400789A26FCD30F786E5;
 		}
 
 		/// <summary>
@@ -158,10 +158,10 @@ namespace melveLia.MercalliUI
 							switch ( type )
 							{
 								case MediaTranscodeServiceComponent.ProcessingType.ExportConvert:
-									processingTypeLabel.Text = Localize.Status_ExportMedia;
+									processingTypeLabel.Text = Localize.Status_ExportMedia_3B622E3FB8734652BFFB2BAFD69EACDA;
 									break;
 								case MediaTranscodeServiceComponent.ProcessingType.VideoAnalyzing:
-									processingTypeLabel.Text = Localize.Status_VideoAnalyzing;
+									processingTypeLabel.Text = Localize.Status_VideoAnalyzing_BDEC8EF99B7C4C53A760944491AE002B;
 									break;
 								default:
 									processingTypeLabel.Text = "";
@@ -214,7 +214,7 @@ namespace melveLia.MercalliUI
 							// local progress of 0.25 gives 250 on either bar.
 							localProgressBar.Value = (int)(MediaTranscodeService.ProgressLocal * totalProgressBar.Maximum);
 
-							string modeText = MediaTranscodeService.WriteOutputFile ? Localize.Title_ExportMedia : Localize.Title_VideoAnalyzing;
+							string modeText = MediaTranscodeService.WriteOutputFile ? Localize.Title_ExportMedia_727B66BDE3A840EDBB4D7055384B8828 : Localize.Title_VideoAnalyzing_E5224847DA5A48ECA30B1EC4632B065B;
 							this.Text = String.Format( "{0:0.00}% ({1}/{2}) - {3}", progressTotal * 100f, progressCurrent, progressClipCount, modeText );
 
 							EstimateProgress.Update( progressTotal, time );
@@ -245,8 +245,8 @@ namespace melveLia.MercalliUI
 								}
 								else
 								{
-									string remainingTimeText = MedullaMedia.HumanDurationTimeText( remainingTime, null, Localize.Standard_Seconds, null, Localize.Standard_Minutes, null, Localize.Standard_Hours );
-									bottomLabel.Text = Localize.Status_RemainingTime + ": " +  remainingTimeText;
+									string remainingTimeText = MedullaMedia.HumanDurationTimeText( remainingTime, null, Localize.Standard_Seconds_C718CD2A854F43A689D0C847F44950FF, null, Localize.Standard_Minutes_C09C9A72463E4725A42FA55CE5E27C67, null, Localize.Standard_Hours_721F3497ADE44A7AB3523B88CE4054CD );
+									bottomLabel.Text = Localize.Status_RemainingTime_26BE07F9EC80487997C2DFC962FCA645 + ": " +  remainingTimeText;
 									bottomLabel.Visible = true;
 								}
 							}
@@ -256,7 +256,7 @@ namespace melveLia.MercalliUI
 						{
 							totalProgressBar.Style = ProgressBarStyle.Marquee;
 
-							this.Text = Localize.Title_ExportMedia;
+							this.Text = Localize.Title_ExportMedia_727B66BDE3A840EDBB4D7055384B8828;
 							bottomLabel.Visible = false;
 						}
 						break;
@@ -332,9 +332,9 @@ namespace melveLia.MercalliUI
 					profileText.Visible = filenameText.Visible;
 
 					if ( MediaTranscodeService.WriteOutputFile )
-						this.Text = Localize.Title_ExportMedia;
+						this.Text = Localize.Title_ExportMedia_727B66BDE3A840EDBB4D7055384B8828;
 					else
-						this.Text = Localize.Title_VideoAnalyzing;
+						this.Text = Localize.Title_VideoAnalyzing_E5224847DA5A48ECA30B1EC4632B065B;
 				}
 			}
 		}

@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
 using melveLia;
-using melveLia.General;
-using melveLia.Weasel;
 using melveLia.Medulla;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLia.Clr.Media;
 namespace melveLia.MercalliUI {
 	public partial class GroupOptionStabilizeCompactControl : UserControl, ISupportInitialize {
 

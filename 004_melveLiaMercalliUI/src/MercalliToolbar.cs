@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLiaMedullaMediaClrFormControls;
 
 namespace melveLia.MercalliUI
 {

@@ -3,20 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLia.Medulla.SDK.Mercalli.ModelNames;
-using melveLia.Medulla.SDK.Mercalli.BaseTypes;
-using melveLia.Medulla.SDK.Mercalli.ModelTypes;
-using melveLia.Medulla.SDK.Mercalli.Controls.BaseTypes;
-using melveLia.Medulla.SDK.Mercalli.Controls.ModelTypes;
-using melveLia.Medulla.SDK.Mercalli.ClrHelper.BaseTypes;
-using melveLia.Medulla.SDK.Mercalli.ClrHelper.ModelTypes;
-using melveLia.Medulla.SDK.Mercalli.ClrHelper.Converters;
-using melveLia.Medulla.SDK.ClrHelper.BaseTypes;
-using melveLia.Medulla.SDK.Media.ClrHelper.BaseTypes;
-using melveLia.Medulla.SDK.Media.ClrHelper.ModelTypes;
-using melveLia.Medulla.SDK.Media.ClrHelper.Converters;
-using melveLia.Medulla.SDK.Media.ClrHelper.Controls.BaseTypes;
-using melveLia.Medulla.SDK.Media.ClrHelper.Controls.ModelTypes;
 using ComponentFactory.Krypton.Toolkit;
 
 

@@ -5,10 +5,10 @@ using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 using System.Drawing;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLiaMedullaMediaClrFormControls;
 using System.Windows.Forms;
 
 using ComponentFactory.Krypton.Toolkit;
+using InheritBool = ComponentFactory.Krypton.Toolkit.InheritBool;
 
 namespace melveLia.MercalliUI
 {

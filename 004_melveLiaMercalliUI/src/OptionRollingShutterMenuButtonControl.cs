@@ -6,9 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ComponentFactory.Krypton.Toolkit;
+using InheritBool = ComponentFactory.Krypton.Toolkit.InheritBool;
 
 using melveLia.MedullaClr;
-using melveLia.MedullaUI;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.UI.Controls;
 

@@ -71,7 +71,8 @@ namespace melveLia.MercalliUI {
   public enum FlighAmatureStatus {
     Normal,
     Active,
-    Warn
+    Warn,
+    Ok = Active
   }
 
   public enum FlighAmatureType {

@@ -4,12 +4,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Drawing;
 using melveLia;
-using melveLia.Medulla.SDK.ClrHelper.BaseTypes;
-using melveLia.Medulla.SDK.Media.ClrHelper.BaseTypes;
-using melveLia.Medulla.SDK.Media.ClrHelper.ModelTypes;
-using melveLia.Medulla.SDK.Media.ClrHelper.Converters;
-using melveLia.Medulla.SDK.Media.ClrHelper.Controls.BaseTypes;
-using melveLia.Medulla.SDK.Media.ClrHelper.Controls.ModelTypes;
 
 namespace melveLia.MercalliUI
 {

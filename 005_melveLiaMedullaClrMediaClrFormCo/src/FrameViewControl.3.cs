@@ -658,7 +658,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                         DrawStyleTextFrame(e.Graphics, CurrentOverlayStyle, CurrentOverlayText); //extentext or Undefined
                     }
                     else if (null == Media)
-                        DrawStyleTextFrame(e.Graphics, StyleType.Normal, ShowDefaultNoMediaText ? (string.IsNullOrEmpty(NoMediaText) ? melveLia.MedullaClr.Localize.Txt_Standard_Video_E9C76B6CD0434423ACA2B80B98C529CC + "?" : NoMediaText) : "");
+                        DrawStyleTextFrame(e.Graphics, StyleType.Normal, ShowDefaultNoMediaText ? (string.IsNullOrEmpty(NoMediaText) ? Localize.Txt_Standard_Video_E9C76B6CD0434423ACA2B80B98C529CC + "?" : NoMediaText) : "");
                     else if (PlaybackThread == null)
                     {
                         OnPreFrameDisplayFrame(EventArgs.Empty);

@@ -1603,16 +1603,16 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
             switch (vt)
 			{
                 case ElementType.Unknown: break;
-                case ElementType.Hue: return MediaClr.Localize.Title_Hue_B5BA65874D404266A8E97B628C560D6C;
-                case ElementType.Saturation: return MediaClr.Localize.Title_Saturation_43BA3BB12E8B4E33A75C9533DB2863FC;
-                case ElementType.Brightness: return MediaClr.Localize.Title_Brightness_05591A2A3DF84654980CA58A7394CA18;
-                case ElementType.Luminance: return MediaClr.Localize.Title_Luminance_93D46BEC2BFC4A9BA89C64FD70515422;
-                case ElementType.Red: return MediaClr.Localize.Title_Red_CC5B179FCDC84E60A01ABFE578094C24;
-                case ElementType.Green: return MediaClr.Localize.Title_Green_352463C211684F2F8AE11AEACF7702AA;
-                case ElementType.Blue: return MediaClr.Localize.Title_Blue_24F0C9F082B34BB78D9737448D0982E0;
-                case ElementType.Yellow: return MediaClr.Localize.Title_Yellow_9230BE0B85B145B4891B9D470E6A3BD5;
-                case ElementType.Cyan: return MediaClr.Localize.Title_Cyan_40B0D0F9DFE74500B386EAA5D8915358;
-                case ElementType.Magenta: return MediaClr.Localize.Title_Magenta_B334F5698CA34D839B5EDEBD71947926;
+                case ElementType.Hue: return Localize.Title_Hue_B5BA65874D404266A8E97B628C560D6C;
+                case ElementType.Saturation: return Localize.Title_Saturation_43BA3BB12E8B4E33A75C9533DB2863FC;
+                case ElementType.Brightness: return Localize.Title_Brightness_05591A2A3DF84654980CA58A7394CA18;
+                case ElementType.Luminance: return Localize.Title_Luminance_93D46BEC2BFC4A9BA89C64FD70515422;
+                case ElementType.Red: return Localize.Title_Red_CC5B179FCDC84E60A01ABFE578094C24;
+                case ElementType.Green: return Localize.Title_Green_352463C211684F2F8AE11AEACF7702AA;
+                case ElementType.Blue: return Localize.Title_Blue_24F0C9F082B34BB78D9737448D0982E0;
+                case ElementType.Yellow: return Localize.Title_Yellow_9230BE0B85B145B4891B9D470E6A3BD5;
+                case ElementType.Cyan: return Localize.Title_Cyan_40B0D0F9DFE74500B386EAA5D8915358;
+                case ElementType.Magenta: return Localize.Title_Magenta_B334F5698CA34D839B5EDEBD71947926;
                 default:
                     break;
 			}

@@ -2,7 +2,6 @@ namespace ProdrenalinApplication {
     using System.Drawing;
     using System.Windows.Forms;
     using melveLia;
-    using melveLia.Internet;
     using melveLia.Medulla;
     using melveLia.MedullaClr;
     using melveLia.MedullaClr.MediaClr.Service;

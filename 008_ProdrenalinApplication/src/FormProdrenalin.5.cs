@@ -11,13 +11,10 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Krypton;
-using melveLia.MediaClr.FormControls.CanvasControls;
 
 using melveLia.pProject;
 
-using melveLia.pExport;
 
-using melveLia.pInternet;
 
 using melveLia.UI.Controls;
 using melveLia.UI.Controls.ZoomSlider;

@@ -5,16 +5,9 @@ using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Workspace;
-using MercalliInterface;
 using melveLia;
-using melveLia.MedullaClr.Media;
-using melveLia.MedullaClr.MediaKrypton;
-using melveLia.MedullaClr.MediaFormControls;
-using melveLia.MedullaClr.Service;
-using melveLia.InternetClr;
 using melveLia.MedullaClr;
 using melveLia.UI.Controls;
-using melveLia.WorldEye;
 
 namespace ProdrenalinApplication
 {

@@ -11,12 +11,10 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.FormControls;
-using melveLia.MedullaClr.MediaClr.Localization;
 
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MercalliUI;
 
-using melveLia.DADInternetClr;
 
 namespace ProdrenalinApplication
 {

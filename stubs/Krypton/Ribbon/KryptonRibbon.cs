@@ -3,8 +3,8 @@
 // The ribbon: a row with the application button and the tabs (contextual tabs only while their
 // context is selected), and below it the selected tab's groups with their buttons, check boxes,
 // combo boxes and custom controls. The application button opens a menu with the menu entries,
-// the recent documents and the application menu buttons. Buttons with ShortcutKeys are clicked by
-// those keys while the ribbon's form is active. Docks at the top of its form.
+// the recent documents and the application menu buttons. Buttons and application menu entries
+// with ShortcutKeys are clicked by those keys in the ribbon's form. Docks at the top of its form.
 
 using System;
 using System.Collections.Generic;
@@ -366,15 +366,17 @@ namespace ComponentFactory.Krypton.Ribbon
 			mAppMenu.Show(this, screenRect);
 		}
 
-		/// <summary>Clicks the ribbon button whose ShortcutKeys were pressed while the ribbon's form is active.</summary>
+		/// <summary>Clicks the ribbon button whose ShortcutKeys were pressed in the ribbon's form.</summary>
 		bool IMessageFilter.PreFilterMessage(ref Message m)
 		{
 			if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN)
 				return false;
 			if (IsDisposed || !Visible || !Enabled)
 				return false;
+			// Only keys typed into the ribbon's own form count, not those of a dialog it opened.
 			Form form = FindForm();
-			if (form == null || Form.ActiveForm != form)
+			Control target = Control.FromChildHandle(m.HWnd);
+			if (form == null || target == null || (target != form && target.FindForm() != form))
 				return false;
 			Keys keyData = ((Keys)(long)m.WParam & Keys.KeyCode) | Control.ModifierKeys;
 			if ((keyData & Keys.KeyCode) == Keys.None)
@@ -396,7 +398,34 @@ namespace ComponentFactory.Krypton.Ribbon
 					}
 				}
 			}
+			KryptonContextMenuItem menuItem = FindMenuShortcut(RibbonAppButton.AppButtonMenuItems, keyData);
+			if (menuItem != null)
+			{
+				menuItem.PerformClick();
+				return true;
+			}
 			return false;
+		}
+
+		/// <summary>The application menu entry with the given ShortcutKeys, if one is visible and enabled.</summary>
+		static KryptonContextMenuItem FindMenuShortcut(KryptonContextMenuCollection items, Keys keyData)
+		{
+			foreach (KryptonContextMenuItemBase item in items)
+			{
+				if (!item.Visible)
+					continue;
+				KryptonContextMenuItem menuItem = item as KryptonContextMenuItem;
+				if (menuItem != null && menuItem.Enabled && menuItem.ShortcutKeys == keyData)
+					return menuItem;
+				KryptonContextMenuItems group = item as KryptonContextMenuItems;
+				if (group != null)
+				{
+					KryptonContextMenuItem found = FindMenuShortcut(group.Items, keyData);
+					if (found != null)
+						return found;
+				}
+			}
+			return null;
 		}
 
 		static IRibbonClickable FindShortcut(KryptonRibbonGroupItem item, Keys keyData)

@@ -9,7 +9,7 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace ComponentFactory.Krypton.Ribbon
 {
-	public class RibbonAppButton : IRibbonOwned
+	public class RibbonAppButton
 	{
 		readonly KryptonRibbon mRibbon;
 		string mAppButtonText = "File";
@@ -21,15 +21,10 @@ namespace ComponentFactory.Krypton.Ribbon
 			mRibbon = ribbon;
 			AppButtonMenuItems = new KryptonContextMenuCollection();
 			AppButtonSpecs = new ButtonSpecCollection<ButtonSpecAppMenu>();
-			AppButtonRecentDocs = new KryptonRibbonCollection<KryptonRibbonRecentDoc>(this);
+			// The recent documents show only in the menu, so changing them leaves the ribbon as it is.
+			AppButtonRecentDocs = new KryptonRibbonCollection<KryptonRibbonRecentDoc>(null);
 			AppButtonShowRecentDocs = true;
 			AppButtonRecentDocsTitle = "Recent Documents";
-		}
-
-		object IRibbonOwned.Owner
-		{
-			get { return mRibbon; }
-			set { }
 		}
 
 		/// <summary>The entries of the application menu, top to bottom.</summary>

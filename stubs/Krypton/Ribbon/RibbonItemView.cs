@@ -216,7 +216,12 @@ namespace ComponentFactory.Krypton.Ribbon
 			Image image = mItem.Large ?? mItem.Small;
 			int lineHeight = Font.Height;
 			int textTop;
-			if (image != null)
+			if (mItem.IsCheckBox)
+			{
+				DrawCheckBox(g, new Rectangle((Width - 13) / 2, 12, 13, 13), enabled);
+				textTop = 38;
+			}
+			else if (image != null)
 			{
 				DrawImage(g, image, new Rectangle((Width - 32) / 2, 3, 32, 32), enabled);
 				textTop = 38;
@@ -240,19 +245,7 @@ namespace ComponentFactory.Krypton.Ribbon
 			int arrow = HasArrow ? ArrowWidth : 0;
 			if (mItem.IsCheckBox)
 			{
-				Rectangle box = new Rectangle(x, (Height - 13) / 2, 13, 13);
-				using (SolidBrush brush = new SolidBrush(enabled ? Color.White : Color.Gainsboro))
-					g.FillRectangle(brush, box);
-				using (Pen pen = new Pen(enabled ? Color.FromArgb(90, 90, 90) : DisabledTextColor))
-				{
-					g.DrawRectangle(pen, box);
-					if (mItem.IsChecked)
-					{
-						// The tick.
-						pen.Width = 2;
-						g.DrawLines(pen, new[] { new Point(box.X + 3, box.Y + 6), new Point(box.X + 5, box.Y + 9), new Point(box.X + 10, box.Y + 3) });
-					}
-				}
+				DrawCheckBox(g, new Rectangle(x, (Height - 13) / 2, 13, 13), enabled);
 				x += 17;
 			}
 			else if (SmallImage != null)
@@ -269,6 +262,22 @@ namespace ComponentFactory.Krypton.Ribbon
 			}
 			if (HasArrow)
 				DrawArrow(g, new Rectangle(Width - ArrowWidth - 1, 0, ArrowWidth, Height), textColor);
+		}
+
+		void DrawCheckBox(Graphics g, Rectangle box, bool enabled)
+		{
+			using (SolidBrush brush = new SolidBrush(enabled ? Color.White : Color.Gainsboro))
+				g.FillRectangle(brush, box);
+			using (Pen pen = new Pen(enabled ? Color.FromArgb(90, 90, 90) : DisabledTextColor))
+			{
+				g.DrawRectangle(pen, box);
+				if (mItem.IsChecked)
+				{
+					// The tick.
+					pen.Width = 2;
+					g.DrawLines(pen, new[] { new Point(box.X + 3, box.Y + 6), new Point(box.X + 5, box.Y + 9), new Point(box.X + 10, box.Y + 3) });
+				}
+			}
 		}
 
 		static void DrawImage(Graphics g, Image image, Rectangle rect, bool enabled)

@@ -1,0 +1,560 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Service;
+
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
+{
+	/// <summary>
+	/// The part of the service that works with the stabilisation engine: the Mercalli unit of the
+	/// clip shown, the analysis (PerformAnalysis), what the analysis measured, the settings that
+	/// the Set* methods change (each recorded for undo, each marking the project) and the
+	/// clean-up of the native objects.
+	/// </summary>
+	public unsafe partial class MercalliMediaServiceComponent
+	{
+		#region //------ [Unit] ------
+
+		/// <summary>
+		/// A new Mercalli unit (a deshaker without analysis) for a clip.
+		/// </summary>
+		public static object NewUnit()
+		{
+			return Module1.NewMercalliUnit();
+		}
+
+		// The clip shown when the media is no clip of the source clips.
+		private MediaClip mOwnClip;
+
+		/// <summary>
+		/// The clip whose media is shown: the source clip the media service has loaded (or, with
+		/// no media service, the one of the media's file); else a clip of the media's file.
+		/// </summary>
+		private MediaClip FindShownClip()
+		{
+			ISuperMedia media = Media;
+			if (media == null)
+			{
+				return null;
+			}
+			if (SourceClips != null)
+			{
+				foreach (MediaClip clip in SourceClips)
+				{
+					if ((MediaService != null) ? MediaService.IsClipLoaded(clip) : clip.GetFullFileName() == media.Path)
+					{
+						return clip;
+					}
+				}
+			}
+			if (mOwnClip == null || mOwnClip.GetFullFileName() != media.Path)
+			{
+				mOwnClip = new MediaClip(media.Path, (MediaService != null) ? MediaService.MediaID : Guid.NewGuid());
+			}
+			return mOwnClip;
+		}
+
+		/// <summary>
+		/// The unit of the clip from the project; without a project service the service keeps one
+		/// unit of its own (FixedUnit), for the clip shown.
+		/// </summary>
+		private object UnitFor(MediaClip clip)
+		{
+			if (ProjectService != null)
+			{
+				if (FixedUnit)
+				{
+					ReleaseFixedUnit();
+				}
+				return ProjectService.MercalliUnitFor(clip);
+			}
+			if (!FixedUnit || mMercalliUnit == null)
+			{
+				FixedUnit = true;
+				return NewUnit();
+			}
+			return mMercalliUnit;
+		}
+
+		private void ReleaseFixedUnit()
+		{
+			object unit = mMercalliUnit;
+			FixedUnit = false;
+			mMercalliUnit = null;
+			mDeshaker = null;
+			melveLia.MedullaClr.Medulla.DisposeObject(unit);
+		}
+
+		/// <summary>
+		/// The media changed: the clip shown and its unit are fetched again and all properties
+		/// follow.
+		/// </summary>
+		private void OnSuperMediaExchanged()
+		{
+			if (FixedUnit)
+			{
+				ReleaseFixedUnit();
+			}
+			MediaClip clip = FindShownClip();
+			MercalliUnit = (clip == null) ? null : UnitFor(clip);
+			mDeshaker = Module1.DeshakerOf(MercalliUnit);
+			ApplySettingsToDeshaker();
+
+			LastTargetMedia = null;
+			ProcessingEnabled = (Media != null);
+			InvalidateProperties();
+			OnMediaChanged(EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Hands the clip's unit to the export: a clip that is the one shown gets the shown
+		/// settings into its unit.
+		/// </summary>
+		public void UpdateExportClipIdentity(MediaClip clip, object clipIdentity)
+		{
+			if (clip == null || clipIdentity == null)
+			{
+				return;
+			}
+			if (clipIdentity == MercalliUnit)
+			{
+				ApplySettingsToDeshaker();
+			}
+		}
+
+		private void UpdateExportClipIdentity()
+		{
+			MediaClip clip = FindShownClip();
+			if (clip != null)
+			{
+				UpdateExportClipIdentity(clip, MercalliUnit);
+			}
+		}
+
+		public CommonDisplayAttributs GetCommonDisplayAttributs()
+		{
+			CommonDisplayAttributs attributs = new CommonDisplayAttributs();
+			if (SplitscreenMode != Guid.Empty)
+			{
+				attributs.SplitscreenMode = SplitscreenMode;
+			}
+			return attributs;
+		}
+
+		#endregion
+
+		#region //------ [Analysis] ------
+
+		/// <summary>
+		/// Analyses the clip shown, as the export's analyse step does
+		/// (MercalliClipTranscoderAnalyzeAction), reporting AnalyzingProgress and keeping the
+		/// window responsive. AbortAnalyze ends it early; AnalyzeAbortMode then keeps the part
+		/// analysed or drops it. An error of the analysis is thrown.
+		/// </summary>
+		public void PerformAnalysis()
+		{
+			MediaClip clip = FindShownClip();
+			if (clip == null)
+			{
+				throw new InvalidOperationException("No media to analyze");
+			}
+			object unit = MercalliUnit ?? UnitFor(clip);
+			MercalliUnit = unit;
+			mDeshaker = Module1.DeshakerOf(unit);
+
+			bool finished = false;
+			AbortingAnalyze = false;
+			AnalyzeLevel = MercalliAnalyzeLevel.Motion;
+			AnalyzingProgress = 0;
+			Analyzing = true;
+			try
+			{
+				using (MercalliClipTranscoderAnalyzeAction action = new MercalliClipTranscoderAnalyzeAction(clip, null, unit, AnalyzeRangeMode))
+				{
+					while (!AbortingAnalyze && action.MoveNext())
+					{
+						AnalyzingProgress = action.Progress;
+						Application.DoEvents();
+					}
+					finished = !AbortingAnalyze;
+					AnalyzingProgress = finished ? 1.0f : action.Progress;
+				}
+				if (!finished && mDeshaker != null)
+				{
+					if (AnalyzeAbortMode == MercalliAnalyzeAbortMode.AdjustRangeOrDiscard && mDeshaker->GetFieldAnalyzed() > 1)
+					{
+						mDeshaker->TruncateAnalysis();
+					}
+					else
+					{
+						mDeshaker->ResetAnalysis();
+					}
+				}
+			}
+			finally
+			{
+				Analyzing = false;
+				AbortingAnalyze = false;
+				ApplySettingsToDeshaker();
+				InvalidateProperties();
+				UpdateProperties();
+				TouchProject();
+			}
+		}
+
+		/// <summary>
+		/// The motion the analysis measured for a frame (index from the start of the analysed
+		/// range) against the frame before, in pixels of the source; null outside the analysis.
+		/// </summary>
+		public AnalyzeFrameInfo GetAnalyzedRawMotionFrameInfo(int index)
+		{
+			if (mDeshaker == null || index < 0 || index >= mDeshaker->GetFieldAnalyzed())
+			{
+				return null;
+			}
+			PointF motion = mDeshaker->GetMotion(index);
+			AnalyzeFrameInfo info = new AnalyzeFrameInfo();
+			info.XTranslate = motion.X;
+			info.YTranslate = motion.Y;
+			return info;
+		}
+
+		/// <summary>
+		/// The correction the stabilised frame at the time gets: the smoothed camera path less the
+		/// measured one (pixels of the source); null outside the analysis.
+		/// </summary>
+		public DeshakeFrameInfo GetDeshakeFrameInfoAt(TimeCode code)
+		{
+			if (mDeshaker == null)
+			{
+				return null;
+			}
+			int index = mDeshaker->IndexOfTime(code.Time);
+			if (index < 0)
+			{
+				return null;
+			}
+			PointF correction = mDeshaker->GetCorrection(index);
+			DeshakeFrameInfo info = new DeshakeFrameInfo();
+			info.XTranslate = correction.X;
+			info.YTranslate = correction.Y;
+			info.ZRotation = mDeshaker->GetZAxisRotationOffset();
+			info.ZoomIn = 1.0f;
+			info.RequiredZoomIn = 1.0f;
+			return info;
+		}
+
+		/// <summary>
+		/// The rolling-shutter repair of the frame. The engine here measures no rolling shutter,
+		/// so there is none to report.
+		/// </summary>
+		private UnjelloFrameInfo GetUnjelloFrameInfoAt(TimeCode code)
+		{
+			return null;
+		}
+
+		private void RefreshPathology()
+		{
+			int count = (mDeshaker == null) ? 0 : mDeshaker->GetFieldAnalyzed();
+			double rate = (mDeshaker == null) ? 0 : mDeshaker->GetFrameRate();
+			double start = (mDeshaker == null) ? 0 : mDeshaker->GetRangeStart();
+			TimeCode[] tcs = new TimeCode[count];
+			DeshakeFrameInfo[] fis = new DeshakeFrameInfo[count];
+			for (int i = 0; i < count; i++)
+			{
+				tcs[i] = TimeCode.FromSeconds(start + i / rate);
+				fis[i] = GetDeshakeFrameInfoAt(tcs[i]);
+			}
+			mPathology.Set(tcs, fis);
+			mLastRefreshPathologyCompModifiredCount = (mDeshaker == null) ? 0 : (int)mDeshaker->GetPathologyCompModifiredCount();
+			mLastEventPathologyCompModifiredCount = mLastRefreshPathologyCompModifiredCount;
+			OnPathologyChanged(EventArgs.Empty);
+		}
+
+		private uint RedrawModifiedCounter
+		{
+			get { return (mDeshaker == null) ? 0 : mDeshaker->GetRedrawModifiedCounter(); }
+		}
+
+		/// <summary>
+		/// Brings the properties read from the engine up to date: whether the clip shown needs an
+		/// analysis, whether its frames can be shown stabilised, and the pathology.
+		/// </summary>
+		private void UpdateProperties()
+		{
+			try
+			{
+				UpdatePropertiesNestCount++;
+				MediaClip clip = FindShownClip();
+				ProcessingEnabled = (Media != null);
+				if (clip == null)
+				{
+					AnalysisRequired = false;
+					ProcessingRenderEnabled = false;
+				}
+				else
+				{
+					bool required = (ProjectService != null)
+						? ProjectService.AnalysisRequired(clip, AnalyzeRangeMode)
+						: (mDeshaker == null || !mDeshaker->IsAnalyzed());
+					AnalysisRequired = required;
+					ProcessingRenderEnabled = !required && OperationEnabled;
+				}
+				if (mDeshaker != null && mLastEventPathologyCompModifiredCount != (int)mDeshaker->GetPathologyCompModifiredCount())
+				{
+					RefreshPathology();
+				}
+			}
+			finally
+			{
+				UpdatePropertiesNestCount--;
+			}
+		}
+
+		private void UpdateValueEditorTime()
+		{
+			CurrentDeshakeFrameInfo = null;
+			CurrentUnjelloFrameInfo = null;
+			OnTimePositionChanged(EventArgs.Empty);
+		}
+
+		private void OnSourceBinListViewSelectionChanged(object sender, EventArgs e)
+		{
+			NeedUpdateProperties = true;
+			NeedUpdateText = true;
+		}
+
+		/// <summary>
+		/// A media of the clip shown as the viewer shows the result.
+		/// </summary>
+		private ISuperMedia CreateTargetMedia(bool realTime)
+		{
+			if (Media == null || MediaService == null)
+			{
+				return null;
+			}
+			return MediaService.CreateMedia(Media.Path);
+		}
+
+		#endregion
+
+		#region //------ [Settings] ------
+
+		private Guid mDefaultRollingShutterMode = Guid.Empty;
+		public Guid DefaultRollingShutterMode
+		{
+			get { return mDefaultRollingShutterMode; }
+			set { mDefaultRollingShutterMode = value; }
+		}
+
+		/// <summary>
+		/// The settings that undo puts back.
+		/// </summary>
+		private class SettingsSnapshot
+		{
+			public Guid Profile, RollingShutterMode, SplitscreenMode, SourceIntrinsic, TargetIntrinsic;
+			public bool CameraSmooth, DynamicCamera, RollingShutter, Suppress, ZoomSmoothOn, XRotOn, YRotOn, ZRotOn, ColorFilling, UnjelloSensible;
+			public float TranslationSmoothing, ZoomSmoothing, XRot, YRot, ZRot, DynScale, ViewScale, Sharp;
+			public BorderMode Border;
+			public UnjelloTRemoveWavesMode Waves;
+			public UnjelloTRemoveVibrationMode Vibration;
+		}
+
+		private SettingsSnapshot TakeSettings()
+		{
+			SettingsSnapshot s = new SettingsSnapshot();
+			s.Profile = Profile; s.RollingShutterMode = RollingShutterMode; s.SplitscreenMode = SplitscreenMode;
+			s.SourceIntrinsic = CurrentSourceCameraIntrinsicID; s.TargetIntrinsic = CurrentTargetCameraIntrinsicID;
+			s.CameraSmooth = CameraSmoothEnabled; s.DynamicCamera = DynamicCameraEnabled; s.RollingShutter = RollingShutterCompenstationEnabled;
+			s.Suppress = SuppressEnabled; s.ZoomSmoothOn = ZoomSmoothingEnabled; s.XRotOn = XRotationSmoothingEnabled;
+			s.YRotOn = YRotationSmoothingEnabled; s.ZRotOn = ZRotationSmoothingEnabled; s.ColorFilling = VideoColorFilling;
+			s.UnjelloSensible = UnjelloSensible;
+			s.TranslationSmoothing = TranslationSmoothing; s.ZoomSmoothing = ZoomSmoothing; s.XRot = XRotationSmoothing;
+			s.YRot = YRotationSmoothing; s.ZRot = ZRotationSmoothing; s.DynScale = DynScaleFactor; s.ViewScale = ViewScale;
+			s.Sharp = VideoSharpIntensity;
+			s.Border = Border; s.Waves = UnjelloTRemoveWaves; s.Vibration = UnjelloTRemoveVibration;
+			return s;
+		}
+
+		private object RestoreSettings(object snapshot)
+		{
+			SettingsSnapshot before = TakeSettings();
+			SettingsSnapshot s = (SettingsSnapshot)snapshot;
+			Profile = s.Profile; RollingShutterMode = s.RollingShutterMode; SplitscreenMode = s.SplitscreenMode;
+			CurrentSourceCameraIntrinsicID = s.SourceIntrinsic; CurrentTargetCameraIntrinsicID = s.TargetIntrinsic;
+			CameraSmoothEnabled = s.CameraSmooth; DynamicCameraEnabled = s.DynamicCamera; RollingShutterCompenstationEnabled = s.RollingShutter;
+			SuppressEnabled = s.Suppress; ZoomSmoothingEnabled = s.ZoomSmoothOn; XRotationSmoothingEnabled = s.XRotOn;
+			YRotationSmoothingEnabled = s.YRotOn; ZRotationSmoothingEnabled = s.ZRotOn; VideoColorFilling = s.ColorFilling;
+			UnjelloSensible = s.UnjelloSensible;
+			TranslationSmoothing = s.TranslationSmoothing; ZoomSmoothing = s.ZoomSmoothing; XRotationSmoothing = s.XRot;
+			YRotationSmoothing = s.YRot; ZRotationSmoothing = s.ZRot; DynScaleFactor = s.DynScale; ViewScale = s.ViewScale;
+			VideoSharpIntensity = s.Sharp;
+			Border = s.Border; UnjelloTRemoveWaves = s.Waves; UnjelloTRemoveVibration = s.Vibration;
+			ApplySettingsToDeshaker();
+			NeedUpdateProperties = true;
+			TouchProject();
+			return before;
+		}
+
+		/// <summary>
+		/// Records the settings as they are now, so one Undo puts them back.
+		/// </summary>
+		private void RecordUndoSnapshot(object reserved)
+		{
+			if (UndoService != null && Initialized && !DesignMode)
+			{
+				UndoService.Record(TakeSettings(), RestoreSettings);
+			}
+		}
+
+		/// <summary>
+		/// The settings the deshaker renders with.
+		/// </summary>
+		private void ApplySettingsToDeshaker()
+		{
+			if (mDeshaker != null)
+			{
+				mDeshaker->SetOperationEnabled(OperationEnabled);
+				if (TranslationSmoothing > 0)
+				{
+					mDeshaker->SetSmoothing(TranslationSmoothing);
+				}
+			}
+		}
+
+		private void Changing()
+		{
+			RecordUndoSnapshot(null);
+		}
+
+		private void Changed()
+		{
+			ApplySettingsToDeshaker();
+			NeedUpdateProperties = true;
+			TouchProject();
+		}
+
+		public void SetProfile(Guid profile) { Changing(); Profile = profile; Changed(); }
+		public void SetCameraSmoothEnabled(bool value) { Changing(); CameraSmoothEnabled = value; Changed(); }
+		public void SetDynamicCameraEnabled(bool value) { Changing(); DynamicCameraEnabled = value; Changed(); }
+		public void SetRollingShutterMode(Guid mode) { Changing(); RollingShutterMode = mode; Changed(); }
+		public void SetRollingShutterCompenstationEnabled(bool value) { Changing(); RollingShutterCompenstationEnabled = value; Changed(); }
+		public void SetSuppressEnabled(bool value) { Changing(); SuppressEnabled = value; Changed(); }
+		public void SetBorder(BorderMode value) { Changing(); Border = value; Changed(); }
+		public void SetTranslationSmoothing(float value) { Changing(); TranslationSmoothing = value; Changed(); }
+		public void SetZoomSmoothing(float value) { Changing(); ZoomSmoothing = value; Changed(); }
+		public void SetZoomSmoothingEnabled(bool value) { Changing(); ZoomSmoothingEnabled = value; Changed(); }
+		public void SetXRotationSmoothing(float value) { Changing(); XRotationSmoothing = value; Changed(); }
+		public void SetXRotationSmoothingEnabled(bool value) { Changing(); XRotationSmoothingEnabled = value; Changed(); }
+		public void SetYRotationSmoothing(float value) { Changing(); YRotationSmoothing = value; Changed(); }
+		public void SetYRotationSmoothingEnabled(bool value) { Changing(); YRotationSmoothingEnabled = value; Changed(); }
+		public void SetZRotationSmoothing(float value) { Changing(); ZRotationSmoothing = value; Changed(); }
+		public void SetZRotationSmoothingEnabled(bool value) { Changing(); ZRotationSmoothingEnabled = value; Changed(); }
+		public void SetDynScaleFactor(float value) { Changing(); DynScaleFactor = value; Changed(); }
+		public void SetVideoColorFilling(bool value) { Changing(); VideoColorFilling = value; Changed(); }
+		public void SetSplitscreenMode(Guid mode) { SplitscreenMode = mode; NeedUpdateProperties = true; }
+		public void SetUnjelloSensible(bool value) { Changing(); UnjelloSensible = value; Changed(); }
+		public void SetUnjelloTRemoveWaves(UnjelloTRemoveWavesMode value) { Changing(); UnjelloTRemoveWaves = value; Changed(); }
+		public void SetUnjelloTRemoveVibration(UnjelloTRemoveVibrationMode value) { Changing(); UnjelloTRemoveVibration = value; Changed(); }
+		public void SetCurrentSourceCameraIntrinsic(Guid id) { Changing(); CurrentSourceCameraIntrinsicID = id; Changed(); }
+		public void SetCurrentTargetCameraIntrinsic(Guid id) { Changing(); CurrentTargetCameraIntrinsicID = id; Changed(); }
+
+		#endregion
+
+		#region //------ [Presets] ------
+
+		private static readonly Guid PresetKey_Profile = new Guid("35bb4566-d440-48be-aba3-c9453d449b1a");
+		private static readonly Guid PresetKey_RollingShutterMode = new Guid("97dda94f-7c2d-4671-93f9-e8875624b9db");
+		private static readonly Guid PresetKey_CameraSmooth = new Guid("2a4600ca-adfb-490a-95b9-62aa5c42e6b9");
+		private static readonly Guid PresetKey_RollingShutter = new Guid("22e80dfa-058e-4dab-8110-04aa647106f3");
+		private static readonly Guid PresetKey_Border = new Guid("43b99c21-569e-4930-b6fe-a2857da56253");
+		private static readonly Guid PresetKey_TranslationSmoothing = new Guid("512ee6e7-8cc3-43c3-ba84-bb50926641eb");
+		private static readonly Guid PresetKey_Sharp = new Guid("ffaba393-5ca0-4635-bc62-97496c17afa0");
+
+		/// <summary>
+		/// Writes the settings a preset carries into the serialization's elements.
+		/// </summary>
+		private void SavePreset(ComObject filter, MedullaSerialization serialization)
+		{
+			SettingsSnapshot s = TakeSettings();
+			ValueSetObject values = serialization.ObtainElements();
+			values.SetGuid(PresetKey_Profile, s.Profile);
+			values.SetGuid(PresetKey_RollingShutterMode, s.RollingShutterMode);
+			values.SetBool(PresetKey_CameraSmooth, s.CameraSmooth);
+			values.SetBool(PresetKey_RollingShutter, s.RollingShutter);
+			values.SetSINT32(PresetKey_Border, (int)s.Border);
+			values.SetFLOAT32(PresetKey_TranslationSmoothing, s.TranslationSmoothing);
+			values.SetFLOAT32(PresetKey_Sharp, s.Sharp);
+		}
+
+		/// <summary>
+		/// Applies the settings a preset carries; settings it does not hold stay.
+		/// </summary>
+		private void ApplyPreset(MedullaSerialization serialization)
+		{
+			SettingsSnapshot s = TakeSettings();
+			ValueSetObject values = serialization.ObtainElements();
+			if (values.ContainsGuid(PresetKey_Profile)) s.Profile = values.GetGuid(PresetKey_Profile);
+			if (values.ContainsGuid(PresetKey_RollingShutterMode)) s.RollingShutterMode = values.GetGuid(PresetKey_RollingShutterMode);
+			if (values.ContainsBool(PresetKey_CameraSmooth)) s.CameraSmooth = values.GetBool(PresetKey_CameraSmooth);
+			if (values.ContainsBool(PresetKey_RollingShutter)) s.RollingShutter = values.GetBool(PresetKey_RollingShutter);
+			if (values.ContainsSINT32(PresetKey_Border)) s.Border = (BorderMode)values.GetSINT32(PresetKey_Border);
+			if (values.ContainsFLOAT32(PresetKey_TranslationSmoothing)) s.TranslationSmoothing = values.GetFLOAT32(PresetKey_TranslationSmoothing);
+			if (values.ContainsFLOAT32(PresetKey_Sharp)) s.Sharp = values.GetFLOAT32(PresetKey_Sharp);
+			RestoreSettings(s);
+		}
+
+		#endregion
+
+		#region //------ [Clean-up] ------
+
+		private void BuildCameraIntrinsics()
+		{
+			if (mCameraIntrinsicService == null)
+			{
+				mCameraIntrinsicService = CCameraIntrinsicService.Create();
+			}
+			int count = mCameraIntrinsicService->GetCount();
+			Guid[] ids = new Guid[count];
+			for (int i = 0; i < count; i++)
+			{
+				ids[i] = MercalliService.FromGUID(mCameraIntrinsicService->GetID(i));
+			}
+			mCameraIntrinsicIDs = ids;
+		}
+
+		/// <summary>
+		/// Detaches from the linked services and releases the native objects this service owns
+		/// (the units belong to the project, except a unit of its own).
+		/// </summary>
+		private void Cleanup()
+		{
+			Application.Idle -= this.application_Idle;
+			if (propertyChangedTimer != null)
+			{
+				propertyChangedTimer.Stop();
+			}
+			MediaService = null;
+			MediaProperty = null;
+			ExportBinService = null;
+			SourceBinListView = null;
+			UndoService = null;
+			LastTargetMedia = null;
+			if (FixedUnit)
+			{
+				ReleaseFixedUnit();
+			}
+			mMercalliUnit = null;
+			mDeshaker = null;
+			if (mCameraIntrinsicService != null)
+			{
+				CCameraIntrinsicService.Release(mCameraIntrinsicService);
+				mCameraIntrinsicService = null;
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,545 @@
+// Stand-in for the native stabilisation engine that the Mercalli service holds by pointer: the
+// deshaker (CDeshakerV4) of one clip with its analysis iterator (CDeshakerV4.AnalysisIterator),
+// the engine-wide defaults (CDeshaker), the camera lens service (CCameraIntrinsicService) and the
+// Mercalli unit object that carries a clip's deshaker. Not the maker's engine: the analysis
+// measures each frame's global shift against the previous one on small grey copies of the
+// decoded frames; the path is the sum of those shifts, the smoothed path its moving average, and a
+// stabilised frame is the source frame moved by the smoothed path less the measured one. The
+// structs live in unmanaged memory and reach their managed state through a GC handle.
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using melveLia.Medulla.Media;
+
+namespace melveLia.Medulla.SDK.Mercalli
+{
+	/// <summary>A GUID as the native engine passes it.</summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct _GUID
+	{
+		public Guid Value;
+	}
+
+	/// <summary>The native three-state switch: left to the profile, on or off.</summary>
+	public enum InheritBool_Enum
+	{
+		Inherit = 0,
+		True = 1,
+		False = 2,
+	}
+
+	/// <summary>The engine-wide defaults that new deshakers start from.</summary>
+	public static class CDeshaker
+	{
+		// No default profile until the program sets one.
+		static _GUID mDefaultProfile;
+		static bool mDefaultOperationEnabled = true;
+		static InheritBool_Enum mDefaultRollingShutter = InheritBool_Enum.Inherit;
+		static _GUID mDefaultSourceIntrinsic, mDefaultTargetIntrinsic;
+
+		public static _GUID GetC_DefaultProfile() { return mDefaultProfile; }
+		public static void SetC_DefaultProfile(_GUID value) { mDefaultProfile = value; }
+		public static bool GetC_DefaultOperationEnabled() { return mDefaultOperationEnabled; }
+		public static void SetC_DefaultOperationEnabled(bool value) { mDefaultOperationEnabled = value; }
+		public static InheritBool_Enum GetC_DefaultRollingShutterCompenstationEnabled() { return mDefaultRollingShutter; }
+		public static void SetC_DefaultRollingShutterCompenstationEnabled(InheritBool_Enum value) { mDefaultRollingShutter = value; }
+		public static _GUID GetC_DefaultSourceCameraIntrinsic() { return mDefaultSourceIntrinsic; }
+		public static void SetC_DefaultSourceCameraIntrinsic(_GUID value) { mDefaultSourceIntrinsic = value; }
+		public static _GUID GetC_DefaultTargetCameraIntrinsic() { return mDefaultTargetIntrinsic; }
+		public static void SetC_DefaultTargetCameraIntrinsic(_GUID value) { mDefaultTargetIntrinsic = value; }
+	}
+
+	/// <summary>
+	/// The lens (camera intrinsic) service: the known lens models. The stand-in knows none but the
+	/// ones registered with it, so the lists start empty.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct CCameraIntrinsicService
+	{
+		IntPtr mState;
+
+		public static CCameraIntrinsicService* Create()
+		{
+			var p = (CCameraIntrinsicService*)Marshal.AllocHGlobal(sizeof(CCameraIntrinsicService));
+			p->mState = GCHandle.ToIntPtr(GCHandle.Alloc(new List<Guid>()));
+			return p;
+		}
+
+		public static void Release(CCameraIntrinsicService* p)
+		{
+			if (p == null)
+				return;
+			GCHandle.FromIntPtr(p->mState).Free();
+			Marshal.FreeHGlobal((IntPtr)p);
+		}
+
+		List<Guid> Ids { get { return (List<Guid>)GCHandle.FromIntPtr(mState).Target; } }
+
+		public int GetCount() { return Ids.Count; }
+
+		public _GUID GetID(int index) { return new _GUID { Value = Ids[index] }; }
+	}
+
+	/// <summary>
+	/// The deshaker of one clip: its analysis (the shift of every analysed frame against the one
+	/// before) and the settings the render uses.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct CDeshakerV4
+	{
+		IntPtr mState;
+
+		public static CDeshakerV4* Create()
+		{
+			var p = (CDeshakerV4*)Marshal.AllocHGlobal(sizeof(CDeshakerV4));
+			p->mState = GCHandle.ToIntPtr(GCHandle.Alloc(new DeshakerState()));
+			return p;
+		}
+
+		public static void Release(CDeshakerV4* p)
+		{
+			if (p == null)
+				return;
+			GCHandle.FromIntPtr(p->mState).Free();
+			Marshal.FreeHGlobal((IntPtr)p);
+		}
+
+		internal DeshakerState State { get { return (DeshakerState)GCHandle.FromIntPtr(mState).Target; } }
+
+		public uint GetPathologyCompModifiredCount() { return State.ModifyCount; }
+
+		public uint GetRedrawModifiedCounter() { return State.RedrawCount; }
+
+		public int GetFieldAnalyzed() { return State.Motion.Count; }
+
+		public bool IsAnalyzed() { return State.Complete; }
+
+		public void SetOperationEnabled(bool value) { State.OperationEnabled = value; State.RedrawCount++; }
+
+		public void SetViewScale(float value) { State.ViewScale = value; State.RedrawCount++; }
+
+		public void SetVideoSharpIntensity(float value) { State.Sharp = value; State.RedrawCount++; }
+
+		public void SetSuperLoupe(bool value) { State.SuperLoupe = value; State.RedrawCount++; }
+
+		public void SetSmoothing(float value) { State.Smoothing = value; State.RedrawCount++; State.ModifyCount++; }
+
+		public void AddZAxisRotationOffset(float deltaRad, bool quadrant)
+		{
+			float r = State.ZRotationOffset + deltaRad;
+			// In quadrant steps the offset snaps to the nearest quarter turn.
+			if (quadrant)
+				r = (float)(Math.Round(r / (Math.PI / 2)) * (Math.PI / 2));
+			SetZAxisRotationOffset(r);
+		}
+
+		public void SetZAxisRotationOffset(float rad) { State.ZRotationOffset = rad; State.RedrawCount++; }
+
+		public float GetZAxisRotationOffset() { return State.ZRotationOffset; }
+
+		/// <summary>Frame rate and first frame of the analysed range (seconds of the source).</summary>
+		public double GetFrameRate() { return State.Rate; }
+
+		public double GetRangeStart() { return State.Rate > 0 ? State.FirstFrame / State.Rate : 0; }
+
+		public double GetRangeEnd() { return State.Rate > 0 ? (State.FirstFrame + State.Motion.Count) / State.Rate : 0; }
+
+		/// <summary>The measured shift of a frame (index in the analysed range) against the one before.</summary>
+		public PointF GetMotion(int index) { return State.MotionAt(index); }
+
+		/// <summary>The shift the render applies to a frame: smoothed path less measured path.</summary>
+		public PointF GetCorrection(int index) { return State.CorrectionAt(index); }
+
+		/// <summary>Index in the analysed range of the frame at the given source time, -1 outside it.</summary>
+		public int IndexOfTime(double seconds) { return State.IndexOfTime(seconds); }
+
+		/// <summary>Drops the analysis (a new one starts from nothing).</summary>
+		public void ResetAnalysis() { State.Reset(); }
+
+		/// <summary>Keeps the analysed frames as the whole analysis (an analysis ended early).</summary>
+		public void TruncateAnalysis() { State.Complete = State.Motion.Count > 0; State.ModifyCount++; }
+
+		/// <summary>
+		/// Starts an analysis of the file from start to end (seconds; end &lt;= start: to the end of
+		/// the file). Nothing is read before the first MoveNext.
+		/// </summary>
+		public AnalysisIterator* CreateAnalysisIterator(string path, double start, double end)
+		{
+			return AnalysisIterator.Create(State, path, start, end);
+		}
+
+		/// <summary>
+		/// Moves a decoded frame (BGRA rows) of the analysed range by its correction into target.
+		/// False when the frame is outside the analysis or operation is off (target then holds the
+		/// source frame).
+		/// </summary>
+		public bool RenderStabilized(byte[] source, byte[] target, int width, int height, double seconds)
+		{
+			return State.Render(source, target, width, height, seconds);
+		}
+
+		/// <summary>Steps through the frames of an analysis; MoveNext: 0 more, 1 done, negative error.</summary>
+		[StructLayout(LayoutKind.Sequential)]
+		public unsafe struct AnalysisIterator
+		{
+			IntPtr mRun;
+
+			internal static AnalysisIterator* Create(DeshakerState state, string path, double start, double end)
+			{
+				var p = (AnalysisIterator*)Marshal.AllocHGlobal(sizeof(AnalysisIterator));
+				p->mRun = GCHandle.ToIntPtr(GCHandle.Alloc(new AnalysisRun(state, path, start, end)));
+				return p;
+			}
+
+			public static void Release(AnalysisIterator* p)
+			{
+				if (p == null)
+					return;
+				GCHandle h = GCHandle.FromIntPtr(p->mRun);
+				((AnalysisRun)h.Target).Dispose();
+				h.Free();
+				Marshal.FreeHGlobal((IntPtr)p);
+			}
+
+			AnalysisRun Run { get { return (AnalysisRun)GCHandle.FromIntPtr(mRun).Target; } }
+
+			public int MoveNext() { return Run.MoveNext(); }
+
+			public float GetProgress() { return Run.Progress; }
+
+			public int GetFramesDone() { return Run.Done; }
+		}
+	}
+
+	/// <summary>The managed state behind a CDeshakerV4.</summary>
+	internal class DeshakerState
+	{
+		public readonly List<PointF> Motion = new List<PointF>();
+		public bool Complete;
+		public double Rate;
+		public long FirstFrame;
+		public uint ModifyCount;
+		public uint RedrawCount;
+		public bool OperationEnabled = true;
+		public float ViewScale, Sharp, ZRotationOffset;
+		public bool SuperLoupe;
+		/// <summary>0..1; the smoothing window grows with it (0.5: one second each side).</summary>
+		public float Smoothing = 0.5f;
+
+		PointF[] mCorrection;
+		uint mCorrectionCount = uint.MaxValue;
+
+		public void Reset()
+		{
+			Motion.Clear();
+			Complete = false;
+			ModifyCount++;
+			RedrawCount++;
+		}
+
+		public void Add(PointF shift)
+		{
+			Motion.Add(shift);
+			ModifyCount++;
+		}
+
+		public PointF MotionAt(int index)
+		{
+			return index >= 0 && index < Motion.Count ? Motion[index] : PointF.Empty;
+		}
+
+		public int IndexOfTime(double seconds)
+		{
+			if (Rate <= 0 || Motion.Count == 0)
+				return -1;
+			long frame = (long)Math.Floor(seconds * Rate + 0.5);
+			long index = frame - FirstFrame;
+			return index >= 0 && index < Motion.Count ? (int)index : -1;
+		}
+
+		public PointF CorrectionAt(int index)
+		{
+			if (index < 0 || index >= Motion.Count)
+				return PointF.Empty;
+			if (mCorrectionCount != ModifyCount)
+				Smooth();
+			return mCorrection[index];
+		}
+
+		/// <summary>Path = running sum of the shifts; correction = moving average of the path less the path.</summary>
+		void Smooth()
+		{
+			int n = Motion.Count;
+			var px = new double[n];
+			var py = new double[n];
+			double x = 0, y = 0;
+			for (int i = 0; i < n; i++) {
+				x += Motion[i].X;
+				y += Motion[i].Y;
+				px[i] = x;
+				py[i] = y;
+			}
+			double rate = Rate > 0 ? Rate : 25;
+			int radius = Math.Max(1, (int)Math.Round(Math.Max(0.05f, Smoothing) * 2 * rate));
+			mCorrection = new PointF[n];
+			for (int i = 0; i < n; i++) {
+				int a = Math.Max(0, i - radius), b = Math.Min(n - 1, i + radius);
+				double sx = 0, sy = 0;
+				for (int j = a; j <= b; j++) {
+					sx += px[j];
+					sy += py[j];
+				}
+				int c = b - a + 1;
+				mCorrection[i] = new PointF((float)(sx / c - px[i]), (float)(sy / c - py[i]));
+			}
+			mCorrectionCount = ModifyCount;
+		}
+
+		public bool Render(byte[] source, byte[] target, int width, int height, double seconds)
+		{
+			int index = IndexOfTime(seconds);
+			if (!OperationEnabled || index < 0) {
+				Buffer.BlockCopy(source, 0, target, 0, Math.Min(source.Length, target.Length));
+				return false;
+			}
+			PointF c = CorrectionAt(index);
+			Shift(source, target, width, height, c.X, c.Y);
+			return true;
+		}
+
+		/// <summary>Moves the picture by (dx, dy) with bilinear sampling; uncovered border is black.</summary>
+		internal static void Shift(byte[] src, byte[] dst, int w, int h, float dx, float dy)
+		{
+			int stride = w * 4;
+			int ix = (int)Math.Floor(dx), iy = (int)Math.Floor(dy);
+			float fx = dx - ix, fy = dy - iy;
+			// target (x, y) samples source (x - dx, y - dy)
+			int w00 = (int)((1 - fx) * (1 - fy) * 256), w10 = (int)(fx * (1 - fy) * 256);
+			int w01 = (int)((1 - fx) * fy * 256), w11 = 256 - w00 - w10 - w01;
+			for (int y = 0; y < h; y++) {
+				int sy1 = y - iy, sy0 = sy1 - 1;
+				for (int x = 0; x < w; x++) {
+					int sx1 = x - ix, sx0 = sx1 - 1;
+					int o = y * stride + x * 4;
+					if (sx0 < 0 || sy0 < 0 || sx1 >= w || sy1 >= h) {
+						dst[o] = dst[o + 1] = dst[o + 2] = 0;
+						dst[o + 3] = 255;
+						continue;
+					}
+					int a = sy1 * stride + sx1 * 4, b = sy1 * stride + sx0 * 4;
+					int c = sy0 * stride + sx1 * 4, d = sy0 * stride + sx0 * 4;
+					for (int k = 0; k < 4; k++)
+						dst[o + k] = (byte)((src[a + k] * w00 + src[b + k] * w10 + src[c + k] * w01 + src[d + k] * w11 + 128) >> 8);
+				}
+			}
+		}
+	}
+
+	/// <summary>One run of an analysis: decodes the frames in order and measures their shifts.</summary>
+	internal class AnalysisRun : IDisposable
+	{
+		readonly DeshakerState mState;
+		readonly string mPath;
+		readonly double mStart, mEnd;
+		MediaSource mSource;
+		VideoFrameReader mReader;
+		float[] mPrev;
+		int mSmallW, mSmallH;
+		double mScaleX, mScaleY;
+		long mFirst, mCount;
+		bool mFinished;
+
+		public int Done { get; private set; }
+
+		public AnalysisRun(DeshakerState state, string path, double start, double end)
+		{
+			mState = state;
+			mPath = path;
+			mStart = start;
+			mEnd = end;
+		}
+
+		public float Progress
+		{
+			get { return mFinished ? 1f : (mCount > 0 ? Math.Min(1f, (float)Done / mCount) : 0f); }
+		}
+
+		public int MoveNext()
+		{
+			if (mFinished)
+				return 1;
+			try {
+				if (mReader == null)
+					Open();
+				SourceStreamInfo v = mSource.Video;
+				byte[] frame = Done < mCount ? mReader.ReadFrame(mFirst + Done, Size.Empty) : null;
+				if (frame == null) {
+					// Nothing decodable at all is an error; a stream shorter than announced ends here.
+					if (Done == 0)
+						return -1;
+					return Finish();
+				}
+				float[] grey = SmallGrey(frame, v.Width, v.Height);
+				PointF shift = PointF.Empty;
+				if (mPrev != null) {
+					PointF s = MotionEstimator.Estimate(mPrev, grey, mSmallW, mSmallH);
+					shift = new PointF((float)(s.X * mScaleX), (float)(s.Y * mScaleY));
+				}
+				mState.Add(shift);
+				mPrev = grey;
+				Done++;
+				return Done >= mCount ? Finish() : 0;
+			}
+			catch (Exception e) {
+				melveLia.MedullaClr.Medulla.VerboseException(e);
+				return -1;
+			}
+		}
+
+		int Finish()
+		{
+			mFinished = true;
+			mState.Complete = true;
+			mState.ModifyCount++;
+			mState.RedrawCount++;
+			Close();
+			return 1;
+		}
+
+		void Open()
+		{
+			mSource = MediaSource.Open(mPath);
+			SourceStreamInfo v = mSource.Video;
+			if (v == null || v.Width <= 0 || v.Height <= 0)
+				throw new System.IO.InvalidDataException("No video stream in " + mPath);
+			double rate = v.RateNum > 0 && v.RateDen > 0 ? (double)v.RateNum / v.RateDen : 25.0;
+			long total = v.FrameCount > 0 ? v.FrameCount : (long)Math.Round((v.Duration > 0 ? v.Duration : mSource.Duration) * rate);
+			mFirst = Math.Max(0, (long)Math.Round(mStart * rate));
+			long last = mEnd > mStart ? Math.Min(total, (long)Math.Round(mEnd * rate)) : total;
+			mCount = Math.Max(0, last - mFirst);
+			mState.Reset();
+			mState.Rate = rate;
+			mState.FirstFrame = mFirst;
+			int factor = Math.Max(1, (int)Math.Ceiling(Math.Max(v.Width, v.Height) / 160.0));
+			mSmallW = v.Width / factor;
+			mSmallH = v.Height / factor;
+			mScaleX = (double)v.Width / mSmallW;
+			mScaleY = (double)v.Height / mSmallH;
+			mReader = new VideoFrameReader(mSource);
+		}
+
+		/// <summary>A grey copy averaged down to mSmallW x mSmallH.</summary>
+		float[] SmallGrey(byte[] bgra, int w, int h)
+		{
+			var g = new float[mSmallW * mSmallH];
+			var n = new int[mSmallW * mSmallH];
+			for (int y = 0; y < h; y++) {
+				int sy = y * mSmallH / h;
+				for (int x = 0; x < w; x++) {
+					int o = (y * w + x) * 4;
+					int i = sy * mSmallW + x * mSmallW / w;
+					g[i] += 0.114f * bgra[o] + 0.587f * bgra[o + 1] + 0.299f * bgra[o + 2];
+					n[i]++;
+				}
+			}
+			for (int i = 0; i < g.Length; i++)
+				g[i] /= Math.Max(1, n[i]);
+			return g;
+		}
+
+		void Close()
+		{
+			if (mReader != null) {
+				mReader.Dispose();
+				mReader = null;
+			}
+			if (mSource != null) {
+				mSource.Dispose();
+				mSource = null;
+			}
+		}
+
+		public void Dispose()
+		{
+			Close();
+		}
+	}
+
+	/// <summary>Global shift between two grey pictures: best mean absolute difference, refined to sub-pixels.</summary>
+	internal static class MotionEstimator
+	{
+		/// <summary>The shift (dx, dy) with cur(x + dx, y + dy) ~ prev(x, y).</summary>
+		public static PointF Estimate(float[] prev, float[] cur, int w, int h)
+		{
+			int r = Math.Max(2, Math.Min(w, h) / 6);
+			var cost = new double[2 * r + 1, 2 * r + 1];
+			int bx = 0, by = 0;
+			double best = double.MaxValue;
+			for (int dy = -r; dy <= r; dy++) {
+				for (int dx = -r; dx <= r; dx++) {
+					double c = Cost(prev, cur, w, h, dx, dy);
+					cost[dy + r, dx + r] = c;
+					if (c < best) {
+						best = c;
+						bx = dx;
+						by = dy;
+					}
+				}
+			}
+			float sx = bx, sy = by;
+			if (bx > -r && bx < r)
+				sx += Vertex(cost[by + r, bx + r - 1], best, cost[by + r, bx + r + 1]);
+			if (by > -r && by < r)
+				sy += Vertex(cost[by + r - 1, bx + r], best, cost[by + r + 1, bx + r]);
+			return new PointF(sx, sy);
+		}
+
+		static float Vertex(double a, double b, double c)
+		{
+			double d = a - 2 * b + c;
+			return d > 1e-9 ? (float)Math.Max(-0.5, Math.Min(0.5, 0.5 * (a - c) / d)) : 0f;
+		}
+
+		static double Cost(float[] prev, float[] cur, int w, int h, int dx, int dy)
+		{
+			int x0 = Math.Max(0, -dx), x1 = Math.Min(w, w - dx);
+			int y0 = Math.Max(0, -dy), y1 = Math.Min(h, h - dy);
+			double sum = 0;
+			for (int y = y0; y < y1; y++) {
+				int p = y * w, c = (y + dy) * w + dx;
+				for (int x = x0; x < x1; x++) {
+					float d = prev[p + x] - cur[c + x];
+					sum += d < 0 ? -d : d;
+				}
+			}
+			int n = (x1 - x0) * (y1 - y0);
+			return n > 0 ? sum / n : double.MaxValue;
+		}
+	}
+
+	/// <summary>
+	/// The Mercalli unit of a clip, as the engine hands it out: owns the clip's deshaker, which the
+	/// service reaches by pointer.
+	/// </summary>
+	public unsafe sealed class MercalliUnitObject : IDisposable
+	{
+		CDeshakerV4* mDeshaker = CDeshakerV4.Create();
+
+		public CDeshakerV4* Deshaker { get { return mDeshaker; } }
+
+		public void Dispose()
+		{
+			CDeshakerV4.Release(mDeshaker);
+			mDeshaker = null;
+			GC.SuppressFinalize(this);
+		}
+
+		~MercalliUnitObject()
+		{
+			CDeshakerV4.Release(mDeshaker);
+			mDeshaker = null;
+		}
+	}
+}
