@@ -1402,18 +1402,24 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         {
             Standard = 0,
             Reset = 1,
+            // Named by the effect settings page (008); begins like Standard.
+            Single = 2,
         }
 
         public enum ColorInterpretationBehavior
         {
             Standard = 0,
             UseDefaultIfNoSaturation = 1,
+            // Named by the effect settings page (008); interpreted like Standard.
+            TemperatureKelvin = 2,
         }
 
         public enum ElementBehavior
         {
             Standard = 0,
             Maximal = 1,
+            // Named by the effect settings page (008); behaves like Standard.
+            Linear = 2,
         }
 
         /// <summary>
@@ -1839,6 +1845,19 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
             Red_Cyan = 13,
             Green_Magenta = 14,
             Blue_Yellow = 15,
+
+            // Named by the effect settings page (008); drawn without a track style.
+            TintHue = 16,
+            TintSaturation = 17,
+            Red = 18,
+            Green = 19,
+            Blue = 20,
+            Trilight100_A = 21,
+            Trilight100_B = 22,
+            Trilight100_C = 23,
+            Trinary200_A = 24,
+            Trinary200_B = 25,
+            Trinary200_C = 26,
         }
 
         #endregion

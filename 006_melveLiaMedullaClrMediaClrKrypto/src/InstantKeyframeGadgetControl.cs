@@ -23,6 +23,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		public InstantKeyframeGadgetControl() {
 			keyframeCheck = new CheckBox();
 			SuspendLayout();
+			keyframeCheck.Name = "keyframeCheck";
 			keyframeCheck.Appearance = Appearance.Button;
 			keyframeCheck.AutoSize = false;
 			keyframeCheck.Size = new Size(22, 22);

@@ -31,7 +31,9 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         public enum ElementBehavior
         {
             Standard,
-            Null
+            Null,
+            // Named by the effect settings page (008); behaves like Standard.
+            Linear
         }
 
         public enum SliderTrackStyleType

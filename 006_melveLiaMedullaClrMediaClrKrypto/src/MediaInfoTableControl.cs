@@ -127,8 +127,13 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 			MediaPropertyComponent mp = mMediaProperty;
 			bool online = mp != null && mp.Online;
 			string fileName = null;
-			if (online && mp.CaretClip != null && !string.IsNullOrEmpty(mp.CaretClip.FileName))
-				fileName = Path.GetFileName(mp.CaretClip.FileName);
+			if (online) {
+				// The file of the media shown; the caret clip names it when the service does not.
+				if (mp.MediaService != null && !string.IsNullOrEmpty(mp.MediaService.FileName))
+					fileName = Path.GetFileName(mp.MediaService.FileName);
+				else if (mp.CaretClip != null && !string.IsNullOrEmpty(mp.CaretClip.FileName))
+					fileName = Path.GetFileName(mp.CaretClip.FileName);
+			}
 			SetRow(InfoRow.File, fileName);
 			SetRow(InfoRow.VideoFormat, online ? mp.VideoFormatText : null);
 			SetRow(InfoRow.VideoPixel, online ? mp.VideoPixelText : null);

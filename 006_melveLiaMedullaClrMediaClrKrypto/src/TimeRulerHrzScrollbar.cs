@@ -223,7 +223,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		}
 
 		private void measureModeButton_Click(object sender, EventArgs e) {
-			SetZoom(1.0);
+			if (mTimelineRulerService != null)
+				mTimelineRulerService.ResetZoom();
+			UpdateControls();
 		}
 
 		protected override void Dispose(bool disposing) {

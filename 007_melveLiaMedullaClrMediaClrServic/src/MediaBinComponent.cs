@@ -252,7 +252,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
     /// </summary>
     [Category("Linking")]
     [DefaultValue(null)]
-    public IComponent ProjectManager { get; set; }
+    public melveLia.pProject.ProjectManagerComponent ProjectManager { get; set; }
 
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -321,11 +321,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
         MediaClip existing = FindClipByFileName(clip.GetFullFileName());
         if (existing != null)
         {
-          ReadVideoStream(existing);
+          PerformUpdateClipStreamInfo(existing);
           return existing;
         }
       }
-      if (!ReadVideoStream(clip))
+      if (!PerformUpdateClipStreamInfo(clip))
       {
         Medulla.VerboseWriteLine("MediaBinComponent: refused " + clip.FileName);
         return null;
@@ -508,8 +508,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
           Guid storedID = clip.GID;
           if (this.mBinClips.FindByID(storedID) != null)
             clip.GID = Guid.NewGuid();
-          if (!ReadVideoStream(clip))
-            clip.Status = File.Exists(clip.GetFullFileName()) ? MediaClip.StatusType.Error : MediaClip.StatusType.Offline;
+          PerformUpdateClipStreamInfo(clip);
           this.mBinClips.Add(clip);
           HookClip(clip);
           info.ClipInfos[storedID] = clip;
@@ -526,36 +525,40 @@ namespace melveLia.MedullaClr.MediaClr.Service
           this.CaretClip = caret;
       }
     }
-    #endregion
 
-    #region Private
     /// <summary>
-    /// Opens the clip's file to take its video stream; the media is closed again at once.
+    /// Opens the clip's file again to take its video stream (size, rate, duration); the media is
+    /// closed again at once. The clip's status tells the outcome: Ready, Offline when the file is
+    /// missing, Error when it does not open as video.
     /// </summary>
-    private bool ReadVideoStream(MediaClip clip)
+    public static bool PerformUpdateClipStreamInfo(MediaClip clip)
     {
       ISuperMedia media = null;
       try
       {
         media = MediaServiceComponent.DirectOpenMedia(clip, false);
-        if (media == null || media.VideoStreamInf == null)
-          return false;
-        clip.VideoStreamInf = media.VideoStreamInf;
-        clip.Status = MediaClip.StatusType.Ready;
-        return true;
+        if (media != null && media.VideoStreamInf != null)
+        {
+          clip.VideoStreamInf = media.VideoStreamInf;
+          clip.Status = MediaClip.StatusType.Ready;
+          return true;
+        }
       }
       catch (Exception ex)
       {
         Medulla.VerboseWriteLine("MediaBinComponent: " + clip.FileName + " " + ex.Message);
-        return false;
       }
       finally
       {
         if (media != null)
           media.Close();
       }
+      clip.Status = File.Exists(clip.GetFullFileName()) || Directory.Exists(clip.GetFullFileName()) ? MediaClip.StatusType.Error : MediaClip.StatusType.Offline;
+      return false;
     }
+    #endregion
 
+    #region Private
     /// <summary>
     /// Opens the caret clip in CaretMediaService (unless it is loaded there already and reload is
     /// false) and loads its stream and ranges into CaretMediaProperty.

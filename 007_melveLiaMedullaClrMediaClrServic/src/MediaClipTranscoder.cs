@@ -70,8 +70,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
     }
 
     /// <summary>
-    /// Tells the engine to stop (its transcoder finishes the call it is in) and keeps a call that
-    /// has not begun from beginning.
+    /// Tells the engine to stop. The engine's transcoder finishes the call it is in; the file of
+    /// an aborted export is deleted once that call has returned.
     /// </summary>
     public virtual void Abort()
     {
@@ -82,16 +82,28 @@ namespace melveLia.MedullaClr.MediaClr.Service
     }
 
     /// <summary>
-    /// Waits for the worker (after an Abort it ends soon) and releases the engine.
+    /// Releases the engine once its worker is done. An aborted worker that is still converting is
+    /// not waited for: it releases the engine itself when it ends.
     /// </summary>
     public virtual void PrvDispose()
     {
       if (this.mWorker != null)
-        this.mWorker.Join();
-      if (this.mEngine != null)
       {
-        this.mEngine.Dispose();
-        this.mEngine = null;
+        lock (this.mLock)
+        {
+          if (!this.mWorkerDone && this.mAborted)
+          {
+            this.mReleaseByWorker = true;
+            return;
+          }
+        }
+        this.mWorker.Join();
+        if (this.mAborted)
+          DeleteAbortedTarget();
+      }
+      lock (this.mLock)
+      {
+        ReleaseEngine();
       }
     }
 
@@ -147,6 +159,35 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         this.mError = ex;
       }
+      if (this.mAborted)
+        DeleteAbortedTarget();
+      lock (this.mLock)
+      {
+        this.mWorkerDone = true;
+        if (this.mReleaseByWorker)
+          ReleaseEngine();
+      }
+    }
+
+    private void DeleteAbortedTarget()
+    {
+      try
+      {
+        File.Delete(this.TargetClip.GetFullFileName());
+      }
+      catch (Exception ex)
+      {
+        Medulla.VerboseWriteLine("MediaClipTranscoder: " + ex.Message);
+      }
+    }
+
+    private void ReleaseEngine()
+    {
+      if (this.mEngine != null)
+      {
+        this.mEngine.Dispose();
+        this.mEngine = null;
+      }
     }
 
     private MediaSimpleTranscoderClr mEngine;
@@ -154,5 +195,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
     private volatile Exception mError;
     private volatile bool mAborted;
     private bool mFinished;
+    private bool mReleaseByWorker;
+    private bool mWorkerDone;
+    private readonly object mLock = new object();
   }
 }

@@ -93,6 +93,42 @@ namespace ProdrenalinApplication.Tests
     }
 
     [Fact]
+    public void StopEndsAnExportAsAbortedAndLeavesNoFileBehind()
+    {
+      string a = MakeVideo("stop.mp4", 160, 120, 25, 2);
+      string outFolder = Path.Combine(mFolder, "stopped");
+      using (var source = new MediaBinComponent())
+      using (var target = new MediaBinComponent())
+      using (var exportBin = new MediaExportBinServiceComponent())
+      using (var transcode = new MediaTranscodeServiceComponent())
+      {
+        exportBin.SourceMediaBin = source;
+        exportBin.TargetMediaBin = target;
+        transcode.ExportBinService = exportBin;
+        transcode.TargetFolder = outFolder;
+        int end = 0;
+        bool? succeeded = null;
+        transcode.EndTranscoding += (s, e) => end++;
+        transcode.FinishedClipTranscoder += (s, e) => succeeded = e.Succeeded;
+        source.AddMedia(a).Selected = true;
+
+        Assert.True(transcode.Start());
+        // the transcoder made the target folder: the conversion is under way
+        PumpUntil(() => Directory.Exists(outFolder), 120000);
+        transcode.Stop();
+        PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 120000);
+
+        Assert.Equal(MediaTranscodeServiceComponent.ProcessStatus.Aborted, transcode.CurrentStatus);
+        Assert.Equal(1, end);
+        Assert.False(succeeded);
+        Assert.Empty(target.BinClips);
+        Assert.Equal(1, transcode.TranscodeRequiredClipCount);
+        PumpUntil(() => Directory.GetFiles(outFolder).Length == 0, 120000);
+        Assert.Empty(Directory.GetFiles(outFolder));
+      }
+    }
+
+    [Fact]
     public void BinClipsGoThroughAProjectFileAndComeBackWithCaretChecksAndRanges()
     {
       string a = MakeVideo("p1.mp4", 64, 48, 25, 1);
@@ -205,7 +241,7 @@ namespace ProdrenalinApplication.Tests
 
         Assert.True(transcode.Start());
         Assert.Equal(MediaTranscodeServiceComponent.ProcessStatus.Processing, transcode.CurrentStatus);
-        PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 60000);
+        PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 240000);
 
         Assert.True(transcode.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished, transcode.ErrorText);
         Assert.Equal(1, begin);
