@@ -9,9 +9,9 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
 	/// <summary>
 	/// The part of the service that works with the stabilisation engine: the Mercalli unit of the
-	/// clip shown, the analysis (PerformAnalysis), what the analysis measured, the settings that
-	/// the Set* methods change (each recorded for undo, each marking the project) and the
-	/// clean-up of the native objects.
+	/// clip shown, the analysis (PerformAnalysis), what the analysis measured, the result the
+	/// viewer shows, the settings that the Set* methods change (each recorded for undo, each
+	/// marking the project) with the camera lens, and the clean-up of the native objects.
 	/// </summary>
 	public unsafe partial class MercalliMediaServiceComponent
 	{
@@ -282,7 +282,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		/// Brings the properties read from the engine up to date: whether the clip shown needs an
 		/// analysis, whether its frames can be shown stabilised, and the pathology.
 		/// </summary>
-		private void UpdateProperties()
+		public void UpdateProperties()
 		{
 			try
 			{
@@ -327,15 +327,77 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		}
 
 		/// <summary>
-		/// A media of the clip shown as the viewer shows the result.
+		/// A media of the clip shown as the viewer shows the result: its frames rendered by the
+		/// clip's deshaker, as the export renders them (the source frames where nothing is
+		/// analysed or operation is off).
 		/// </summary>
 		private ISuperMedia CreateTargetMedia(bool realTime)
 		{
-			if (Media == null || MediaService == null)
+			if (Media == null)
 			{
 				return null;
 			}
-			return MediaService.CreateMedia(Media.Path);
+			if (MercalliUnit == null)
+			{
+				return (MediaService == null) ? null : MediaService.CreateMedia(Media.Path);
+			}
+			return SuperMedia.FromMedia(Module1.OpenStabilizedMedia(Media.Path, MercalliUnit));
+		}
+
+		/// <summary>
+		/// Drops the target media, so the viewer obtains a new one (on MediaChanged) that renders
+		/// with the unit and analysis the clip has now.
+		/// </summary>
+		private void RenewTargetMedia()
+		{
+			if (LastTargetMedia != null)
+			{
+				LastTargetMedia = null;
+				if (Initialized && !DesignMode && !Disposing)
+				{
+					OnMediaChanged(EventArgs.Empty);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The largest correction the zoom (ViewScale) hides without showing a border; the gauge
+		/// of the suppression warns where a frame's correction goes beyond it.
+		/// </summary>
+		public SuppressionLimitsInfo GetSuppressionLimitsInfo()
+		{
+			SuppressionLimitsInfo info = new SuppressionLimitsInfo();
+			if (mDeshaker != null)
+			{
+				mDeshaker->GetSuppressionLimits(out info.XTranslate, out info.YTranslate, out info.ZRotation, out info.Scale);
+			}
+			return info;
+		}
+
+		/// <summary>
+		/// The picture of the rolling-shutter map at the time, at the size asked for: the frame as
+		/// the rolling-shutter repair leaves it. The engine here measures no rolling shutter, so it
+		/// is the source frame; null without media or frame.
+		/// </summary>
+		public Bitmap GetRollingShutterVisualFrame(Size size, TimeCode code)
+		{
+			if (Media == null || size.Width <= 0 || size.Height <= 0)
+			{
+				return null;
+			}
+			ISuperVidFrame frame = Media.GetVideoFrame(size, code, MediaParam.MediaFormat_BGRA_UNIT8);
+			if (frame == null)
+			{
+				return null;
+			}
+			try
+			{
+				return frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None);
+			}
+			finally
+			{
+				frame.Close();
+			}
 		}
 
 		#endregion
@@ -357,6 +419,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			public Guid Profile, RollingShutterMode, SplitscreenMode, SourceIntrinsic, TargetIntrinsic;
 			public bool CameraSmooth, DynamicCamera, RollingShutter, Suppress, ZoomSmoothOn, XRotOn, YRotOn, ZRotOn, ColorFilling, UnjelloSensible;
 			public float TranslationSmoothing, ZoomSmoothing, XRot, YRot, ZRot, DynScale, ViewScale, Sharp;
+			public CameraIntrinsicInfo SourceLens, TargetLens;
 			public BorderMode Border;
 			public UnjelloTRemoveWavesMode Waves;
 			public UnjelloTRemoveVibrationMode Vibration;
@@ -367,6 +430,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			SettingsSnapshot s = new SettingsSnapshot();
 			s.Profile = Profile; s.RollingShutterMode = RollingShutterMode; s.SplitscreenMode = SplitscreenMode;
 			s.SourceIntrinsic = CurrentSourceCameraIntrinsicID; s.TargetIntrinsic = CurrentTargetCameraIntrinsicID;
+			s.SourceLens = CopyOf(mCurrentSourceCameraIntrinsic); s.TargetLens = CopyOf(mCurrentTargetCameraIntrinsic);
 			s.CameraSmooth = CameraSmoothEnabled; s.DynamicCamera = DynamicCameraEnabled; s.RollingShutter = RollingShutterCompenstationEnabled;
 			s.Suppress = SuppressEnabled; s.ZoomSmoothOn = ZoomSmoothingEnabled; s.XRotOn = XRotationSmoothingEnabled;
 			s.YRotOn = YRotationSmoothingEnabled; s.ZRotOn = ZRotationSmoothingEnabled; s.ColorFilling = VideoColorFilling;
@@ -384,6 +448,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			SettingsSnapshot s = (SettingsSnapshot)snapshot;
 			Profile = s.Profile; RollingShutterMode = s.RollingShutterMode; SplitscreenMode = s.SplitscreenMode;
 			CurrentSourceCameraIntrinsicID = s.SourceIntrinsic; CurrentTargetCameraIntrinsicID = s.TargetIntrinsic;
+			mCurrentSourceCameraIntrinsic = CopyOf(s.SourceLens); mCurrentTargetCameraIntrinsic = CopyOf(s.TargetLens);
+			RaiseCameraIntrinsicChanged();
 			CameraSmoothEnabled = s.CameraSmooth; DynamicCameraEnabled = s.DynamicCamera; RollingShutterCompenstationEnabled = s.RollingShutter;
 			SuppressEnabled = s.Suppress; ZoomSmoothingEnabled = s.ZoomSmoothOn; XRotationSmoothingEnabled = s.XRotOn;
 			YRotationSmoothingEnabled = s.YRotOn; ZRotationSmoothingEnabled = s.ZRotOn; VideoColorFilling = s.ColorFilling;
@@ -458,8 +524,103 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		public void SetUnjelloSensible(bool value) { Changing(); UnjelloSensible = value; Changed(); }
 		public void SetUnjelloTRemoveWaves(UnjelloTRemoveWavesMode value) { Changing(); UnjelloTRemoveWaves = value; Changed(); }
 		public void SetUnjelloTRemoveVibration(UnjelloTRemoveVibrationMode value) { Changing(); UnjelloTRemoveVibration = value; Changed(); }
-		public void SetCurrentSourceCameraIntrinsic(Guid id) { Changing(); CurrentSourceCameraIntrinsicID = id; Changed(); }
-		public void SetCurrentTargetCameraIntrinsic(Guid id) { Changing(); CurrentTargetCameraIntrinsicID = id; Changed(); }
+		public void SetCurrentSourceCameraIntrinsic(Guid id) { Changing(); CurrentSourceCameraIntrinsicID = id; mCurrentSourceCameraIntrinsic = CameraIntrinsicOf(id); Changed(); }
+		public void SetCurrentTargetCameraIntrinsic(Guid id) { Changing(); CurrentTargetCameraIntrinsicID = id; mCurrentTargetCameraIntrinsic = CameraIntrinsicOf(id); Changed(); }
+
+		#endregion
+
+		#region //------ [Camera lens] ------
+
+		// The lens values in use for the camera (source) and for the output (target); null: no
+		// lens correction. A lens model chosen by id brings its values; values set on their own
+		// take the id of the model with the same values, or none.
+		private CameraIntrinsicInfo mCurrentSourceCameraIntrinsic;
+		private CameraIntrinsicInfo mCurrentTargetCameraIntrinsic;
+
+		public CameraIntrinsicInfo CurrentSourceCameraIntrinsic
+		{
+			get { return CopyOf(mCurrentSourceCameraIntrinsic); }
+		}
+
+		public CameraIntrinsicInfo CurrentTargetCameraIntrinsic
+		{
+			get { return CopyOf(mCurrentTargetCameraIntrinsic); }
+		}
+
+		public void SetCurrentSourceCameraIntrinsic(CameraIntrinsicInfo info)
+		{
+			Changing();
+			mCurrentSourceCameraIntrinsic = CameraIntrinsicInfo.DisabledOrNull(info) ? null : CopyOf(info);
+			CurrentSourceCameraIntrinsicID = CameraIntrinsicIDOf(mCurrentSourceCameraIntrinsic);
+			RaiseCameraIntrinsicChanged();
+			Changed();
+		}
+
+		public void SetCurrentTargetCameraIntrinsic(CameraIntrinsicInfo info)
+		{
+			Changing();
+			mCurrentTargetCameraIntrinsic = CameraIntrinsicInfo.DisabledOrNull(info) ? null : CopyOf(info);
+			CurrentTargetCameraIntrinsicID = CameraIntrinsicIDOf(mCurrentTargetCameraIntrinsic);
+			RaiseCameraIntrinsicChanged();
+			Changed();
+		}
+
+		/// <summary>
+		/// The name of the lens model; null for none (Guid.Empty) or an id the lens service does
+		/// not know.
+		/// </summary>
+		public string GetCameraIntrinsicName(Guid id)
+		{
+			int index = (mCameraIntrinsicService == null || id == Guid.Empty) ? -1 : mCameraIntrinsicService->IndexOf(MercalliService.ToGUID(id));
+			return (index < 0) ? null : mCameraIntrinsicService->GetName(index);
+		}
+
+		private void RaiseCameraIntrinsicChanged()
+		{
+			if (Initialized && !DesignMode && !Disposing)
+			{
+				OnCurrentCameraIntrinsicChanged(EventArgs.Empty);
+			}
+		}
+
+		private CameraIntrinsicInfo CameraIntrinsicOf(Guid id)
+		{
+			int index = (mCameraIntrinsicService == null || id == Guid.Empty) ? -1 : mCameraIntrinsicService->IndexOf(MercalliService.ToGUID(id));
+			if (index < 0)
+			{
+				return null;
+			}
+			CameraIntrinsic v = mCameraIntrinsicService->GetIntrinsic(index);
+			return NewCameraIntrinsic(v.Width, v.Height, v.Fx, v.Fy, v.Px, v.Py, v.Projection, v.K0);
+		}
+
+		private Guid CameraIntrinsicIDOf(CameraIntrinsicInfo info)
+		{
+			if (info != null && mCameraIntrinsicIDs != null)
+			{
+				foreach (Guid id in mCameraIntrinsicIDs)
+				{
+					if (CameraIntrinsicInfo.Equal(info, CameraIntrinsicOf(id)))
+					{
+						return id;
+					}
+				}
+			}
+			return Guid.Empty;
+		}
+
+		private static CameraIntrinsicInfo CopyOf(CameraIntrinsicInfo info)
+		{
+			return (info == null) ? null : NewCameraIntrinsic(info.Width, info.Height, info.Fx, info.Fy, info.Px, info.Py, info.Projection, info.K0);
+		}
+
+		private static CameraIntrinsicInfo NewCameraIntrinsic(int width, int height, float fx, float fy, float px, float py, int projection, double k0)
+		{
+			CameraIntrinsicInfo info = new CameraIntrinsicInfo();
+			info.Width = width; info.Height = height; info.Fx = fx; info.Fy = fy;
+			info.Px = px; info.Py = py; info.Projection = projection; info.K0 = k0;
+			return info;
+		}
 
 		#endregion
 

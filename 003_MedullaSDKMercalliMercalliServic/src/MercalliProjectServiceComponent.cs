@@ -11,8 +11,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
     ///     Links the Mercalli service to the current project: hands out the Mercalli unit of a
     ///     clip (created on first use and kept in the project's IMercalliProjectExt), tells
     ///     whether a clip still needs an analysis, and marks the project modified when the
-    ///     source bin or the settings change. Until a project is set, it keeps a project of its
-    ///     own.
+    ///     source bin or the settings change. Linked to a ProjectManager, it works in the manager's
+    ///     current project; otherwise, until a project is set, it keeps a project of its own.
     /// </summary>
     public unsafe class MercalliProjectServiceComponent : Component, ISupportInitialize
     {
@@ -54,7 +54,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         {
             get
             {
-                if (mCurrentProject == null && !DesignMode)
+                if (mCurrentProject == null && mProjectManager == null && !DesignMode)
                 {
                     mCurrentProject = new MercalliProject();
                     mOwnProject = true;
@@ -78,14 +78,48 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                         handler(this, EventArgs.Empty);
                     }
 
-                    // The clip shown keeps the unit of the old project until the service fetches
-                    // the unit again.
-                    if (mMercalliMediaService != null && !mInitializing)
+                    // The clip shown takes its unit from the new project (the old project's units
+                    // are gone with it).
+                    if (mMercalliMediaService != null && !mInitializing && !DesignMode)
                     {
-                        mMercalliMediaService.InvalidateProperties();
+                        mMercalliMediaService.Refresh();
                     }
                 }
             }
+        }
+
+        private ProjectManagerComponent mProjectManager;
+        /// <summary>
+        ///     The manager of the program's project: its current project is the one the units
+        ///     are kept in, and follows it when the manager opens, loads or closes a project.
+        /// </summary>
+        [Category("Linking")]
+        [DefaultValue(null)]
+        public ProjectManagerComponent ProjectManager
+        {
+            [DebuggerStepThrough]
+            get { return mProjectManager; }
+            set
+            {
+                if (mProjectManager != value)
+                {
+                    if (mProjectManager != null)
+                    {
+                        mProjectManager.CurrentProjectChanged -= OnManagerCurrentProjectChanged;
+                    }
+                    mProjectManager = value;
+                    if (mProjectManager != null)
+                    {
+                        mProjectManager.CurrentProjectChanged += OnManagerCurrentProjectChanged;
+                        CurrentProject = mProjectManager.CurrentProject;
+                    }
+                }
+            }
+        }
+
+        private void OnManagerCurrentProjectChanged(object sender, EventArgs e)
+        {
+            CurrentProject = mProjectManager.CurrentProject;
         }
 
         private MediaBinComponent mMediaBinService;
@@ -193,6 +227,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         {
             if (disposing)
             {
+                ProjectManager = null;
                 MediaBinService = null;
                 if (mOwnProject && mCurrentProject != null)
                 {

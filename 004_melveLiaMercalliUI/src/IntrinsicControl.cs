@@ -33,8 +33,7 @@ namespace melveLia.MercalliUI
 			table = new TableLayoutPanel();
 			table.Dock = DockStyle.Fill;
 			table.AutoSize = true;
-			table.ColumnCount = 3;
-			table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+			table.ColumnCount = 2;
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50f));
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50f));
 
@@ -52,7 +51,7 @@ namespace melveLia.MercalliUI
 			AddRow(2, Localize.Standard_PrincipalPoint_E811C969D35448A1BE6CD5D116379E5B, pxEdit, pyEdit);
 			AddRow(3, "Projection", projectionEdit, null);
 			AddRow(4, Localize.Standard_Parameter_27C394A11E8844B79AD0297DA5FE3B18 + " K0", k0Edit, null);
-			table.RowCount = 6;
+			table.RowCount = 11;
 			table.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
 
 			Controls.Add(table);
@@ -72,17 +71,22 @@ namespace melveLia.MercalliUI
 			return edit;
 		}
 
+		/// <summary>
+		/// A caption over the whole width, and under it the value (or the X and Y values).
+		/// </summary>
 		private void AddRow(int row, string caption, Control a, Control b)
 		{
 			KryptonLabel label = new KryptonLabel();
 			label.Text = caption;
 			label.Anchor = AnchorStyles.Left;
 			table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-			table.Controls.Add(label, 0, row);
-			table.Controls.Add(a, 1, row);
+			table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+			table.Controls.Add(label, 0, 2 * row);
+			table.SetColumnSpan(label, 2);
+			table.Controls.Add(a, 0, 2 * row + 1);
 			if (b != null)
 			{
-				table.Controls.Add(b, 2, row);
+				table.Controls.Add(b, 1, 2 * row + 1);
 			}
 		}
 

@@ -340,7 +340,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
           // A full collection is forced and finalizers are awaited right away, which makes Dispose
           // a blocking call.
           GC.Collect();
-          GC.WaitForFullGCComplete();
           GC.WaitForPendingFinalizers();
         }
 

@@ -343,10 +343,10 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 					}
 				}
 				UpdateCaretSelection();
-				this.EndUpdate();
 			}
 			finally
 			{
+				this.EndUpdate();
 				DisableNotifyCount--;
 			}
 			if (PendingThumbnails.Count > 0 && !DesignMode)
@@ -399,12 +399,17 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 			}
 			else if (clip.HasVideoStream)
 			{
+				// Without a cut the clip runs from its start to the end of the video.
 				TimeCode cutIn = clip.CutInTimeCode;
 				TimeCode cutOut = clip.CutOutTimeCode;
-				bool range = !TimeCode.IsDisabledOrInvalid(cutIn) && !TimeCode.IsDisabledOrInvalid(cutOut);
-				texts[1] = range ? MedullaMedia.SmpteTimeCodeTextFrom(cutOut - cutIn) : MedullaMedia.SmpteTimeCodeTextFrom(clip.VideoDurationTimeCode);
-				texts[2] = range ? MedullaMedia.SmpteTimeCodeTextFrom(cutIn) : "";
-				texts[3] = range ? MedullaMedia.SmpteTimeCodeTextFrom(cutOut) : "";
+				if (TimeCode.IsDisabledOrInvalid(cutIn) || TimeCode.IsDisabledOrInvalid(cutOut))
+				{
+					cutIn = TimeCode.Zero;
+					cutOut = clip.VideoDurationTimeCode;
+				}
+				texts[1] = MedullaMedia.SmpteTimeCodeTextFrom(cutOut - cutIn);
+				texts[2] = MedullaMedia.SmpteTimeCodeTextFrom(cutIn);
+				texts[3] = MedullaMedia.SmpteTimeCodeTextFrom(cutOut);
 				texts[4] = clip.VideoSize.Width + " x " + clip.VideoSize.Height;
 			}
 			texts[5] = Path.GetDirectoryName(fullName);

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 namespace melveLia.MedullaClr.MediaClr.Krypton {
 	/// <summary>
 	/// Asks for the activation of the program: the user enters a product key and activates
-	/// online or, where OfflineSupported, with the response code of an offline activation. The
-	/// activation service is not reachable here (its stand-in refuses every request), so every
-	/// attempt is refused with a message and the dialog ends with Cancel; the program stays
-	/// unregistered.
+	/// online or, where OfflineSupported, with the response code of an offline activation, through
+	/// the activation service (PAV2ServiceComponentClr). A refusal is shown with its reason; an
+	/// activation closes the dialog with OK. (The service's stand-in refuses every request, so the
+	/// program stays unregistered.)
 	/// </summary>
 	public class FormUnlock : Form {
 		private static string mOfflineProductName;
@@ -93,8 +93,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		}
 
 		/// <summary>
-		/// Hands a key (and, offline, a response code) to the activation service. The service
-		/// cannot be reached, so the attempt is refused: false, and the reason shown.
+		/// Hands a key (and, offline, a response code) to the activation service. Returns whether
+		/// it activated; a refusal shows its reason.
 		/// </summary>
 		public bool Activate(string productKey, string offlineResponse) {
 			if (string.IsNullOrEmpty(productKey) || productKey.Trim().Length == 0) {
@@ -105,8 +105,14 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 				statusLabel.Text = "Offline activation is not offered.";
 				return false;
 			}
-			statusLabel.Text = "The activation service cannot be reached; " + OfflineProductName + " stays unregistered.";
-			return false;
+			string reason;
+			if (!PAV2ServiceComponentClr.Activate(productKey.Trim(), offlineResponse, out reason)) {
+				statusLabel.Text = reason + " " + OfflineProductName + " stays unregistered.";
+				return false;
+			}
+			statusLabel.Text = string.Empty;
+			DialogResult = DialogResult.OK;
+			return true;
 		}
 
 		private void onlineButton_Click(object sender, EventArgs e) {

@@ -8,6 +8,7 @@ using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pProject;
 
 namespace melveLia.MedullaClr.MediaClr.Krypton {
 	/// <summary>
@@ -139,15 +140,14 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		#region Links
 
 		[DefaultValue(null)] public Form ApplicationMainForm { get; set; }
-		[DefaultValue(null)] public IComponent ApplicationService { get; set; }
+		[DefaultValue(null)] public melveLia.pApplication.ApplicationServiceComponent ApplicationService { get; set; }
 		[DefaultValue(null)] public AppKeysComponent AppKeys { get; set; }
 		[DefaultValue(null)] public MediaServiceComponent CaretMediaService { get; set; }
 		[DefaultValue(null)] public MediaPlaybackComponent MediaPlayback { get; set; }
 		[DefaultValue(null)] public MediaExportBinServiceComponent MediaExportBinService { get; set; }
 		[DefaultValue(null)] public MediaClipUploadComponent MediaClipUpload { get; set; }
 		[DefaultValue(null)] public MediaTranscodeProgressComponent MediaTranscodeProgress { get; set; }
-		[DefaultValue(null)] public IComponent ProjectManager { get; set; }
-		[DefaultValue(null)] public IComponent UpdateCheck { get; set; }
+		[DefaultValue(null)] public UpdateCheckComponentClr UpdateCheck { get; set; }
 		[DefaultValue(null)] public Form VideoTutorialWindow { get; set; }
 		[DefaultValue(null)] public MediaBinListViewControl MediaBinSourceListView { get; set; }
 		[DefaultValue(null)] public MediaBinListViewControl MediaBinTargetListView { get; set; }
@@ -158,11 +158,65 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		[DefaultValue(null)] public KryptonRibbonContext RibbonExportContext { get; set; }
 		[DefaultValue(null)] public KryptonRibbonGroupLines RibbonPublicationRibbonGroupLines { get; set; }
 		[DefaultValue(null)] public KryptonRibbonGroupCheckBox RibbonAutoPublicationCheckbox { get; set; }
-		[DefaultValue(null)] public KryptonContextMenuItem ProjectNewContextMenuItem { get; set; }
-		[DefaultValue(null)] public KryptonContextMenuItem ProjectOpenContextMenuItem { get; set; }
-		[DefaultValue(null)] public KryptonContextMenuItem ProjectAppendContextMenuItem { get; set; }
-		[DefaultValue(null)] public KryptonContextMenuItem ProjectSaveContextMenuItem { get; set; }
-		[DefaultValue(null)] public KryptonContextMenuItem ProjectSaveAsContextMenuItem { get; set; }
+		private ProjectManagerComponent mProjectManager;
+		[DefaultValue(null)]
+		public ProjectManagerComponent ProjectManager {
+			get { return mProjectManager; }
+			set {
+				if (mProjectManager == value)
+					return;
+				if (mProjectManager != null)
+					mProjectManager.AligibleChanged -= new EventHandler(mProjectManager_AligibleChanged);
+				mProjectManager = value;
+				if (mProjectManager != null)
+					mProjectManager.AligibleChanged += new EventHandler(mProjectManager_AligibleChanged);
+			}
+		}
+
+		private KryptonContextMenuItem mProjectNewContextMenuItem;
+		[DefaultValue(null)]
+		public KryptonContextMenuItem ProjectNewContextMenuItem {
+			get { return mProjectNewContextMenuItem; }
+			set { Relink(ref mProjectNewContextMenuItem, value, projectNewMenuItem_Click); }
+		}
+
+		private KryptonContextMenuItem mProjectOpenContextMenuItem;
+		[DefaultValue(null)]
+		public KryptonContextMenuItem ProjectOpenContextMenuItem {
+			get { return mProjectOpenContextMenuItem; }
+			set { Relink(ref mProjectOpenContextMenuItem, value, projectOpenMenuItem_Click); }
+		}
+
+		private KryptonContextMenuItem mProjectAppendContextMenuItem;
+		[DefaultValue(null)]
+		public KryptonContextMenuItem ProjectAppendContextMenuItem {
+			get { return mProjectAppendContextMenuItem; }
+			set { Relink(ref mProjectAppendContextMenuItem, value, projectAppendMenuItem_Click); }
+		}
+
+		private KryptonContextMenuItem mProjectSaveContextMenuItem;
+		[DefaultValue(null)]
+		public KryptonContextMenuItem ProjectSaveContextMenuItem {
+			get { return mProjectSaveContextMenuItem; }
+			set { Relink(ref mProjectSaveContextMenuItem, value, projectSaveMenuItem_Click); }
+		}
+
+		private KryptonContextMenuItem mProjectSaveAsContextMenuItem;
+		[DefaultValue(null)]
+		public KryptonContextMenuItem ProjectSaveAsContextMenuItem {
+			get { return mProjectSaveAsContextMenuItem; }
+			set { Relink(ref mProjectSaveAsContextMenuItem, value, projectSaveAsMenuItem_Click); }
+		}
+
+		private static void Relink(ref KryptonContextMenuItem field, KryptonContextMenuItem value, EventHandler click) {
+			if (field == value)
+				return;
+			if (field != null)
+				field.Click -= click;
+			field = value;
+			if (field != null)
+				field.Click += click;
+		}
 		[DefaultValue(null)] public ToolStripStatusLabel StatusBarVideoFormatLabel { get; set; }
 		[DefaultValue(null)] public ToolStripStatusLabel StatusBarVideoRateLabel { get; set; }
 		[DefaultValue(null)] public ToolStripStatusLabel StatusBarVideoFieldOrderLabel { get; set; }
@@ -330,9 +384,36 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 				RibbonPublicationRibbonGroupLines.Visible = MediaClipUpload != null;
 			if (TrimmingCheckButton != null && TrimmingCheckButtonSize == ButtonSizeType.CustomTrimCheckButton)
 				TrimmingCheckButton.AutoSize = true;
+			AddAppMenuItems();
 			ApplySettingsToRibbon();
 			UpdateStatusBar();
 			UpdateControlState();
+		}
+
+		private bool AppMenuItemsAdded;
+
+		/// <summary>
+		/// Adds the activation (for a tryout build) and about entries at the end of the ribbon's
+		/// application menu.
+		/// </summary>
+		private void AddAppMenuItems() {
+			if (AppMenuItemsAdded || Ribbon == null)
+				return;
+			AppMenuItemsAdded = true;
+			Ribbon.RibbonAppButton.AppButtonMenuItems.Add(new KryptonContextMenuSeparator());
+			if (Tryout != TryoutBehavior.None)
+				Ribbon.RibbonAppButton.AppButtonMenuItems.Add(new KryptonContextMenuItem("Activate " + PublicAppName + "...", activateMenuItem_Click));
+			Ribbon.RibbonAppButton.AppButtonMenuItems.Add(new KryptonContextMenuItem("About " + PublicAppName, aboutMenuItem_Click));
+		}
+
+		private void activateMenuItem_Click(object sender, EventArgs e) {
+			using (FormUnlock dlg = new FormUnlock())
+				dlg.ShowDialog(ApplicationMainForm);
+		}
+
+		private void aboutMenuItem_Click(object sender, EventArgs e) {
+			using (FormAbout dlg = new FormAbout())
+				dlg.ShowDialog(ApplicationMainForm);
 		}
 
 		private void ApplySettingsToRibbon() {
@@ -383,8 +464,80 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 				if (files.Count > 0)
 					ImportMedia(files.ToArray());
 			}
+			if (LoadStartupProject && mProjectManager != null) {
+				string project = StartupProjectFile();
+				if (project != null)
+					mProjectManager.InteractiveLoadProjectFile(project, true);
+			}
+			UpdateProjectMenuState();
 			if (Load != null)
 				Load(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// The first file on the command line whose extension is the project files' one (from the
+		/// project manager's file dialog filter), or null.
+		/// </summary>
+		private string StartupProjectFile() {
+			string filter = mProjectManager.ProjectFileDialogFilter;
+			int bar = filter == null ? -1 : filter.LastIndexOf('|');
+			string pattern = bar < 0 ? null : filter.Substring(bar + 1).Trim();
+			if (string.IsNullOrEmpty(pattern) || !pattern.StartsWith("*."))
+				return null;
+			string extension = pattern.Substring(1);
+			string[] args = Environment.GetCommandLineArgs();
+			for (int i = 1; i < args.Length; i++) {
+				if (args[i].EndsWith(extension, StringComparison.OrdinalIgnoreCase) && File.Exists(args[i]))
+					return Path.GetFullPath(args[i]);
+			}
+			return null;
+		}
+
+		#endregion
+
+		#region Project menu
+
+		private void UpdateProjectMenuState() {
+			bool have = mProjectManager != null;
+			if (mProjectNewContextMenuItem != null)
+				mProjectNewContextMenuItem.Enabled = have && mProjectManager.NewProjectAligible;
+			if (mProjectOpenContextMenuItem != null)
+				mProjectOpenContextMenuItem.Enabled = have;
+			if (mProjectAppendContextMenuItem != null)
+				mProjectAppendContextMenuItem.Enabled = have;
+			if (mProjectSaveContextMenuItem != null)
+				mProjectSaveContextMenuItem.Enabled = have && mProjectManager.SaveProjectAligible;
+			if (mProjectSaveAsContextMenuItem != null)
+				mProjectSaveAsContextMenuItem.Enabled = have && mProjectManager.SaveProjectAsAligible;
+		}
+
+		private void mProjectManager_AligibleChanged(object sender, EventArgs e) {
+			UpdateProjectMenuState();
+		}
+
+		private void projectNewMenuItem_Click(object sender, EventArgs e) {
+			if (mProjectManager != null)
+				mProjectManager.InteractiveNewProject();
+		}
+
+		private void projectOpenMenuItem_Click(object sender, EventArgs e) {
+			if (mProjectManager != null)
+				mProjectManager.InteractiveOpenProject();
+		}
+
+		private void projectAppendMenuItem_Click(object sender, EventArgs e) {
+			if (mProjectManager != null)
+				mProjectManager.InteractiveAppendProject();
+		}
+
+		private void projectSaveMenuItem_Click(object sender, EventArgs e) {
+			if (mProjectManager != null)
+				mProjectManager.InteractiveSaveProject();
+		}
+
+		private void projectSaveAsMenuItem_Click(object sender, EventArgs e) {
+			if (mProjectManager != null)
+				mProjectManager.InteractiveSaveProjectAs();
 		}
 
 		#endregion
@@ -684,6 +837,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 				RibbonSceneDetectionCheckButton = null;
 				RibbonStartExportButton = null;
 				RibbonStartPublicationButton = null;
+				ProjectManager = null;
+				ProjectNewContextMenuItem = null;
+				ProjectOpenContextMenuItem = null;
+				ProjectAppendContextMenuItem = null;
+				ProjectSaveContextMenuItem = null;
+				ProjectSaveAsContextMenuItem = null;
 				TrimmingCheckButton = null;
 				CutAndAddClipButton = null;
 				if (ApplicationMainForm != null)

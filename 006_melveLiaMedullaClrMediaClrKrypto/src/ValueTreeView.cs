@@ -207,11 +207,32 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 				mValueTree.Rename(n.Key, label);
 		}
 
+		/// <summary>
+		/// A dragged item carries its data as a DragValueSetData (its data type first; a value set
+		/// holding, under the item's key, a set with the data under Medulla.ValueKey_Data), so a
+		/// viewer that takes presets can apply it; within the tree the node moves.
+		/// </summary>
 		protected override void OnItemDrag(ItemDragEventArgs e) {
 			base.OnItemDrag(e);
 			TreeNode node = e.Item as TreeNode;
-			if (node != null && AllowDrop)
-				DoDragDrop(node, DragDropEffects.Move);
+			MedullaValueTreeComponentClr.Node n = node == null ? null : node.Tag as MedullaValueTreeComponentClr.Node;
+			if (n == null)
+				return;
+			DataObject data;
+			if (!n.IsFolder && n.Data != null) {
+				ValueSetObject module = new ValueSetObject();
+				module.Create();
+				module.SetValue(Medulla.ValueKey_Data, n.Data);
+				ValueSetObject root = new ValueSetObject();
+				root.Create();
+				root.SetValueSet(n.Key, module);
+				data = new DragValueSetData(new Guid[] { n.DataType }, root).ToDataObject();
+			}
+			else {
+				data = new DataObject();
+			}
+			data.SetData(typeof(TreeNode), node);
+			DoDragDrop(data, AllowDrop ? DragDropEffects.Move | DragDropEffects.Copy : DragDropEffects.Copy);
 		}
 
 		protected override void OnDragOver(DragEventArgs e) {

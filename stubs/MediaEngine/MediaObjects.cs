@@ -136,6 +136,8 @@ namespace melveLia.Medulla.Media
 	public class MediaObject : IMedia, IDisposable
 	{
 		internal readonly MediaSource Source;
+		/// <summary>Set by whoever renders the decoded frames (frame, size, time) into new ones.</summary>
+		internal Func<byte[], Size, double, byte[]> FrameFilter;
 		readonly ValueSet mValues;
 		readonly List<MediaStreamObject> mStreams = new List<MediaStreamObject>();
 
@@ -331,6 +333,10 @@ namespace melveLia.Medulla.Media
 						mCache.RemoveAt(0);
 				}
 			}
+			object owner;
+			mStream.GetMedia(out owner);
+			if (((MediaObject)owner).FrameFilter != null)
+				bgra = ((MediaObject)owner).FrameFilter(bgra, size, v.RateNum > 0 ? n * (double)v.RateDen / v.RateNum : 0);
 			var values = EngineValues.New();
 			Rational frameDuration = v.RateNum > 0 ? new Rational(v.RateDen, v.RateNum) : new Rational(1, 1);
 			Rational par = Rational.From(v.SarNum, v.SarDen);

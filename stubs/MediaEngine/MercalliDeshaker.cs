@@ -51,19 +51,36 @@ namespace melveLia.Medulla.SDK.Mercalli
 		public static void SetC_DefaultTargetCameraIntrinsic(_GUID value) { mDefaultTargetIntrinsic = value; }
 	}
 
+	/// <summary>The values of one lens model (frame size, focal lengths, centre, projection, distortion).</summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct CameraIntrinsic
+	{
+		public int Width, Height;
+		public float Fx, Fy, Px, Py;
+		public int Projection;
+		public double K0;
+	}
+
 	/// <summary>
-	/// The lens (camera intrinsic) service: the known lens models. The stand-in knows none but the
-	/// ones registered with it, so the lists start empty.
+	/// The lens (camera intrinsic) service: the known lens models, each with an id, a name and its
+	/// values. The stand-in knows none but the ones registered with it, so the lists start empty.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public unsafe struct CCameraIntrinsicService
 	{
 		IntPtr mState;
 
+		class Model
+		{
+			public Guid Id;
+			public string Name;
+			public CameraIntrinsic Values;
+		}
+
 		public static CCameraIntrinsicService* Create()
 		{
 			var p = (CCameraIntrinsicService*)Marshal.AllocHGlobal(sizeof(CCameraIntrinsicService));
-			p->mState = GCHandle.ToIntPtr(GCHandle.Alloc(new List<Guid>()));
+			p->mState = GCHandle.ToIntPtr(GCHandle.Alloc(new List<Model>()));
 			return p;
 		}
 
@@ -75,11 +92,29 @@ namespace melveLia.Medulla.SDK.Mercalli
 			Marshal.FreeHGlobal((IntPtr)p);
 		}
 
-		List<Guid> Ids { get { return (List<Guid>)GCHandle.FromIntPtr(mState).Target; } }
+		List<Model> Models { get { return (List<Model>)GCHandle.FromIntPtr(mState).Target; } }
 
-		public int GetCount() { return Ids.Count; }
+		public int GetCount() { return Models.Count; }
 
-		public _GUID GetID(int index) { return new _GUID { Value = Ids[index] }; }
+		public _GUID GetID(int index) { return new _GUID { Value = Models[index].Id }; }
+
+		public string GetName(int index) { return Models[index].Name; }
+
+		public CameraIntrinsic GetIntrinsic(int index) { return Models[index].Values; }
+
+		/// <summary>Index of the model with the id, -1 when there is none.</summary>
+		public int IndexOf(_GUID id) { return Models.FindIndex(m => m.Id == id.Value); }
+
+		/// <summary>Adds a lens model, or replaces the one with the same id.</summary>
+		public void Register(_GUID id, string name, CameraIntrinsic values)
+		{
+			int i = IndexOf(id);
+			Model m = new Model { Id = id.Value, Name = name, Values = values };
+			if (i < 0)
+				Models.Add(m);
+			else
+				Models[i] = m;
+		}
 	}
 
 	/// <summary>
@@ -120,6 +155,24 @@ namespace melveLia.Medulla.SDK.Mercalli
 
 		public void SetViewScale(float value) { State.ViewScale = value; State.RedrawCount++; }
 
+		/// <summary>Frame size of the analysed video (0 before an analysis).</summary>
+		public Size GetFrameSize() { return new Size(State.Width, State.Height); }
+
+		/// <summary>
+		/// The largest correction the view scale (zoom in by 1 + ViewScale) hides without a border:
+		/// the shifts (pixels of the source) and the rotation about the centre (radians) whose
+		/// uncovered edge stays inside the zoomed-away margin.
+		/// </summary>
+		public void GetSuppressionLimits(out float x, out float y, out float zRotation, out float scale)
+		{
+			DeshakerState st = State;
+			scale = 1 + Math.Max(0, st.ViewScale);
+			x = st.Width * (1 - 1 / scale) / 2;
+			y = st.Height * (1 - 1 / scale) / 2;
+			double halfDiagonal = Math.Sqrt((double)st.Width * st.Width + (double)st.Height * st.Height) / 2;
+			zRotation = halfDiagonal > 0 ? (float)(Math.Min(x, y) / halfDiagonal) : 0;
+		}
+
 		public void SetVideoSharpIntensity(float value) { State.Sharp = value; State.RedrawCount++; }
 
 		public void SetSuperLoupe(bool value) { State.SuperLoupe = value; State.RedrawCount++; }
@@ -154,6 +207,12 @@ namespace melveLia.Medulla.SDK.Mercalli
 
 		/// <summary>Index in the analysed range of the frame at the given source time, -1 outside it.</summary>
 		public int IndexOfTime(double seconds) { return State.IndexOfTime(seconds); }
+
+		/// <summary>The analysis and the render settings as a blob (a project keeps it with the clip).</summary>
+		public byte[] SaveState() { return State.Save(); }
+
+		/// <summary>Takes the analysis and render settings from a blob SaveState wrote.</summary>
+		public void LoadState(byte[] data) { State.Load(data); }
 
 		/// <summary>Drops the analysis (a new one starts from nothing).</summary>
 		public void ResetAnalysis() { State.Reset(); }
@@ -223,6 +282,8 @@ namespace melveLia.Medulla.SDK.Mercalli
 		public uint ModifyCount;
 		public uint RedrawCount;
 		public bool OperationEnabled = true;
+		/// <summary>Frame size of the analysed video.</summary>
+		public int Width, Height;
 		public float ViewScale, Sharp, ZRotationOffset;
 		public bool SuperLoupe;
 		/// <summary>0..1; the smoothing window grows with it (0.5: one second each side).</summary>
@@ -230,6 +291,39 @@ namespace melveLia.Medulla.SDK.Mercalli
 
 		PointF[] mCorrection;
 		uint mCorrectionCount = uint.MaxValue;
+
+		public byte[] Save()
+		{
+			using (var stream = new System.IO.MemoryStream())
+			using (var w = new System.IO.BinaryWriter(stream)) {
+				w.Write(1);
+				w.Write(Rate); w.Write(FirstFrame); w.Write(Width); w.Write(Height); w.Write(Complete);
+				w.Write(OperationEnabled); w.Write(Smoothing); w.Write(ViewScale); w.Write(Sharp); w.Write(ZRotationOffset);
+				w.Write(Motion.Count);
+				foreach (PointF m in Motion) {
+					w.Write(m.X);
+					w.Write(m.Y);
+				}
+				w.Flush();
+				return stream.ToArray();
+			}
+		}
+
+		public void Load(byte[] data)
+		{
+			using (var r = new System.IO.BinaryReader(new System.IO.MemoryStream(data))) {
+				if (r.ReadInt32() != 1)
+					throw new System.IO.InvalidDataException("Unknown deshaker state");
+				Rate = r.ReadDouble(); FirstFrame = r.ReadInt64(); Width = r.ReadInt32(); Height = r.ReadInt32(); Complete = r.ReadBoolean();
+				OperationEnabled = r.ReadBoolean(); Smoothing = r.ReadSingle(); ViewScale = r.ReadSingle(); Sharp = r.ReadSingle(); ZRotationOffset = r.ReadSingle();
+				int n = r.ReadInt32();
+				Motion.Clear();
+				for (int i = 0; i < n; i++)
+					Motion.Add(new PointF(r.ReadSingle(), r.ReadSingle()));
+			}
+			ModifyCount++;
+			RedrawCount++;
+		}
 
 		public void Reset()
 		{
@@ -305,6 +399,9 @@ namespace melveLia.Medulla.SDK.Mercalli
 				return false;
 			}
 			PointF c = CorrectionAt(index);
+			// a frame decoded at another size moves by the correction scaled to it
+			if (Width > 0 && Height > 0)
+				c = new PointF(c.X * width / Width, c.Y * height / Height);
 			Shift(source, target, width, height, c.X, c.Y);
 			return true;
 		}
@@ -422,6 +519,8 @@ namespace melveLia.Medulla.SDK.Mercalli
 			mState.Reset();
 			mState.Rate = rate;
 			mState.FirstFrame = mFirst;
+			mState.Width = v.Width;
+			mState.Height = v.Height;
 			int factor = Math.Max(1, (int)Math.Ceiling(Math.Max(v.Width, v.Height) / 160.0));
 			mSmallW = v.Width / factor;
 			mSmallH = v.Height / factor;

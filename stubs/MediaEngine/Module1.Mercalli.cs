@@ -1,7 +1,8 @@
 // Stand-in for the native module functions of the stabilisation engine that the Mercalli service
-// calls: creating a clip's Mercalli unit and reaching the deshaker inside it (see
-// MercalliDeshaker.cs).
+// calls: creating a clip's Mercalli unit, reaching the deshaker inside it (see
+// MercalliDeshaker.cs) and opening a clip as the viewer shows its result.
 
+using melveLia.Medulla.Media;
 using melveLia.Medulla.SDK.Mercalli;
 
 internal static unsafe partial class Module1
@@ -17,5 +18,25 @@ internal static unsafe partial class Module1
 	{
 		MercalliUnitObject u = unit as MercalliUnitObject;
 		return u == null ? null : u.Deshaker;
+	}
+
+	/// <summary>
+	/// The clip's file opened as a media whose decoded frames are rendered by the unit's deshaker,
+	/// as the export renders them: the result the viewer shows.
+	/// </summary>
+	public static object OpenStabilizedMedia(string path, object unit)
+	{
+		MercalliUnitObject u = unit as MercalliUnitObject;
+		MediaObject media = new MediaObject(MediaSource.Open(path));
+		media.FrameFilter = (frame, size, seconds) =>
+		{
+			CDeshakerV4* deshaker = (u == null) ? null : u.Deshaker;
+			if (deshaker == null)
+				return frame;
+			byte[] target = new byte[frame.Length];
+			deshaker->RenderStabilized(frame, target, size.Width, size.Height, seconds);
+			return target;
+		};
+		return media;
 	}
 }

@@ -50,5 +50,41 @@ namespace ProdrenalinApplication.Tests
         Assert.Equal(service.ProcessingEnabled, axis.InnerControl.Enabled);
       }
     }
+
+    [Fact]
+    public void PropPageIntrinsicWritesEditedLensValuesAndUndoRestoresThem()
+    {
+      using (var service = new MercalliMediaServiceComponent())
+      using (var page = new PropPageIntrinsic())
+      {
+        // a wide-angle camera whose output keeps the fisheye: the page opens in the Keep mode
+        service.SetCurrentSourceCameraIntrinsic(CameraIntrinsicInfo.GenericWide());
+        service.SetCurrentTargetCameraIntrinsic(CameraIntrinsicInfo.GenericWide());
+        CameraIntrinsicInfo source = service.CurrentSourceCameraIntrinsic, target = service.CurrentTargetCameraIntrinsic;
+        page.MercalliService = service;
+        page.Setup();
+        Assert.True(Field<RadioButton>(page, "keepRadioButton").Checked);
+        Assert.False(page.UndoAble);
+
+        // the Custom mode edits the output lens apart from the camera lens
+        Field<RadioButton>(page, "customRadioButton").Checked = true;
+        IntrinsicControl[] lenses = All<IntrinsicControl>(page);
+        NumericUpDown[] camera = All<NumericUpDown>(lenses[0]), output = All<NumericUpDown>(lenses[1]);
+        camera[1].Value = 1200;                          // camera height
+        output[7].Value = 0.25m;                         // output K0
+        Assert.Equal(1200, service.CurrentSourceCameraIntrinsic.Height);
+        Assert.Equal(0.25, service.CurrentTargetCameraIntrinsic.K0, 6);
+        Assert.True(page.UndoAble);
+
+        // Keep: the output lens becomes the camera lens
+        Field<RadioButton>(page, "keepRadioButton").Checked = true;
+        Assert.True(CameraIntrinsicInfo.Equal(service.CurrentSourceCameraIntrinsic, service.CurrentTargetCameraIntrinsic));
+
+        page.Undo();
+        Assert.True(CameraIntrinsicInfo.Equal(source, service.CurrentSourceCameraIntrinsic));
+        Assert.True(CameraIntrinsicInfo.Equal(target, service.CurrentTargetCameraIntrinsic));
+        Assert.False(page.UndoAble);
+      }
+    }
   }
 }

@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pProject;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -72,6 +77,26 @@ namespace ProdrenalinApplication.Tests
       }).ToArray();
     }
 
+    // Centre of the white marker in a frame the service hands out.
+    static double[] MarkerCentre(ISuperMedia media, int n)
+    {
+      ISuperVidFrame frame = media.GetVideoFrame(n / 25.0);
+      using (Bitmap picture = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+      {
+        frame.Close();
+        var rect = new Rectangle(0, 0, picture.Width, picture.Height);
+        BitmapData data = picture.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+        var bytes = new byte[data.Stride * data.Height];
+        System.Runtime.InteropServices.Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+        picture.UnlockBits(data);
+        double sx = 0, sy = 0, count = 0;
+        for (int y = 0; y < picture.Height; y++)
+          for (int x = 0; x < picture.Width; x++)
+            if (bytes[y * data.Stride + x * 4 + 1] > 230) { sx += x; sy += y; count++; }
+        return new[] { sx / count, sy / count };
+      }
+    }
+
     static double Jitter(double[][] centres)
     {
       // mean distance of each centre from the mean of its neighbours
@@ -83,7 +108,7 @@ namespace ProdrenalinApplication.Tests
     }
 
     [Fact]
-    public void AnalysisFollowsTheMotionAndTheStabilisedExportIsSteadier()
+    public void AnalysisFollowsTheMotionAndTheShownResultAndExportAreSteadier()
     {
       string path = MakeShakyClip();
       using (var service = new MercalliMediaServiceComponent())
@@ -116,6 +141,12 @@ namespace ProdrenalinApplication.Tests
           Assert.InRange(info.YTranslate, -(CropY(n) - CropY(n - 1)) - 0.75, -(CropY(n) - CropY(n - 1)) + 0.75);
         }
 
+        // the result the viewer shows beside the source (DeshakeViewFrameControl's media)
+        double[][] source = MarkerCentres(path);
+        ISuperMedia result = service.ObtainTargetMedia();
+        double[][] shown = Enumerable.Range(0, Frames).Select(n => MarkerCentre(result, n)).ToArray();
+        Assert.True(Jitter(shown) < Jitter(source) / 3, "viewer jitter " + Jitter(shown) + " against " + Jitter(source));
+
         // the export the transcode service runs for the clip (008's CreateClipTranscoder)
         string stabilised = Path.Combine(mFolder, "stabilised.mp4");
         using (var transcoder = new MercalliClipTranscoder(clip, new MediaClip(stabilised), new MediaEncodeSettings(), false, null, null, service.GetCommonDisplayAttributs(), service.MercalliUnit, null))
@@ -124,11 +155,50 @@ namespace ProdrenalinApplication.Tests
           Assert.Equal(1f, transcoder.Progress);
         }
 
-        double[][] source = MarkerCentres(path);
         double[][] steady = MarkerCentres(stabilised);
         Assert.Equal(Frames, steady.Length);
         Assert.InRange(source[7][0], MarkerX - CropX(7) + 7, MarkerX - CropX(7) + 8.5);
         Assert.True(Jitter(steady) < Jitter(source) / 3, "jitter " + Jitter(steady) + " against " + Jitter(source));
+      }
+    }
+
+    [Fact]
+    public void TheProjectFileKeepsTheAnalysisOfItsClipsAndANewProjectStartsWithout()
+    {
+      string path = MakeShakyClip();
+      using (var manager = new ProjectManagerComponent())
+      using (var projects = new MercalliProjectServiceComponent())
+      using (var service = new MercalliMediaServiceComponent())
+      {
+        // as 008's designer links them, and its CreateDefaultProject opens the first project
+        service.ProjectService = projects;
+        projects.MercalliMediaService = service;
+        projects.ProjectManager = manager;
+        manager.OpenProject(new MercalliProject());
+        var clip = new MediaClip(path);
+        var clips = new MediaClipCollection();
+        clips.Add(clip);
+        service.SourceClips = clips;
+        using (var action = new MercalliClipTranscoderAnalyzeAction(clip, null, projects.MercalliUnitFor(clip), MercalliAnalyzeRangeMode.ClipRange))
+          while (action.MoveNext()) { }
+        Assert.False(projects.AnalysisRequired(clip, MercalliAnalyzeRangeMode.ClipRange));
+
+        // projectManager_ActionSaveProject writes the service's part after the bin's clips
+        string file = Path.Combine(mFolder, "shaky.project");
+        MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
+        service.SerializeMediaBinClips(writer);
+        writer.CommitFinished();
+        writer.SaveFile(file);
+
+        manager.DeleteProject();
+        manager.OpenProject(new MercalliProject());
+        Assert.Same(manager.CurrentProject, projects.CurrentProject);
+        Assert.True(projects.AnalysisRequired(clip, MercalliAnalyzeRangeMode.ClipRange));
+
+        // projectManager_ActionLoadProject: the bin read the clip under a new ID
+        var loaded = new MediaClip(path);
+        service.DeserializeMediaBinClips(MedullaSerialization.LoadBinaryFile(file), new Dictionary<Guid, MediaClip> { { clip.GID, loaded } });
+        Assert.False(projects.AnalysisRequired(loaded, MercalliAnalyzeRangeMode.ClipRange));
       }
     }
 
