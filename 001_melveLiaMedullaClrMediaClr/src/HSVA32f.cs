@@ -21,5 +21,25 @@ namespace melveLia.MedullaClr.MediaClr
 			V = v;
 			A = a;
 		}
+
+		public static bool operator ==(HSVA32f a, HSVA32f b)
+		{
+			return a.H == b.H && a.S == b.S && a.V == b.V && a.A == b.A;
+		}
+
+		public static bool operator !=(HSVA32f a, HSVA32f b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is HSVA32f && this == (HSVA32f)obj;
+		}
+
+		public override int GetHashCode()
+		{
+			return H.GetHashCode() ^ (S.GetHashCode() * 31) ^ (V.GetHashCode() * 17) ^ (A.GetHashCode() * 7);
+		}
 	}
 }

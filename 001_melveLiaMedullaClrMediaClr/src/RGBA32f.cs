@@ -113,6 +113,17 @@ namespace melveLia.MedullaClr.MediaClr
 			return new HSVA32f(h, s, max, A);
 		}
 
+		/// <summary>
+		/// The colour's tone: its hue and saturation at full value (brightness), alpha kept; a grey
+		/// gives white.
+		/// </summary>
+		public RGBA32f ToTone()
+		{
+			HSVA32f hsv = ToHSVA32f();
+			hsv.V = 1f;
+			return FromHSV(hsv);
+		}
+
 		/// <summary>The squared distance of the colours in R, G and B (alpha left out).</summary>
 		public static float SquareDistanceRGB(RGBA32f a, RGBA32f b)
 		{

@@ -137,7 +137,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
 				// dxg || HDC for Spherical Display
 				if (HDC != IntPtr.Zero || dxg != null) {
-					VideoFrameInfo vidFrameInf = MedullaMedia.GetVideoFrameInfo(displayFrame.Frame);
+					VideoFrameInfo vidFrameInf = MedullaMedia.GetVideoFrameInfo((IMediaFrame)displayFrame.Frame.GetWrapperObject());
 					if (vidFrameInf != null) {
 						DisplayOption displayOpt = GetDisplayOption(PlaybackVideoInfo, vidFrameInf, 1f);
 						int deltaWidth = displayOpt.DrawBounds.Width - vidFrameInf.Size.Width;

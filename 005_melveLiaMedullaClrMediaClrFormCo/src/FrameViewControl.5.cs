@@ -158,7 +158,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 						{
 							pf.ReallyDispose = false;
 							this.OnDisplayFrameChanged(
-								new DisplayFrameEventArgs(new SuperVidFrame(pf.Frame), pf.TimeCode));
+								new DisplayFrameEventArgs(new SuperVidFrame((IMediaFrame)pf.Frame.GetWrapperObject()), pf.TimeCode));
 						}
 
 						// Sleeps 1 ms while more than 25 ms remain, then spins for accuracy. It
@@ -394,10 +394,10 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 							double st = SystemTime;
 							ComObject img = null;
 							Guid format = MediaParam.MediaFormat_BGR_UNIT8;
-							// BGRA is used only without a DirectX display and with full
-							// deinterlacing; otherwise frames are BGR.
+							// BGRA is used only without a DirectX display and with both
+							// fields shown as they are; otherwise frames are BGR.
 							if (MediaDisplay == null
-								&& this.DisplayFieldType == MedullaMedia.DeinterlaceModeType.Full)
+								&& this.DisplayFieldType == MedullaMedia.DeinterlaceModeType.None)
 							{
 								format = MediaParam.MediaFormat_BGRA_UNIT8;
 							}
@@ -446,7 +446,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 										this.PlaybackExtraScale0 = scalex;
 										this.PlaybackExtraScale1 = scaley;
 									}
-									if (this.DisplayFieldType == MedullaMedia.DeinterlaceModeType.Disabled
+									if (this.DisplayFieldType == MedullaMedia.DeinterlaceModeType.None
 										&& this.PlaybackVideoInfo.Interlaced)
 									{
 										usefieldAsRequested = false;
@@ -477,8 +477,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 									if (this.MediaRenderTimeProperty != null)
 										this.MediaRenderTimeProperty.MediaTimeCode = tcWas;
 
-									using (SuperDisplayVidFrame frame = new SuperDisplayVidFrame(img))
-									using (WinDraw.Bitmap bmp = ((ISuperVidFrame)frame).CreateBitmap(MedullaMedia.DeinterlaceModeType.Disabled))
+									using (SuperDisplayVidFrame frame = new SuperDisplayVidFrame((IMediaFrame)img.GetWrapperObject()))
+									using (WinDraw.Bitmap bmp = ((ISuperVidFrame)frame).CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
 									using (WinDraw.Graphics gr = WinDraw.Graphics.FromImage(bmp))
 										this.EditorPaint(new SmartGraphics(gr));
 								}

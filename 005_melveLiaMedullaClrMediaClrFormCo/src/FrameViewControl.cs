@@ -144,7 +144,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
         private bool mShowDefaultNoMediaText     = true;
         private bool mAutoMedia                  = true;
         private bool mAsynRefresh                = true;
-        private MedullaMedia.DeinterlaceModeType mDisplayFieldType     = MedullaMedia.DeinterlaceModeType.DeinterlaceModeNoFields;
+        private MedullaMedia.DeinterlaceModeType mDisplayFieldType     = MedullaMedia.DeinterlaceModeType.None;
         private bool mPlayThreadEnabled          = true;
         private bool mLowPlaybackWarningEnabled  = true;
         private float mMaximumPlaybackRenderScale= 1.0f;

@@ -404,8 +404,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 				TimeCode cutOut = clip.CutOutTimeCode;
 				if (TimeCode.IsDisabledOrInvalid(cutIn) || TimeCode.IsDisabledOrInvalid(cutOut))
 				{
-					cutIn = TimeCode.Zero;
 					cutOut = clip.VideoDurationTimeCode;
+					cutIn = new TimeCode(0, cutOut.Step, cutOut.Scale);
 				}
 				texts[1] = MedullaMedia.SmpteTimeCodeTextFrom(cutOut - cutIn);
 				texts[2] = MedullaMedia.SmpteTimeCodeTextFrom(cutIn);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
@@ -51,6 +52,10 @@ namespace ProdrenalinApplication.Tests
     public void TextTablesChooseTheirLanguageFromTheUserCulture()
     {
       CultureInfo saved = Thread.CurrentThread.CurrentUICulture;
+      // Each table keeps the texts of the language it chose first: start both afresh.
+      Type[] tables = { typeof(melveLia.MedullaClr.MediaClr.KryptonEx.Localize), typeof(melveLia.MedullaClr.MediaClr.FormControls.Localize) };
+      Action forget = () => { foreach (Type t in tables) t.GetField("mTextArray", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null); };
+      forget();
       try
       {
         // Austrian German has no table of its own: the language alone picks German.
@@ -61,11 +66,13 @@ namespace ProdrenalinApplication.Tests
 
         // Chinese of a region without a table falls back to the simplified one, not to English.
         Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-SG");
+        forget();
         Assert.Equal("帧/秒", melveLia.MedullaClr.MediaClr.FormControls.Localize.Txt_Unit_ShortFps_230AB11961204AB98A3C794A47E61755);
       }
       finally
       {
         Thread.CurrentThread.CurrentUICulture = saved;
+        forget();
       }
     }
   }
