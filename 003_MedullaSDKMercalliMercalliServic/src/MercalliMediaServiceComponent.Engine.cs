@@ -173,9 +173,15 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				using (MercalliClipTranscoderAnalyzeAction action = new MercalliClipTranscoderAnalyzeAction(clip, null, unit, AnalyzeRangeMode))
 				{
+					int shown = Environment.TickCount - 1000;
 					while (!AbortingAnalyze && action.MoveNext())
 					{
 						AnalyzingProgress = action.Progress;
+						if (Environment.TickCount - shown >= 200)
+						{
+							shown = Environment.TickCount;
+							ShowAnalyzingFrame();
+						}
 						Application.DoEvents();
 					}
 					finished = !AbortingAnalyze;
@@ -195,12 +201,44 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			}
 			finally
 			{
+				SetAnalyzingFrame(null);
 				Analyzing = false;
 				AbortingAnalyze = false;
 				ApplySettingsToDeshaker();
 				InvalidateProperties();
 				UpdateProperties();
 				TouchProject();
+			}
+		}
+
+		/// <summary>
+		/// Hands the frame the analysis has reached, a small copy, to the analyse window's preview
+		/// and CMOS map (the engine here measures no rolling shutter: the map is the frame itself).
+		/// </summary>
+		private void ShowAnalyzingFrame()
+		{
+			int count = (mDeshaker == null) ? 0 : mDeshaker->GetFieldAnalyzed();
+			VideoStreamInfo info = (Media == null || count == 0) ? null : Media.VideoStreamInf;
+			if (info == null || info.Size.Width <= 0 || info.Size.Height <= 0)
+			{
+				return;
+			}
+			Size size = new Size(320, Math.Max(1, 320 * info.Size.Height / info.Size.Width));
+			TimeCode code = TimeCode.FromSeconds(mDeshaker->GetRangeStart() + (count - 1) / mDeshaker->GetFrameRate());
+			SetAnalyzingFrame(Media.GetVideoFrame(size, code, MediaParam.MediaFormat_BGRA_UNIT8));
+		}
+
+		/// <summary>
+		/// Shows the frame in both analyse views, then closes the frame they showed before.
+		/// </summary>
+		private void SetAnalyzingFrame(ISuperVidFrame frame)
+		{
+			ISuperVidFrame old = mAnalyzingPreviewFrame;
+			AnalyzingPreviewFrame = frame;
+			AnalyzingInfoFrame = frame;
+			if (old != null && old != frame)
+			{
+				old.Close();
 			}
 		}
 
