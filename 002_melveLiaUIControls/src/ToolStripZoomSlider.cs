@@ -135,8 +135,10 @@ namespace melveLia.UI.Controls.ZoomSlider
 		/// </summary>
 		public void Step(int direction)
 		{
+			// Value is rounded to three decimals, so a value on a step lies up to about 0.02 steps
+			// off it; it still counts as on the step.
 			double f = Fraction(mValue) * Steps;
-			double next = direction > 0 ? Math.Floor(f + 1e-6) + 1 : Math.Ceiling(f - 1e-6) - 1;
+			double next = direction > 0 ? Math.Floor(f + 0.05) + 1 : Math.Ceiling(f - 0.05) - 1;
 			Value = ValueAt(next / Steps);
 		}
 
@@ -184,18 +186,19 @@ namespace melveLia.UI.Controls.ZoomSlider
 				return;
 			}
 			Rectangle r = ContentRectangle;
-			if (e.X < r.Left + ButtonWidth + 2)
+			int x = ItemX(e);
+			if (x < r.Left + ButtonWidth + 2)
 			{
 				Step(-1);
 			}
-			else if (e.X > r.Right - ButtonWidth - 2)
+			else if (x > r.Right - ButtonWidth - 2)
 			{
 				Step(+1);
 			}
 			else
 			{
 				mDragging = true;
-				MoveTo(e.X);
+				MoveTo(x);
 			}
 		}
 
@@ -204,7 +207,7 @@ namespace melveLia.UI.Controls.ZoomSlider
 			base.OnMouseMove(e);
 			if (mDragging)
 			{
-				MoveTo(e.X);
+				MoveTo(ItemX(e));
 			}
 		}
 
@@ -212,6 +215,17 @@ namespace melveLia.UI.Controls.ZoomSlider
 		{
 			base.OnMouseUp(e);
 			mDragging = false;
+		}
+
+		private static readonly bool StripCoordinates = Type.GetType("Mono.Runtime") != null;
+
+		/// <summary>
+		/// The x of a mouse event in the item's own coordinates: Mono hands an item's mouse events
+		/// the coordinates of the strip that holds it.
+		/// </summary>
+		private int ItemX(MouseEventArgs e)
+		{
+			return StripCoordinates ? e.X - Bounds.X : e.X;
 		}
 
 		private void MoveTo(int x)

@@ -340,6 +340,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 					AnalysisRequired = required;
 					ProcessingRenderEnabled = !required && OperationEnabled;
 				}
+				ColorEnhancerEnabled = mVE_EnhancerContrast.GetFLOAT32() != 0 || mVE_EnhancerBrightness.GetFLOAT32() != 0;
 				if (mDeshaker != null && mLastEventPathologyCompModifiredCount != (int)mDeshaker->GetPathologyCompModifiredCount())
 				{
 					RefreshPathology();
@@ -514,7 +515,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		}
 
 		/// <summary>
-		/// The settings the deshaker renders with.
+		/// The settings the deshaker renders with; the effect editors edit the effect values of
+		/// the clip's deshaker.
 		/// </summary>
 		private void ApplySettingsToDeshaker()
 		{
@@ -525,6 +527,16 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				{
 					mDeshaker->SetSmoothing(TranslationSmoothing);
 				}
+				mDeshaker->SetSplitscreenMode(SplitscreenMode);
+				mVE_ImageExposure.SetObject(mDeshaker->GetEffectValue(EffectValue.Exposure));
+				mVE_ImageContrast.SetObject(mDeshaker->GetEffectValue(EffectValue.Contrast));
+				mVE_ImageBrightness.SetObject(mDeshaker->GetEffectValue(EffectValue.Brightness));
+				mVE_ImageSaturation.SetObject(mDeshaker->GetEffectValue(EffectValue.Saturation));
+				mVE_EnhancerContrast.SetObject(mDeshaker->GetEffectValue(EffectValue.EnhancerContrast));
+				mVE_EnhancerBrightness.SetObject(mDeshaker->GetEffectValue(EffectValue.EnhancerBrightness));
+				mVE_ImageWhitePoint.SetObject(mDeshaker->GetEffectValue(EffectValue.WhitePoint));
+				mVE_ImageTintColor.SetObject(mDeshaker->GetEffectValue(EffectValue.TintColor));
+				mVE_ImageTranslate.SetObject(mDeshaker->GetEffectValue(EffectValue.Translate));
 			}
 		}
 
@@ -558,7 +570,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		public void SetZRotationSmoothingEnabled(bool value) { Changing(); ZRotationSmoothingEnabled = value; Changed(); }
 		public void SetDynScaleFactor(float value) { Changing(); DynScaleFactor = value; Changed(); }
 		public void SetVideoColorFilling(bool value) { Changing(); VideoColorFilling = value; Changed(); }
-		public void SetSplitscreenMode(Guid mode) { SplitscreenMode = mode; NeedUpdateProperties = true; }
+		public void SetSplitscreenMode(Guid mode) { SplitscreenMode = mode; if (mDeshaker != null) mDeshaker->SetSplitscreenMode(mode); NeedUpdateProperties = true; }
 		public void SetUnjelloSensible(bool value) { Changing(); UnjelloSensible = value; Changed(); }
 		public void SetUnjelloTRemoveWaves(UnjelloTRemoveWavesMode value) { Changing(); UnjelloTRemoveWaves = value; Changed(); }
 		public void SetUnjelloTRemoveVibration(UnjelloTRemoveVibrationMode value) { Changing(); UnjelloTRemoveVibration = value; Changed(); }

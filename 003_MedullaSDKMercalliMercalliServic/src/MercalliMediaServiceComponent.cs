@@ -120,6 +120,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 			this.propertyChangedTimer.Interval = 100; // 0.1s
 			this.propertyChangedTimer.Tick += new System.EventHandler(this.propertyChangedTimer_Tick);
+			this.propertyChangedTimer.Enabled = true;
 		}
 
 
@@ -2126,9 +2127,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         }
 
         private BorderMode mBorder = BorderMode.Inherit;
+        // Inherit reads as Suppress, the first border mode the border menu offers.
         public BorderMode Border
         {
-            get { return mBorder; }
+            get { return (mBorder == BorderMode.Inherit) ? BorderMode.Suppress : mBorder; }
             private set
             {
                 if (mBorder != value)

@@ -40,7 +40,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 			speedLabel.Height = 18;
 			speedLabel.ForeColor = Color.Silver;
 			speedLabel.Name = "speedLabel";
-			setupLinkLabel.Dock = DockStyle.Top;
+			// The rest of the page: the workspace cell leaves room for only two lines.
+			setupLinkLabel.Dock = DockStyle.Fill;
 			setupLinkLabel.Text = "Setup...";
 			setupLinkLabel.LinkColor = Color.LightSkyBlue;
 			setupLinkLabel.Name = "setupLinkLabel";
@@ -113,6 +114,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 
 		private void UpdateInfo() {
 			MediaInputDeviceComponent device = ActiveDevice;
+			// Without a device there is no speed line, so the setup link moves up into view.
+			speedLabel.Visible = device != null;
 			if (device == null) {
 				deviceLabel.Text = "No input device";
 				speedLabel.Text = string.Empty;

@@ -115,7 +115,10 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		/// detection of scene cuts itself is not done yet (see the README).
 		/// </summary>
 		public event EventHandler SceneDetectionStarted;
-		/// <summary>Raised once the main window is loaded and the ribbon is set up.</summary>
+		/// <summary>
+		/// Raised when the main window loads, before the window's own Load handlers run (see
+		/// ApplicationMainForm), so that their set-up sees what the handlers of this event configure.
+		/// </summary>
 		public event EventHandler Load;
 
 		public RibbonMediaTranscodeUIGrearComponent() {
@@ -139,7 +142,21 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 
 		#region Links
 
-		[DefaultValue(null)] public Form ApplicationMainForm { get; set; }
+		private Form mApplicationMainForm;
+		/// <summary>
+		/// The main window. The designer links it before the window adds its own Load handler, so
+		/// the handler linked here comes first and raises this component's Load.
+		/// </summary>
+		[DefaultValue(null)] public Form ApplicationMainForm {
+			get { return mApplicationMainForm; }
+			set {
+				if (mApplicationMainForm != null)
+					mApplicationMainForm.Load -= new EventHandler(ApplicationMainForm_EarlyLoad);
+				mApplicationMainForm = value;
+				if (mApplicationMainForm != null)
+					mApplicationMainForm.Load += new EventHandler(ApplicationMainForm_EarlyLoad);
+			}
+		}
 		[DefaultValue(null)] public melveLia.pApplication.ApplicationServiceComponent ApplicationService { get; set; }
 		[DefaultValue(null)] public AppKeysComponent AppKeys { get; set; }
 		[DefaultValue(null)] public MediaServiceComponent CaretMediaService { get; set; }
@@ -450,6 +467,11 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 				ProgramSettings.ExportDir = (RibbonExportDirPathCombobox.Text ?? string.Empty).Trim();
 		}
 
+		private void ApplicationMainForm_EarlyLoad(object sender, EventArgs e) {
+			if (Load != null)
+				Load(this, EventArgs.Empty);
+		}
+
 		private void ApplicationMainForm_Load(object sender, EventArgs e) {
 			if (Loaded)
 				return;
@@ -470,8 +492,41 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 					mProjectManager.InteractiveLoadProjectFile(project, true);
 			}
 			UpdateProjectMenuState();
-			if (Load != null)
-				Load(this, EventArgs.Empty);
+			if (melveLia.MercalliUI.FormTutorialList.AlwaysOpen)
+				ShowTutorialList(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), TutorialFolderName));
+		}
+
+		/// <summary>The folder beside the program that holds the tutorial videos.</summary>
+		public const string TutorialFolderName = "Tutorials";
+
+		/// <summary>
+		/// Lists the files of the tutorial folder (by name, without extension) in the tutorial window;
+		/// a chosen one opens in the program the system plays it with. At start this runs while the
+		/// window's "always open" box is checked. Returns the window, or null when there are none.
+		/// </summary>
+		public Form ShowTutorialList(string folder) {
+			if (!Directory.Exists(folder))
+				return null;
+			string[] files = Directory.GetFiles(folder);
+			if (files.Length == 0)
+				return null;
+			Array.Sort(files, StringComparer.OrdinalIgnoreCase);
+			melveLia.MercalliUI.FormTutorialList form = new melveLia.MercalliUI.FormTutorialList();
+			foreach (string file in files)
+				form.AddTutorial(Path.GetFileNameWithoutExtension(file), file);
+			form.SelectionChanged += new EventHandler(tutorialList_SelectionChanged);
+			form.Show(ApplicationMainForm);
+			return form;
+		}
+
+		private void tutorialList_SelectionChanged(object sender, EventArgs e) {
+			try {
+				System.Diagnostics.Process.Start(((melveLia.MercalliUI.FormTutorialList)sender).SelectedFileName);
+			}
+			catch (Exception ex) {
+				Medulla.VerboseException(ex);
+				MessageBox.Show(ApplicationMainForm, ex.Message, PublicAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		/// <summary>
@@ -725,8 +780,32 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		}
 
 		private void mMediaTranscodeService_EndTranscoding(object sender, EventArgs e) {
+			if (mMediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished)
+				ShowExportedMediaForm();
 			if (RibbonAutoPublicationCheckbox != null && RibbonAutoPublicationCheckbox.Checked && MediaClipUpload != null)
 				Publish();
+		}
+
+		private melveLia.MercalliUI.FormExportedMedia mExportedMediaForm;
+
+		/// <summary>
+		/// Shows the window of the exported clips (the target bin), whose play button opens the
+		/// shown clip; a finished export brings it up. Returns the window, or null while the target
+		/// bin is empty.
+		/// </summary>
+		public Form ShowExportedMediaForm() {
+			if (MediaBinTarget == null || MediaBinTarget.BinClips.Count == 0)
+				return null;
+			if (mExportedMediaForm == null || mExportedMediaForm.IsDisposed) {
+				mExportedMediaForm = new melveLia.MercalliUI.FormExportedMedia();
+				mExportedMediaForm.MediaBin = MediaBinTarget;
+				// The form lets go of the bin only here: it has no components container to dispose.
+				mExportedMediaForm.FormClosed += (s, a) => ((melveLia.MercalliUI.FormExportedMedia)s).MediaBin = null;
+				mExportedMediaForm.Show(ApplicationMainForm);
+			}
+			else
+				mExportedMediaForm.Activate();
+			return mExportedMediaForm;
 		}
 
 		/// <summary>
@@ -847,6 +926,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 				CutAndAddClipButton = null;
 				if (ApplicationMainForm != null)
 					ApplicationMainForm.Load -= new EventHandler(ApplicationMainForm_Load);
+				ApplicationMainForm = null;
 			}
 			base.Dispose(disposing);
 		}

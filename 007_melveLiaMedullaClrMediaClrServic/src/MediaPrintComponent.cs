@@ -178,11 +178,56 @@ namespace melveLia.MedullaClr.MediaClr.Service
     {
       if (!CanPrint)
         return;
+      if (!this.document.PrinterSettings.IsValid)
+      {
+        ShowPagePreview();
+        return;
+      }
       using (PrintPreviewDialog dlg = new PrintPreviewDialog())
       {
         dlg.Document = this.document;
         dlg.ShowDialog();
       }
+    }
+
+    /// <summary>
+    /// Without an installed printer the preview dialog has no page to ask for and shows none: the
+    /// page is drawn here instead, on an A4 sheet with one-inch margins (in hundredths of an inch,
+    /// as a printer's page), and shown in a window of its own; Escape closes it.
+    /// </summary>
+    private void ShowPagePreview()
+    {
+      using (Bitmap page = DrawPage(new Rectangle(0, 0, 827, 1169), new Rectangle(100, 100, 627, 969)))
+      using (Form form = new Form())
+      {
+        PictureBox box = new PictureBox();
+        box.Dock = DockStyle.Fill;
+        box.SizeMode = PictureBoxSizeMode.Zoom;
+        box.BackColor = SystemColors.AppWorkspace;
+        box.Image = page;
+        form.Controls.Add(box);
+        form.Text = this.document.DocumentName;
+        form.ClientSize = new Size(480, 680);
+        form.StartPosition = FormStartPosition.CenterScreen;
+        form.ShowInTaskbar = false;
+        form.KeyPreview = true;
+        form.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Escape) form.Close(); };
+        form.ShowDialog();
+      }
+    }
+
+    /// <summary>
+    /// The page as the document prints it, drawn on a white sheet of the page's size.
+    /// </summary>
+    internal Bitmap DrawPage(Rectangle pageBounds, Rectangle marginBounds)
+    {
+      Bitmap page = new Bitmap(pageBounds.Width, pageBounds.Height);
+      using (Graphics g = Graphics.FromImage(page))
+      {
+        g.Clear(Color.White);
+        document_PrintPage(this.document, new PrintPageEventArgs(g, marginBounds, pageBounds, null));
+      }
+      return page;
     }
 
     /// <summary>

@@ -4,8 +4,10 @@
 // Mercalli unit object that carries a clip's deshaker. Not the maker's engine: the analysis
 // measures each frame's global shift against the previous one on small grey copies of the
 // decoded frames; the path is the sum of those shifts, the smoothed path its moving average, and a
-// stabilised frame is the source frame moved by the smoothed path less the measured one. The
-// structs live in unmanaged memory and reach their managed state through a GC handle.
+// stabilised frame is the source frame moved by the smoothed path less the measured one, turned by
+// the rotation offset and coloured by the clip's effect values; the split-screen mode shows the
+// source beside it. The structs live in unmanaged memory and reach their managed state through a
+// GC handle.
 
 using System;
 using System.Collections.Generic;
@@ -137,7 +139,9 @@ namespace melveLia.Medulla.SDK.Mercalli
 		{
 			if (p == null)
 				return;
-			GCHandle.FromIntPtr(p->mState).Free();
+			GCHandle h = GCHandle.FromIntPtr(p->mState);
+			((DeshakerState)h.Target).FreeEffectHandles();
+			h.Free();
 			Marshal.FreeHGlobal((IntPtr)p);
 		}
 
@@ -145,7 +149,17 @@ namespace melveLia.Medulla.SDK.Mercalli
 
 		public uint GetPathologyCompModifiredCount() { return State.ModifyCount; }
 
-		public uint GetRedrawModifiedCounter() { return State.RedrawCount; }
+		/// <summary>Counts every change that alters a rendered frame, the effect values' included.</summary>
+		public uint GetRedrawModifiedCounter() { return State.RedrawCount + State.EffectModifyCount(); }
+
+		/// <summary>
+		/// The value of one effect of the clip (a FLOAT32, 0 is neutral), as the object a value
+		/// editor attaches to with SetObject.
+		/// </summary>
+		public IntPtr GetEffectValue(EffectValue value) { return State.EffectHandle(value); }
+
+		/// <summary>Which of source and result the render shows (a MediaSplitscreenValue_* id; empty: the result).</summary>
+		public void SetSplitscreenMode(Guid mode) { State.Splitscreen = mode; State.RedrawCount++; }
 
 		public int GetFieldAnalyzed() { return State.Motion.Count; }
 
@@ -230,9 +244,10 @@ namespace melveLia.Medulla.SDK.Mercalli
 		}
 
 		/// <summary>
-		/// Moves a decoded frame (BGRA rows) of the analysed range by its correction into target.
-		/// False when the frame is outside the analysis or operation is off (target then holds the
-		/// source frame).
+		/// Moves a decoded frame (BGRA rows) of the analysed range by its correction into target,
+		/// then turns, moves and colours it by the rotation offset and the effect values and puts the
+		/// source beside it as the split-screen mode asks. False when the frame is outside the
+		/// analysis or operation is off (target then holds the source frame with the effects).
 		/// </summary>
 		public bool RenderStabilized(byte[] source, byte[] target, int width, int height, double seconds)
 		{
@@ -272,9 +287,76 @@ namespace melveLia.Medulla.SDK.Mercalli
 		}
 	}
 
+	/// <summary>The effect values a deshaker renders its frames with.</summary>
+	public enum EffectValue
+	{
+		Exposure,
+		Contrast,
+		Brightness,
+		Saturation,
+		EnhancerContrast,
+		EnhancerBrightness,
+		/// <summary>The colour that shows as white (an RGBA32f; white is neutral).</summary>
+		WhitePoint,
+		/// <summary>The colour the picture is filtered through (an RGBA32f; white is neutral).</summary>
+		TintColor,
+		/// <summary>The move of the picture (a Vector3D32f; X and Y as shares of the frame's width and height).</summary>
+		Translate,
+	}
+
 	/// <summary>The managed state behind a CDeshakerV4.</summary>
 	internal class DeshakerState
 	{
+		readonly melveLia.MedullaClr.MediaClr.ValueEditor[] mEffects;
+		readonly IntPtr[] mEffectHandles;
+		public Guid Splitscreen;
+
+		public DeshakerState()
+		{
+			int n = Enum.GetValues(typeof(EffectValue)).Length;
+			mEffects = new melveLia.MedullaClr.MediaClr.ValueEditor[n];
+			mEffectHandles = new IntPtr[n];
+			for (int i = 0; i < n; i++) {
+				mEffects[i] = new melveLia.MedullaClr.MediaClr.ValueEditor();
+				if (i == (int)EffectValue.Translate)
+					melveLia.MedullaClr.MediaClr.Vector3D32f.Null.WriteTo(mEffects[i]);
+				else if (i >= (int)EffectValue.WhitePoint)
+					melveLia.MedullaClr.MediaClr.RGBA32f.White.WriteTo(mEffects[i]);
+				else
+					mEffects[i].SetFLOAT32(0f);
+				mEffectHandles[i] = GCHandle.ToIntPtr(GCHandle.Alloc(mEffects[i]));
+			}
+		}
+
+		public IntPtr EffectHandle(EffectValue value) { return mEffectHandles[(int)value]; }
+
+		public float Effect(EffectValue value) { return mEffects[(int)value].GetFLOAT32(); }
+
+		public melveLia.MedullaClr.MediaClr.RGBA32f EffectColor(EffectValue value)
+		{
+			var c = melveLia.MedullaClr.MediaClr.RGBA32f.White;
+			if (melveLia.MedullaClr.MediaClr.RGBA32f.Contains(mEffects[(int)value]))
+				c.ReadFrom(mEffects[(int)value]);
+			return c;
+		}
+
+		public uint EffectModifyCount()
+		{
+			uint sum = 0;
+			foreach (var e in mEffects)
+				sum += e.ModifyCount;
+			return sum;
+		}
+
+		public void FreeEffectHandles()
+		{
+			for (int i = 0; i < mEffectHandles.Length; i++) {
+				if (mEffectHandles[i] != IntPtr.Zero)
+					GCHandle.FromIntPtr(mEffectHandles[i]).Free();
+				mEffectHandles[i] = IntPtr.Zero;
+			}
+		}
+
 		public readonly List<PointF> Motion = new List<PointF>();
 		public bool Complete;
 		public double Rate;
@@ -394,16 +476,135 @@ namespace melveLia.Medulla.SDK.Mercalli
 		public bool Render(byte[] source, byte[] target, int width, int height, double seconds)
 		{
 			int index = IndexOfTime(seconds);
-			if (!OperationEnabled || index < 0) {
-				Buffer.BlockCopy(source, 0, target, 0, Math.Min(source.Length, target.Length));
-				return false;
+			bool moved = OperationEnabled && index >= 0;
+			var translate = melveLia.MedullaClr.MediaClr.Vector3D32f.Null;
+			if (melveLia.MedullaClr.MediaClr.Vector3D32f.Contains(mEffects[(int)EffectValue.Translate]))
+				translate.ReadFrom(mEffects[(int)EffectValue.Translate]);
+			PointF c = new PointF(translate.X * width, translate.Y * height);
+			if (moved) {
+				PointF m = CorrectionAt(index);
+				// a frame decoded at another size moves by the correction scaled to it
+				if (Width > 0 && Height > 0)
+					m = new PointF(m.X * width / Width, m.Y * height / Height);
+				c = new PointF(c.X + m.X, c.Y + m.Y);
 			}
-			PointF c = CorrectionAt(index);
-			// a frame decoded at another size moves by the correction scaled to it
-			if (Width > 0 && Height > 0)
-				c = new PointF(c.X * width / Width, c.Y * height / Height);
-			Shift(source, target, width, height, c.X, c.Y);
-			return true;
+			if (c.IsEmpty)
+				Buffer.BlockCopy(source, 0, target, 0, Math.Min(source.Length, target.Length));
+			else
+				Shift(source, target, width, height, c.X, c.Y);
+			if (ZRotationOffset != 0)
+				Rotate(target, width, height, ZRotationOffset);
+			ApplyEffects(target);
+			Split(source, target, width, height);
+			return moved;
+		}
+
+		/// <summary>
+		/// Puts the source into the part of the frame the split-screen mode gives it: all of it
+		/// (source only), the left half (left to right) or the upper half (top to bottom).
+		/// </summary>
+		void Split(byte[] source, byte[] target, int w, int h)
+		{
+			int stride = w * 4, rows = 0, cols = 0;
+			if (Splitscreen == melveLia.MedullaClr.MediaClr.MediaParam.MediaSplitscreenValue_OnlySource) {
+				rows = h;
+				cols = w;
+			}
+			else if (Splitscreen == melveLia.MedullaClr.MediaClr.MediaParam.MediaSplitscreenValue_LeftToRight) {
+				rows = h;
+				cols = w / 2;
+			}
+			else if (Splitscreen == melveLia.MedullaClr.MediaClr.MediaParam.MediaSplitscreenValue_TopToBottom) {
+				rows = h / 2;
+				cols = w;
+			}
+			for (int y = 0; y < rows; y++)
+				Buffer.BlockCopy(source, y * stride, target, y * stride, cols * 4);
+		}
+
+		/// <summary>Turns the picture about its centre (positive: clockwise); uncovered parts are black.</summary>
+		internal static void Rotate(byte[] pic, int w, int h, float rad)
+		{
+			byte[] src = (byte[])pic.Clone();
+			double cos = Math.Cos(rad), sin = Math.Sin(rad), cx = (w - 1) / 2.0, cy = (h - 1) / 2.0;
+			for (int y = 0; y < h; y++) {
+				for (int x = 0; x < w; x++) {
+					// target (x, y) samples the source point turned back by rad
+					double dx = x - cx, dy = y - cy;
+					int sx = (int)Math.Round(cx + dx * cos + dy * sin), sy = (int)Math.Round(cy - dx * sin + dy * cos);
+					int o = (y * w + x) * 4;
+					if (sx < 0 || sy < 0 || sx >= w || sy >= h) {
+						pic[o] = pic[o + 1] = pic[o + 2] = 0;
+						pic[o + 3] = 255;
+					}
+					else
+						Buffer.BlockCopy(src, (sy * w + sx) * 4, pic, o, 4);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Colours the picture by the effect values: the white point becomes white (each channel
+		/// scaled by the white point's grey over its own value), the tint colour filters it, then
+		/// exposure in stops, contrast about mid grey,
+		/// brightness as a lift, saturation away from each pixel's grey; the enhancer stretches the
+		/// picture's own luminance range (1 % to 99 %) by its contrast share and pulls its mean
+		/// towards mid grey by its brightness share.
+		/// </summary>
+		void ApplyEffects(byte[] pic)
+		{
+			float exposure = Effect(EffectValue.Exposure), contrast = Effect(EffectValue.Contrast);
+			float brightness = Effect(EffectValue.Brightness), saturation = Effect(EffectValue.Saturation);
+			float enhContrast = Effect(EffectValue.EnhancerContrast), enhBrightness = Effect(EffectValue.EnhancerBrightness);
+			var white = EffectColor(EffectValue.WhitePoint);
+			var tint = EffectColor(EffectValue.TintColor);
+			double whiteGrey = 0.114 * white.B + 0.587 * white.G + 0.299 * white.R;
+			double gb = whiteGrey / Math.Max(0.02, white.B) * tint.B, gg = whiteGrey / Math.Max(0.02, white.G) * tint.G, gr = whiteGrey / Math.Max(0.02, white.R) * tint.R;
+			if (exposure == 0 && contrast == 0 && brightness == 0 && saturation == 0 && enhContrast == 0 && enhBrightness == 0
+				&& Math.Abs(gb - 1) < 1e-6 && Math.Abs(gg - 1) < 1e-6 && Math.Abs(gr - 1) < 1e-6)
+				return;
+			double gain = 1, offset = 0;
+			if (enhContrast != 0 || enhBrightness != 0) {
+				var hist = new int[256];
+				long sum = 0;
+				int n = pic.Length / 4;
+				for (int o = 0; o < pic.Length; o += 4) {
+					int l = (114 * pic[o] + 587 * pic[o + 1] + 299 * pic[o + 2]) / 1000;
+					hist[l]++;
+					sum += l;
+				}
+				int lo = 0, hi = 255, acc = 0;
+				while (lo < 255 && (acc += hist[lo]) < n / 100)
+					lo++;
+				acc = 0;
+				while (hi > 0 && (acc += hist[hi]) < n / 100)
+					hi--;
+				double stretch = hi > lo ? 255.0 / (hi - lo) : 1;
+				gain = 1 + (stretch - 1) * enhContrast;
+				// v + ((v - lo) * stretch - v) * share
+				offset = -(hi > lo ? lo : 0) * stretch * enhContrast;
+				double mean = n > 0 ? (double)sum / n * gain + offset : 128;
+				offset += (128 - mean) * enhBrightness;
+			}
+			double expo = Math.Pow(2, exposure), con = 1 + contrast, lift = brightness * 128, sat = 1 + saturation;
+			var lut = new byte[256];
+			for (int v = 0; v < 256; v++) {
+				double x = (v * gain + offset) * expo;
+				x = (x - 128) * con + 128 + lift;
+				lut[v] = (byte)Math.Max(0, Math.Min(255, Math.Round(x)));
+			}
+			for (int o = 0; o < pic.Length; o += 4) {
+				double b = lut[Math.Min(255, (int)(pic[o] * gb + 0.5))], g = lut[Math.Min(255, (int)(pic[o + 1] * gg + 0.5))], r = lut[Math.Min(255, (int)(pic[o + 2] * gr + 0.5))];
+				if (sat != 1) {
+					double grey = 0.114 * b + 0.587 * g + 0.299 * r;
+					b = grey + (b - grey) * sat;
+					g = grey + (g - grey) * sat;
+					r = grey + (r - grey) * sat;
+				}
+				pic[o] = (byte)Math.Max(0, Math.Min(255, Math.Round(b)));
+				pic[o + 1] = (byte)Math.Max(0, Math.Min(255, Math.Round(g)));
+				pic[o + 2] = (byte)Math.Max(0, Math.Min(255, Math.Round(r)));
+			}
 		}
 
 		/// <summary>Moves the picture by (dx, dy) with bilinear sampling; uncovered border is black.</summary>

@@ -1,0 +1,174 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.MercalliUI;
+using melveLia.pProject;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+  /// <summary>
+  /// Jobs of the main window as it wires them (not shown): the combined export of the checked
+  /// clips with the exported-media window, the modified state in the title, the tutorial list and
+  /// the input device page without a device. Media are ffmpeg testsrc clips in a temp folder.
+  /// </summary>
+  [Collection("Medulla stored settings")]
+  public class ExportAndProjectJobTests : IDisposable
+  {
+    readonly string mFolder;
+    readonly string mOldEnvarc;
+
+    public ExportAndProjectJobTests()
+    {
+      mFolder = Path.Combine(Path.GetTempPath(), "ExportAndProjectJobTests_" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(mFolder);
+      mOldEnvarc = Medulla.PersistentEnvarcFileName;
+      Medulla.PersistentEnvarcFileName = Path.Combine(mFolder, "Envarc.xml");
+    }
+
+    public void Dispose()
+    {
+      Medulla.PersistentEnvarcFileName = mOldEnvarc;
+      try { Directory.Delete(mFolder, true); } catch (IOException) { }
+    }
+
+    string MakeVideo(string name, string source)
+    {
+      string path = Path.Combine(mFolder, name);
+      var psi = new ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i " + source + "=size=64x48:rate=25:duration=1 -pix_fmt yuv420p \"" + path + "\"")
+      { UseShellExecute = false };
+      using (var p = Process.Start(psi))
+      {
+        p.WaitForExit();
+        Assert.Equal(0, p.ExitCode);
+      }
+      return path;
+    }
+
+    static T Field<T>(object owner, string name)
+    {
+      return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    }
+
+    static void PumpUntil(Func<bool> done, int timeoutMs)
+    {
+      var watch = Stopwatch.StartNew();
+      while (!done() && watch.ElapsedMilliseconds < timeoutMs)
+      {
+        Application.DoEvents();
+        System.Threading.Thread.Sleep(5);
+      }
+    }
+
+    [Fact]
+    public void CombinedExportWritesOneTryoutFileOfTheCheckedClipsAndShowsTheExportedMedia()
+    {
+      string a = MakeVideo("a.mp4", "testsrc");
+      string b = MakeVideo("b.mp4", "testsrc2");
+      string unchecked_ = MakeVideo("c.mp4", "testsrc");
+      using (var form = new FormProdrenalin())
+      {
+        MediaBinComponent source = Field<MediaBinComponent>(form, "sourceMediaBin");
+        MediaBinComponent target = Field<MediaBinComponent>(form, "targetMediaBin");
+        MediaTranscodeServiceComponent transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
+        RibbonMediaTranscodeUIGrearComponent gear = Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear");
+        ProjectManagerComponent projects = Field<ProjectManagerComponent>(form, "projectManager");
+
+        MediaClip[] clips = gear.ImportMedia(new[] { a, b, unchecked_ });
+        clips[0].Selected = true;
+        clips[1].Selected = true;
+        // the modified project shows in the title, and a save puts its file name there
+        Assert.EndsWith("*", form.Text);
+        string project = Path.Combine(mFolder, "trip.prodrenalin");
+        projects.SaveProject(project);
+        Assert.Equal(project + " -- " + gear.PublicAppName, form.Text);
+
+        Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCheckBox>(form, "exportCombineRibbonGroupCheckBox").Checked = true;
+        Assert.True(gear.StartExport());
+        PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 300000);
+
+        Assert.True(transcode.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished, transcode.ErrorText);
+        // unregistered: one file of both checked clips, with the tryout extension
+        Assert.Equal(new[] { "a_Prodrenalin.tryout.mp4" }, target.BinClips.Select(c => Path.GetFileName(c.FileName)).ToArray());
+        Assert.Equal(new[] { "a.mp4", "a_Prodrenalin.tryout.mp4", "b.mp4", "c.mp4", "trip.prodrenalin" },
+          Directory.GetFiles(mFolder, "*.*").Select(Path.GetFileName).Where(n => n != "Envarc.xml").OrderBy(n => n).ToArray());
+        using (SuperMedia combined = SuperMedia.FromPath(target.BinClips[0].FileName))
+          Assert.Equal(50, combined.VideoStreamInf.Duration.FrameNumber);
+
+        FormExportedMedia shown = Application.OpenForms.OfType<FormExportedMedia>().Single();
+        Assert.Same(form, shown.Owner);
+        shown.Close();
+        // its folder: there is no file manager here, which the program takes without a fault
+        target.CaretClip = target.BinClips[0];
+        gear.ShowExportedMediaWindow();
+      }
+    }
+
+    [Fact]
+    public void TutorialListShowsTheFilesOfTheTutorialFolderByName()
+    {
+      string tutorials = Path.Combine(mFolder, RibbonMediaTranscodeUIGrearComponent.TutorialFolderName);
+      using (var gear = new RibbonMediaTranscodeUIGrearComponent())
+      {
+        Assert.Null(gear.ShowTutorialList(tutorials));
+        Directory.CreateDirectory(tutorials);
+        Assert.Null(gear.ShowTutorialList(tutorials));
+        File.WriteAllText(Path.Combine(tutorials, "02 Export.mp4"), "");
+        File.WriteAllText(Path.Combine(tutorials, "01 Import.mp4"), "");
+
+        using (Form list = gear.ShowTutorialList(tutorials))
+        {
+          Assert.IsType<FormTutorialList>(list);
+          Assert.True(list.Visible);
+          KryptonLinkLabel[] links = Descendants(list).OfType<KryptonLinkLabel>().ToArray();
+          Assert.Equal(new[] { "01 Import", "02 Export" }, links.Select(l => l.Text).ToArray());
+        }
+      }
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+    {
+      foreach (Control child in control.Controls)
+      {
+        yield return child;
+        foreach (Control grandChild in Descendants(child))
+          yield return grandChild;
+      }
+    }
+
+    [Fact]
+    public void InputDevicePageWithoutADeviceSaysSoAndRefusesToUseIt()
+    {
+      using (var device = new MediaInputDeviceComponent())
+      using (var info = new JoystickDeviceMediaSpeedInfoControl())
+      using (var page = new PropPageMediaCtrlDeviceCustomize())
+      {
+        info.MediaInputDevice = device;
+        int setup = 0;
+        info.Setup += (s, e) => setup++;
+        Assert.False(device.AutoStart());
+        Assert.Contains("No input device", Descendants(info).OfType<Label>().Select(l => l.Text));
+        LinkLabel link = Descendants(info).OfType<LinkLabel>().Single();
+        typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+          .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+        Assert.Equal(1, setup);
+
+        page.MediaInputDevice = device;
+        page.Setup();
+        Descendants(page).OfType<KryptonCheckBox>().Single().Checked = true;
+        Assert.True(page.Modified);
+        Assert.Throws<InvalidOperationException>(() => page.Apply());
+        Assert.False(device.Started);
+      }
+    }
+  }
+}
