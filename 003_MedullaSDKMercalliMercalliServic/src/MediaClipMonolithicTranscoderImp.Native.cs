@@ -31,7 +31,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
             {
                 Directory.CreateDirectory(folder);
             }
-            mExportMedia = melveLia.Medulla.Media.IExportMediaShell.Create(path, null);
+            mExportMedia = melveLia.Medulla.Media.IExportMediaShell.Create(path, Settings);
         }
 
         public override void End()

@@ -79,7 +79,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                 {
                     Directory.CreateDirectory(folder);
                 }
-                mExportMedia = melveLia.Medulla.Media.IExportMedia.Create(path, null);
+                mExportMedia = melveLia.Medulla.Media.IExportMedia.Create(path, Settings, SourceClip.GetFullFileName(), SourceClip.CutInTimeCode.Time);
             }
             if (mExportMedia == null)
             {

@@ -549,7 +549,11 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			ApplySettingsToDeshaker();
 			NeedUpdateProperties = true;
-			TouchProject();
+			// Without a clip's unit (the main window setting its defaults) no project data changed.
+			if (MercalliUnit != null)
+			{
+				TouchProject();
+			}
 		}
 
 		public void SetProfile(Guid profile) { Changing(); Profile = profile; Changed(); }

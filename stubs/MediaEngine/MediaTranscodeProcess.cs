@@ -29,7 +29,7 @@ namespace melveLia.Medulla.Media
 			mAbort = true;
 		}
 
-		static string VideoEncoder(Guid codec)
+		internal static string VideoEncoder(Guid codec)
 		{
 			if (codec == Guid.Empty || codec == MediaParam.MediaCodec_EncVideo) return null;
 			if (codec == MediaParam.MediaCodec_H264) return "libx264";
@@ -39,7 +39,7 @@ namespace melveLia.Medulla.Media
 			throw new NotSupportedException("Video codec " + codec + " is not available");
 		}
 
-		static string AudioEncoder(Guid codec)
+		internal static string AudioEncoder(Guid codec)
 		{
 			if (codec == Guid.Empty || codec == MediaParam.MediaCodec_EncAudio) return null;
 			if (codec == MediaParam.MediaCodec_AAC) return "aac";
@@ -91,7 +91,7 @@ namespace melveLia.Medulla.Media
 			return null;
 		}
 
-		string VideoOptions(string encoder)
+		internal string VideoOptions(string encoder)
 		{
 			string pix = PixelFormat(VideoFormat);
 			// quality by the profile: low, medium (also when not set), high

@@ -12,16 +12,20 @@ using melveLia.Medulla.SDK.Mercalli;
 
 namespace melveLia.Medulla.Media
 {
-	/// <summary>A target file; opened with the size and rate of the first frame written to it.</summary>
+	/// <summary>
+	/// A target file, encoded as the export settings say (codec, quality, frame size; empty: the
+	/// size of the frames written), at the rate of the first frame written to it. With an audio
+	/// source, the audio from audioStart on, as long as the video, goes in too.
+	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public unsafe struct IExportMedia
 	{
 		IntPtr mState;
 
-		public static IExportMedia* Create(string path, string videoCodec)
+		public static IExportMedia* Create(string path, melveLia.MedullaClr.MediaClr.Service.MediaEncodeSettings settings, string audioSource, double audioStart)
 		{
 			var p = (IExportMedia*)Marshal.AllocHGlobal(sizeof(IExportMedia));
-			p->mState = GCHandle.ToIntPtr(GCHandle.Alloc(new ExportTarget(path, videoCodec)));
+			p->mState = GCHandle.ToIntPtr(GCHandle.Alloc(new ExportTarget(path, settings, audioSource, audioStart)));
 			return p;
 		}
 
@@ -50,9 +54,9 @@ namespace melveLia.Medulla.Media
 		// Same layout as IExportMedia, so a shell pointer serves as one.
 		IExportMedia mMedia;
 
-		public static IExportMediaShell* Create(string path, string videoCodec)
+		public static IExportMediaShell* Create(string path, melveLia.MedullaClr.MediaClr.Service.MediaEncodeSettings settings)
 		{
-			return (IExportMediaShell*)IExportMedia.Create(path, videoCodec);
+			return (IExportMediaShell*)IExportMedia.Create(path, settings, null, 0);
 		}
 
 		public static void Release(IExportMediaShell* p)
@@ -63,21 +67,35 @@ namespace melveLia.Medulla.Media
 
 	internal class ExportTarget
 	{
-		readonly string mPath, mCodec;
+		readonly string mPath, mCodec, mOptions, mAudioSource, mAudioCodec;
+		readonly double mAudioStart;
+		readonly Size mPixelSize;
 		VideoFrameWriter mWriter;
 
-		public ExportTarget(string path, string videoCodec)
+		public ExportTarget(string path, melveLia.MedullaClr.MediaClr.Service.MediaEncodeSettings settings, string audioSource, double audioStart)
 		{
 			mPath = path;
-			mCodec = videoCodec;
+			var encode = new MediaTranscodeProcess { EncodeProfile = settings.EncodeProfile };
+			mCodec = MediaTranscodeProcess.VideoEncoder(settings.VideoCodec);
+			mOptions = encode.VideoOptions(mCodec);
+			mPixelSize = settings.PixelSize;
+			if (audioSource != null && settings.AudioEnabled && !settings.IsImageContainer) {
+				mAudioSource = audioSource;
+				mAudioStart = Math.Max(0, audioStart);
+				mAudioCodec = MediaTranscodeProcess.AudioEncoder(settings.AudioCodec);
+			}
 		}
 
 		public long FramesWritten { get { return mWriter == null ? 0 : mWriter.FramesWritten; } }
 
 		public void Write(byte[] bgra, Size size, int rateNum, int rateDen)
 		{
-			if (mWriter == null)
-				mWriter = new VideoFrameWriter(mPath, size, rateNum, rateDen, mCodec, null, null, 0, null);
+			if (mWriter == null) {
+				string options = mOptions;
+				if (!mPixelSize.IsEmpty && mPixelSize != size)
+					options = (options == null ? "" : options + " ") + "-vf scale=" + mPixelSize.Width + ":" + mPixelSize.Height;
+				mWriter = new VideoFrameWriter(mPath, size, rateNum, rateDen, mCodec, options, mAudioSource, mAudioStart, mAudioCodec);
+			}
 			mWriter.WriteFrame(bgra);
 		}
 

@@ -175,6 +175,62 @@ namespace ProdrenalinApplication.Tests
         Assert.Equal(1f, service.ImageContrast_Editor.GetFLOAT32());
         double contrasted = Spread(Frame(shown, n));
         Assert.True(contrasted > Spread(plain) * 1.8 && contrasted < Spread(plain) * 2.2, contrasted + " against " + Spread(plain));
+        number.Value = 0;
+
+        // the white balance colour tone writes its colour: a reddish white point turns the grey picture blue-green
+        new RGBA32f(1f, 0.8f, 0.8f, 1f).WriteTo(service.ImageWhitePoint_Editor);
+        byte[] balanced = Frame(shown, n);
+        int centre = (Height / 2 * Width + Width / 2) * 4;
+        Assert.True(balanced[centre + 2] < plain[centre + 2] && balanced[centre + 1] > plain[centre + 1], "red " + balanced[centre + 2] + ", green " + balanced[centre + 1]);
+      }
+    }
+
+    [Fact]
+    public void ThePrintPreviewWithoutAPrinterShowsTheFrameUnderItsHeadLine()
+    {
+      string clip = Path.Combine(mFolder, "red.mp4");
+      var psi = new ProcessStartInfo("ffmpeg", "-v error -nostdin -y -f lavfi -i color=c=red:s=160x120:d=1 -pix_fmt yuv420p " + clip) { UseShellExecute = false };
+      using (var p = Process.Start(psi)) { p.WaitForExit(); Assert.Equal(0, p.ExitCode); }
+      using (var service = new MediaServiceComponent())
+      using (var property = new MediaPropertyComponent())
+      using (var bin = new MediaBinComponent())
+      using (var print = new MediaPrintComponent())
+      using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+      {
+        property.MediaService = service;
+        bin.CaretMediaService = service;
+        bin.CaretMediaProperty = property;
+        bin.AddMedia(clip);
+        print.MediaProperty = property;
+        print.MediaBin = bin;
+        Bitmap page = null;
+        timer.Tick += (s, e) =>
+        {
+          // the preview window: copy its page and close it
+          var shown = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal);
+          if (shown == null)
+            return;
+          timer.Stop();
+          var box = shown.Controls.OfType<System.Windows.Forms.PictureBox>().FirstOrDefault();
+          if (box != null)
+            page = new Bitmap(box.Image);
+          shown.Close();
+        };
+        timer.Start();
+        print.ShowPreviewDialog();                       // printPreviewContextMenuItem_Click
+        Assert.NotNull(page);
+        using (page)
+        {
+          Assert.Equal(Color.White.ToArgb(), page.GetPixel(30, 30).ToArgb());   // the margin
+          Color middle = page.GetPixel(page.Width / 2, 126 + 235);
+          Assert.True(middle.R > 200 && middle.G < 60 && middle.B < 60, middle.ToString());
+          // the head line above the frame names the clip
+          bool text = false;
+          for (int x = 100; x < 400 && !text; x++)
+            for (int y = 100; y < 120 && !text; y++)
+              text = page.GetPixel(x, y).R < 100;
+          Assert.True(text);
+        }
       }
     }
   }

@@ -114,6 +114,38 @@ namespace ProdrenalinApplication.Tests
     }
 
     [Fact]
+    public void ExportOfACheckedClipFollowsTheExportSettingsAndKeepsItsAudio()
+    {
+      string path = Path.Combine(mFolder, "sound.mp4");
+      var psi = new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=size=64x48:rate=25:duration=1 "
+        + "-f lavfi -i sine=duration=1 -pix_fmt yuv420p -c:a aac -shortest \"" + path + "\"")
+      { UseShellExecute = false };
+      using (var p = Process.Start(psi))
+        p.WaitForExit();
+      using (var form = new FormProdrenalin())
+      {
+        MediaTranscodeServiceComponent transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
+        RibbonMediaTranscodeUIGrearComponent gear = Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear");
+        gear.ImportMedia(new[] { path })[0].Selected = true;
+        transcode.Settings.PixelSize = new System.Drawing.Size(96, 72);
+        Assert.True(gear.StartExport());
+        PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 300000);
+        Assert.True(transcode.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished, transcode.ErrorText);
+        foreach (FormExportedMedia shown in Application.OpenForms.OfType<FormExportedMedia>().ToArray())
+          shown.Close();
+      }
+      var probe = new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type,width,height -of csv=p=0 \""
+        + Path.Combine(mFolder, "sound_Prodrenalin.tryout.mp4") + "\"")
+      { UseShellExecute = false, RedirectStandardOutput = true };
+      using (var p = Process.Start(probe))
+      {
+        string[] streams = p.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        p.WaitForExit();
+        Assert.Equal(new[] { "video,96,72", "audio" }, streams.Select(l => l.Trim().TrimEnd(',')).ToArray());
+      }
+    }
+
+    [Fact]
     public void TutorialListShowsTheFilesOfTheTutorialFolderByName()
     {
       string tutorials = Path.Combine(mFolder, RibbonMediaTranscodeUIGrearComponent.TutorialFolderName);

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Navigator;
+using ComponentFactory.Krypton.Ribbon;
+using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.MercalliUI;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+  /// <summary>
+  /// The program's start (Program.Main into the main window and out again, and the forensic
+  /// build's names), the analysis window's frames and the border mode of the stabilisation
+  /// options. Media are ffmpeg testsrc clips in a temp folder.
+  /// </summary>
+  [Collection("Medulla stored settings")]
+  public class StartAndAnalysisJobTests : IDisposable
+  {
+    readonly string mFolder;
+    readonly string mOldEnvarc;
+
+    public StartAndAnalysisJobTests()
+    {
+      mFolder = Path.Combine(Path.GetTempPath(), "StartAndAnalysisJobTests_" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(mFolder);
+      mOldEnvarc = Medulla.PersistentEnvarcFileName;
+      Medulla.PersistentEnvarcFileName = Path.Combine(mFolder, "Envarc.xml");
+    }
+
+    public void Dispose()
+    {
+      Medulla.PersistentEnvarcFileName = mOldEnvarc;
+      try { Directory.Delete(mFolder, true); } catch (IOException) { }
+    }
+
+    static T Field<T>(object owner, string name)
+    {
+      return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    }
+
+    static Type ProgramType
+    {
+      get { return typeof(FormProdrenalin).Assembly.GetType("ProdrenalinApplication.Program"); }
+    }
+
+    [Fact]
+    public void TheProgramStartsIntoItsMainWindowAndSavesItsSettingsWhenItCloses()
+    {
+      var seen = new List<string>();
+      var messages = new List<string>();
+      string title = null;
+      EventHandler idle = (s, e) =>
+      {
+        Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+        foreach (Form f in open.Where(o => o.Modal && o.Visible))
+        {
+          messages.Add(f.Text);
+          f.DialogResult = DialogResult.No;              // the user answers the message
+        }
+        Form main = open.FirstOrDefault(o => o is FormProdrenalin && o.Visible);
+        if (main != null && title == null && !open.Any(o => o.Modal))
+        {
+          title = main.Text;
+          KryptonRibbon ribbon = Field<KryptonRibbon>(main, "kryptonRibbon");
+          seen.AddRange(ribbon.RibbonTabs.Cast<KryptonRibbonTab>().Select(t => "tab " + t.Text));
+          Control viewer = Field<Control>(main, "frameView");
+          if (viewer.Visible && viewer.Width > 0 && viewer.Height > 0)
+            seen.Add("viewer");
+          foreach (string page in new[] { "sourceMediaBinPage", "targetMediaBinPage", "settingsMediaPage", "infoMediaPage", "kryptonPage8" })
+          {
+            KryptonPage p = Field<KryptonPage>(main, page);
+            if (p.Parent != null)
+              seen.Add("page " + p.Text);
+          }
+          if (Field<Control>(main, "timeRuler").Visible)
+            seen.Add("time line");
+          main.BeginInvoke(new Action(main.Close));      // the user closes the main window
+        }
+      };
+      Application.Idle += idle;
+      try
+      {
+        ProgramType.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+      }
+      finally
+      {
+        Application.Idle -= idle;
+      }
+
+      // a new project, unmodified; the one message is the engine's no-GPU notice
+      Assert.Equal(FormAbout.AssemblyProduct, title);
+      Assert.Equal(1, messages.Count);
+      // the texts of the culture the test runs in (the marked table without a language)
+      Assert.Equal(new[] { "tab " + Localize.Ribbon_Start_32A47C07C8954B778F499E331D8CC44B, "tab " + Localize.Ribbon_Export_EE10F5E582424723B7394877C93C7366, "viewer",
+        "page " + Localize.Standard_SourceMedia_C29D1A5AACA34F088AAAE66367DCFD30, "page " + Localize.Standard_TargetMedia_3A3537D76BD54BD591614CBB0B7617F8,
+        "page " + Localize.Standard_Effects_AD78B756754F41FEAAAF8EDBECBE3ADC, "page " + Localize.Standard_Information_48E4A228109549079B216C24235CDBCB,
+        "page " + Localize.Standard_Presets_F8BF455BCDED4B7A925DF6C37B4186E7, "time line" }, seen);
+      // Program.Main's save and cleanup wrote the stored settings, with the export's among them
+      Assert.Contains("8b1e0a61-7c2d-4e59-9d0c-3a52b8f1c401", File.ReadAllText(Medulla.PersistentEnvarcFileName).ToLowerInvariant());
+    }
+
+    [Fact]
+    public void TheForensicBuildNamesItsWindowProjectsAndTryoutExports()
+    {
+      FieldInfo forensic = ProgramType.GetField("ForensicMode");
+      string title = FormAbout.AssemblyTitle, product = FormAbout.AssemblyProduct;
+      try
+      {
+        forensic.SetValue(null, true);
+        using (var form = new FormProdrenalin())
+        {
+          Assert.Equal("Fabrikam Forensic", Field<string>(form, "AppTitle"));
+          Assert.Equal("forensic", Field<MediaTranscodeServiceComponent>(form, "mediaAnalyseTranscodeService").TryoutFileNameExtension);
+          Assert.EndsWith("|*.forensic", Field<melveLia.pProject.ProjectManagerComponent>(form, "projectManager").ProjectFileDialogFilter);
+        }
+      }
+      finally
+      {
+        forensic.SetValue(null, false);
+        FormAbout.AssemblyTitle = title;
+        FormAbout.AssemblyProduct = product;
+      }
+    }
+
+    [Fact]
+    public void TheAnalyseWindowShowsTheFramesTheAnalysisReachesAndLetsThemGoAfterwards()
+    {
+      string path = Path.Combine(mFolder, "clip.mp4");
+      var psi = new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=size=160x120:rate=25:duration=1 -pix_fmt yuv420p \"" + path + "\"") { UseShellExecute = false };
+      using (var p = Process.Start(psi))
+        p.WaitForExit();
+      using (var service = new MercalliMediaServiceComponent())
+      {
+        var clips = new MediaClipCollection();
+        clips.Add(new MediaClip(path));
+        service.SourceClips = clips;
+        object media;
+        Assert.True(MedullaMedia.TryOpenMedia(out media, path, Guid.Empty, null));
+        service.Media = SuperMedia.FromMedia(media);
+        service.TriggerPropertyChangedTimer();
+
+        // what FormAnalyze's preview and CMOS map views (AnalyzeViewFrameControl) read on the events
+        var preview = new List<System.Drawing.Size>();
+        int maps = 0;
+        service.AnalyzingPreviewFrameChanged += (s, e) =>
+        {
+          ISuperVidFrame frame = service.GetAnalyzingPreviewFrame(new System.Drawing.Size(300, 200));
+          if (frame != null)
+            using (var picture = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+              preview.Add(picture.Size);
+        };
+        service.AnalyzingInfoFrameChanged += (s, e) => { if (service.GetAnalyzingInfoFrame(new System.Drawing.Size(300, 200)) != null) maps++; };
+        service.PerformAnalysis();
+
+        Assert.NotEmpty(preview);
+        Assert.All(preview, size => Assert.Equal(4.0 / 3, (double)size.Width / size.Height, 2));
+        Assert.Equal(preview.Count, maps);
+        Assert.Null(service.GetAnalyzingPreviewFrame(new System.Drawing.Size(300, 200)));
+        Assert.Null(service.GetAnalyzingInfoFrame(new System.Drawing.Size(300, 200)));
+      }
+    }
+
+    [Fact]
+    public void TheBorderModeButtonShowsTheModeANewClipInheritsAndTheOneSetLater()
+    {
+      using (var service = new MercalliMediaServiceComponent())
+      using (var group = new GroupOptionBorderModeControl())
+      {
+        group.Service = service;                         // refreshes its border mode button
+        var button = Field<ComponentFactory.Krypton.Toolkit.KryptonDropButton>(Field<OptionMenuButtonControl>(group, "borderModeButton"), "button");
+        Assert.Equal(BorderMode.Suppress, service.Border);
+        Assert.Equal(melveLia.MercalliUI.Localize.Combobox_Suppress_74EC8FFB5F6F41C394043E6B3886E714, button.Values.ExtraText);
+
+        service.SetBorder(BorderMode.Raw);
+        Assert.Equal(melveLia.MercalliUI.Localize.Combobox_ForensicView_3FAA28C44B574B5595422CEE228F65D5, button.Values.ExtraText);
+      }
+    }
+  }
+}
