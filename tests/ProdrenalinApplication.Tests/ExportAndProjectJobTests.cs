@@ -92,7 +92,8 @@ namespace ProdrenalinApplication.Tests
         projects.SaveProject(project);
         Assert.Equal(project + " -- " + gear.PublicAppName, form.Text);
 
-        Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCheckBox>(form, "exportCombineRibbonGroupCheckBox").Checked = true;
+        var combine = Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCheckBox>(form, "exportCombineRibbonGroupCheckBox");
+        combine.Checked = true;
         Assert.True(gear.StartExport());
         PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 300000);
 
@@ -110,6 +111,7 @@ namespace ProdrenalinApplication.Tests
         // its folder: there is no file manager here, which the program takes without a fault
         target.CaretClip = target.BinClips[0];
         gear.ShowExportedMediaWindow();
+        combine.Checked = false;   // the program-wide setting goes back for the tests after this one
       }
     }
 
