@@ -111,8 +111,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		/// <summary>Raised when the shown video must be drawn again (the trimming changed).</summary>
 		public event EventHandler RefreshCanvasVideo;
 		/// <summary>
-		/// Raised after clips came into the source bin while scene detection is switched on. The
-		/// detection of scene cuts itself is not done yet (see the README).
+		/// Raised after clips came into the source bin while scene detection is switched on. Finding
+		/// the scene cuts belongs to the media engine, whose stand-in finds none (see the README).
 		/// </summary>
 		public event EventHandler SceneDetectionStarted;
 		/// <summary>
@@ -274,6 +274,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 					mMediaProperty.OnlineChanged += new EventHandler(mMediaProperty_TextChanged);
 					mMediaProperty.TrimmingChanged += new EventHandler(mMediaProperty_TrimmingChanged);
 				}
+				ShowTrimming();
 			}
 		}
 
@@ -348,6 +349,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 				mTrimmingCheckButton = value;
 				if (mTrimmingCheckButton != null)
 					mTrimmingCheckButton.Click += new EventHandler(trimmingCheckButton_Click);
+				ShowTrimming();
 			}
 		}
 
@@ -839,17 +841,25 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		}
 
 		private void mMediaProperty_TrimmingChanged(object sender, EventArgs e) {
+			ShowTrimming();
+			UpdateControlState();
+			if (RefreshCanvasVideo != null)
+				RefreshCanvasVideo(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Shows the media property's trimming state on the trimming button.
+		/// </summary>
+		private void ShowTrimming() {
+			if (TrimmingCheckButton == null || mMediaProperty == null)
+				return;
 			try {
 				DisableNotifyCount++;
-				if (TrimmingCheckButton != null)
-					TrimmingCheckButton.Checked = mMediaProperty.Trimming;
+				TrimmingCheckButton.Checked = mMediaProperty.Trimming;
 			}
 			finally {
 				DisableNotifyCount--;
 			}
-			UpdateControlState();
-			if (RefreshCanvasVideo != null)
-				RefreshCanvasVideo(this, EventArgs.Empty);
 		}
 
 		/// <summary>

@@ -18,7 +18,9 @@ namespace ProdrenalinApplication
       picture.Image = variant == 1 ? Properties.Resources.MelveLiaEnabled : Properties.Resources.AppEnabled;
       picture.SizeMode = PictureBoxSizeMode.CenterImage;
       picture.Dock = DockStyle.Fill;
-      title.Text = melveLia.MedullaClr.MediaClr.Krypton.FormAbout.AssemblyProduct;
+      // The splash is up before the main window's forensic branch renames the product, so the
+      // forensic variant shows that name itself.
+      title.Text = variant == 1 ? "Fabrikam Forensic" : melveLia.MedullaClr.MediaClr.Krypton.FormAbout.AssemblyProduct;
       title.Font = new Font(Font.FontFamily, 14f, FontStyle.Bold);
       title.TextAlign = ContentAlignment.MiddleCenter;
       title.Dock = DockStyle.Bottom;

@@ -107,6 +107,23 @@ namespace ProdrenalinApplication.Tests
     }
 
     [Fact]
+    public void TrimmingButtonShowsTheClipsTrimmingFromTheStartAndEachClickSwitchesIt()
+    {
+      using (RibbonMediaTranscodeUIGrearComponent gear = new RibbonMediaTranscodeUIGrearComponent())
+      using (ComponentFactory.Krypton.Toolkit.KryptonCheckButton button = new ComponentFactory.Krypton.Toolkit.KryptonCheckButton())
+      {
+        gear.MediaProperty = mProperty;
+        gear.TrimmingCheckButton = button;
+        Assert.True(mProperty.Trimming);
+        Assert.True(button.Checked);
+
+        button.PerformClick();
+        Assert.False(mProperty.Trimming);
+        Assert.False(button.Checked);
+      }
+    }
+
+    [Fact]
     public void InfoTableListsTheShownClipsPropertiesAndEmptiesWhenItCloses()
     {
       using (MediaInfoTableControl table = new MediaInfoTableControl())
