@@ -788,6 +788,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             {
                 if (DbgPrintMouseEvents)
                     Debug.WriteLine("FrameViewControl::OnMouseDown");
+                // A click focuses the view, so the wheel reaches it (Mono's UserControl does not
+                // focus on a click).
+                Focus();
 
                 // The editor result both suppresses the base event and arms the context-menu skip.
                 IgnoreNextOpenContextMenu = EditorMouseDown(e);

@@ -32,7 +32,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 			keyframeCheck.TextAlign = ContentAlignment.MiddleCenter;
 			keyframeCheck.FlatStyle = FlatStyle.Flat;
 			keyframeCheck.FlatAppearance.BorderSize = 0;
-			keyframeCheck.Dock = DockStyle.Left;
 			keyframeCheck.Enabled = false;
 			keyframeCheck.CheckedChanged += new EventHandler(keyframeCheck_CheckedChanged);
 			Controls.Add(keyframeCheck);

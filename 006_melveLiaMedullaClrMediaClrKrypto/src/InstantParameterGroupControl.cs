@@ -157,7 +157,8 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 
     private bool SizeChilds() {
       bool sizeChanged = false;
-      Size cs = ClientSize;
+      // The display area leaves out a shown scrollbar (Mono's client area holds it).
+      Size cs = DisplayRectangle.Size;
       cs.Height = 0;
 
       if (AutoScroll) {
@@ -209,6 +210,14 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
           // stretched again.
           SizeChilds();
           base.OnLayout(levent);
+          if (AutoScroll) {
+            // Mono leaves docked children out of the scroll area, so it is held at their extent.
+            int bottom = 0;
+            foreach (Control ctl in Controls)
+              if (ctl.Visible)
+                bottom = System.Math.Max(bottom, ctl.Bottom + ctl.Margin.Bottom - AutoScrollPosition.Y);
+            AutoScrollMinSize = new Size(0, bottom);
+          }
           SizeChilds();
         }
         DisableLayoutCount--;

@@ -29,6 +29,9 @@ namespace ComponentFactory.Krypton.Toolkit
 			specHost = new KryptonButtonSpecHost(this);
 			buttonSpecs.Changed += delegate { SetButtonSpecs(buttonSpecs); };
 			Size = new Size(150, 30);
+			// Auto-sized as Krypton's header is: Mono's layout asks only an auto-sized docked child
+			// for its preferred size.
+			AutoSize = true;
 		}
 
 		public HeaderValues Values { get; private set; }

@@ -14,6 +14,9 @@ namespace ComponentFactory.Krypton.Toolkit
 		public KryptonNumericUpDown()
 		{
 			style = new KryptonInputStyle(this);
+			// Mono docks its text box (Fill) before the spinner (Right), so the text box runs under the
+			// spinner and right-aligned text is hidden; the spinner goes last to be docked first.
+			Controls[0].SendToBack();
 			InputControlStyle = InputControlStyle.Standalone;
 			ButtonStyle = ButtonStyle.InputControl;
 		}
