@@ -17,27 +17,11 @@ namespace melveLia.MedullaClr.MediaClr
 			}
 		}
 
-		private unsafe melveLia.Medulla.Media.IMediaKeyframeInstantEditor* ValidateInstantEditor()
+		/// <summary>True while the value holds for all times; false while it follows its keyframes.</summary>
+		public bool TimeInvariant
 		{
-			if (InstantEditor == null)
-				InstantEditor = melveLia.Medulla.Media.IMediaKeyframeInstantEditor.Create();
-			return InstantEditor;
-		}
-
-		public unsafe bool TimeInvariant
-		{
-			get { return InstantEditor != null && InstantEditor->TimeInvariant != 0; }
-			set
-			{
-				melveLia.Medulla.Media.IMediaKeyframeInstantEditor* ie = ValidateInstantEditor();
-				int v = value ? 1 : 0;
-				if (ie->TimeInvariant != v)
-				{
-					ie->TimeInvariant = v;
-					ie->ModifyCount++;
-					Touch();
-				}
-			}
+			get { return !Keyframed; }
+			set { Keyframed = !value; }
 		}
 	}
 }

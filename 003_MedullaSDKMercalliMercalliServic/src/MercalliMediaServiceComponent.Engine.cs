@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using melveLia.MedullaClr;
@@ -352,8 +353,18 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			}
 		}
 
+		/// <summary>
+		/// Moves the effect editors to the time shown, where a keyframed value is read and set.
+		/// </summary>
 		private void UpdateValueEditorTime()
 		{
+			foreach (MediaParameterSelectionEditor[] editors in EffectGroups.Values)
+			{
+				foreach (MediaParameterSelectionEditor editor in editors)
+				{
+					editor.Time = TimePosition;
+				}
+			}
 			CurrentDeshakeFrameInfo = null;
 			CurrentUnjelloFrameInfo = null;
 			OnTimePositionChanged(EventArgs.Empty);
@@ -688,24 +699,74 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		private static readonly Guid PresetKey_TranslationSmoothing = new Guid("512ee6e7-8cc3-43c3-ba84-bb50926641eb");
 		private static readonly Guid PresetKey_Sharp = new Guid("ffaba393-5ca0-4635-bc62-97496c17afa0");
 
+		private Dictionary<Guid, MediaParameterSelectionEditor[]> mEffectGroups;
+
 		/// <summary>
-		/// Writes the settings a preset carries into the serialization's elements.
+		/// The effect editors of each group the preset filter offers, by the group's filter ID.
+		/// </summary>
+		private Dictionary<Guid, MediaParameterSelectionEditor[]> EffectGroups
+		{
+			get
+			{
+				if (mEffectGroups == null)
+				{
+					mEffectGroups = new Dictionary<Guid, MediaParameterSelectionEditor[]>();
+					mEffectGroups[MercalliParam.ParameterFilter_ColorEnhancer] = new[] { mVE_EnhancerContrast, mVE_EnhancerBrightness };
+					mEffectGroups[MercalliParam.ParameterFilter_WhiteBalance] = new[] { mVE_ImageWhitePoint };
+					mEffectGroups[MercalliParam.ParameterFilter_ColorBasic] = new[] { mVE_ImageExposure, mVE_ImageContrast, mVE_ImageBrightness, mVE_ImageSaturation };
+					mEffectGroups[MercalliParam.ParameterFilter_ColorTune] = new[] { mVE_ImageTemperatureV1, mVE_ImageTintColor, mVE_ImageColorShift };
+					mEffectGroups[MercalliParam.ParameterFilter_ColorToneCurve] = new[] { mVE_ImageMasterShadow, mVE_ImageMasterDark, mVE_ImageMasterLight, mVE_ImageMasterHighlight };
+					mEffectGroups[MercalliParam.ParameterFilter_ColorSplitToning] = new[] { mVE_ImageShadowTone, mVE_ImageMiddleTone, mVE_ImageLightTone };
+					mEffectGroups[MercalliParam.ParameterFilter_ColorChannel] = new[] { mVE_ImageExposureComp, mVE_ImageContrastComp, mVE_ImageSaturationComp };
+					mEffectGroups[MercalliParam.ParameterFilter_ColorNoise] = new[] { mVE_VideoSharp };
+					mEffectGroups[MercalliParam.ParameterFilter_Location] = new[] { mVE_ImageScale, mVE_ImageRotation, mVE_ImageTranslate, mVE_ImageBorderFillMode };
+					mEffectGroups[MercalliParam.ParameterFilter_Vignette] = new[] { mVE_ImageVigneteAngle, mVE_ImageVigneteShapness, mVE_ImageVignetePar, mVE_ImageVigneteCenter };
+					mEffectGroups[MercalliParam.ParameterFilter_SpotlightBasic] = new[] { mVE_SpotlightColor, mVE_SpotlightSize, mVE_SpotlightDiffusion };
+					mEffectGroups[MercalliParam.ParameterFilter_SpotlightLocation] = new[] { mVE_SpotlightCenter, mVE_SpotlightPar };
+					mEffectGroups[MercalliParam.ParameterFilter_SpotlightTint] = new[] { mVE_SpotlightDarkening, mVE_SpotlightTintShadows, mVE_SpotlightTintMiddles, mVE_SpotlightTintLights };
+				}
+				return mEffectGroups;
+			}
+		}
+
+		/// <summary>
+		/// Writes the settings of the groups the filter chooses into the serialization's elements:
+		/// the camera values and each chosen group's effect values. A group the filter does not
+		/// name (or no filter) is chosen.
 		/// </summary>
 		private void SavePreset(ComObject filter, MedullaSerialization serialization)
 		{
 			SettingsSnapshot s = TakeSettings();
 			ValueSetObject values = serialization.ObtainElements();
-			values.SetGuid(PresetKey_Profile, s.Profile);
-			values.SetGuid(PresetKey_RollingShutterMode, s.RollingShutterMode);
-			values.SetBool(PresetKey_CameraSmooth, s.CameraSmooth);
-			values.SetBool(PresetKey_RollingShutter, s.RollingShutter);
-			values.SetSINT32(PresetKey_Border, (int)s.Border);
-			values.SetFLOAT32(PresetKey_TranslationSmoothing, s.TranslationSmoothing);
-			values.SetFLOAT32(PresetKey_Sharp, s.Sharp);
+			ValueSetObject chosen = new ValueSetObject(filter);
+			bool Chosen(Guid group) => !chosen.ContainsBool(group) || chosen.GetBool(group);
+			if (Chosen(MercalliParam.ParameterFilter_CameraSmooth))
+			{
+				values.SetGuid(PresetKey_Profile, s.Profile);
+				values.SetBool(PresetKey_CameraSmooth, s.CameraSmooth);
+				values.SetSINT32(PresetKey_Border, (int)s.Border);
+				values.SetFLOAT32(PresetKey_TranslationSmoothing, s.TranslationSmoothing);
+			}
+			if (Chosen(MercalliParam.ParameterFilter_Rollingshutter))
+			{
+				values.SetGuid(PresetKey_RollingShutterMode, s.RollingShutterMode);
+				values.SetBool(PresetKey_RollingShutter, s.RollingShutter);
+			}
+			if (Chosen(MercalliParam.ParameterFilter_ColorNoise))
+			{
+				values.SetFLOAT32(PresetKey_Sharp, s.Sharp);
+			}
+			foreach (KeyValuePair<Guid, MediaParameterSelectionEditor[]> group in EffectGroups)
+			{
+				if (Chosen(group.Key))
+				{
+					values.SetObject(group.Key, ValueEditor.SaveValues(group.Value));
+				}
+			}
 		}
 
 		/// <summary>
-		/// Applies the settings a preset carries; settings it does not hold stay.
+		/// Applies the settings and effect values a preset carries; those it does not hold stay.
 		/// </summary>
 		private void ApplyPreset(MedullaSerialization serialization)
 		{
@@ -718,6 +779,11 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if (values.ContainsSINT32(PresetKey_Border)) s.Border = (BorderMode)values.GetSINT32(PresetKey_Border);
 			if (values.ContainsFLOAT32(PresetKey_TranslationSmoothing)) s.TranslationSmoothing = values.GetFLOAT32(PresetKey_TranslationSmoothing);
 			if (values.ContainsFLOAT32(PresetKey_Sharp)) s.Sharp = values.GetFLOAT32(PresetKey_Sharp);
+			foreach (KeyValuePair<Guid, MediaParameterSelectionEditor[]> group in EffectGroups)
+			{
+				byte[] effects = values.GetObject(group.Key) as byte[];
+				if (effects != null) ValueEditor.LoadValues(effects, group.Value);
+			}
 			RestoreSettings(s);
 		}
 

@@ -222,7 +222,10 @@ namespace melveLia.Medulla.SDK.Mercalli
 		/// <summary>Index in the analysed range of the frame at the given source time, -1 outside it.</summary>
 		public int IndexOfTime(double seconds) { return State.IndexOfTime(seconds); }
 
-		/// <summary>The analysis and the render settings as a blob (a project keeps it with the clip).</summary>
+		/// <summary>
+		/// The analysis and the render settings, the effect values with their keyframes included,
+		/// as a blob (a project keeps it with the clip).
+		/// </summary>
 		public byte[] SaveState() { return State.Save(); }
 
 		/// <summary>Takes the analysis and render settings from a blob SaveState wrote.</summary>
@@ -330,14 +333,17 @@ namespace melveLia.Medulla.SDK.Mercalli
 
 		public IntPtr EffectHandle(EffectValue value) { return mEffectHandles[(int)value]; }
 
-		public float Effect(EffectValue value) { return mEffects[(int)value].GetFLOAT32(); }
-
-		public melveLia.MedullaClr.MediaClr.RGBA32f EffectColor(EffectValue value)
+		/// <summary>An effect's value at a time of the clip (seconds; a keyframed value follows it).</summary>
+		public float Effect(EffectValue value, double seconds)
 		{
-			var c = melveLia.MedullaClr.MediaClr.RGBA32f.White;
-			if (melveLia.MedullaClr.MediaClr.RGBA32f.Contains(mEffects[(int)value]))
-				c.ReadFrom(mEffects[(int)value]);
-			return c;
+			object v = mEffects[(int)value].GetValueAt(melveLia.MedullaClr.ValueItem.Type_FLOAT32, seconds);
+			return (v is float) ? (float)v : 0f;
+		}
+
+		public melveLia.MedullaClr.MediaClr.RGBA32f EffectColor(EffectValue value, double seconds)
+		{
+			object v = mEffects[(int)value].GetValueAt(melveLia.MedullaClr.MediaClr.MediaParam.ValueType_RGBA32f, seconds);
+			return (v is melveLia.MedullaClr.MediaClr.RGBA32f) ? (melveLia.MedullaClr.MediaClr.RGBA32f)v : melveLia.MedullaClr.MediaClr.RGBA32f.White;
 		}
 
 		public uint EffectModifyCount()
@@ -378,7 +384,7 @@ namespace melveLia.Medulla.SDK.Mercalli
 		{
 			using (var stream = new System.IO.MemoryStream())
 			using (var w = new System.IO.BinaryWriter(stream)) {
-				w.Write(1);
+				w.Write(2);
 				w.Write(Rate); w.Write(FirstFrame); w.Write(Width); w.Write(Height); w.Write(Complete);
 				w.Write(OperationEnabled); w.Write(Smoothing); w.Write(ViewScale); w.Write(Sharp); w.Write(ZRotationOffset);
 				w.Write(Motion.Count);
@@ -386,6 +392,9 @@ namespace melveLia.Medulla.SDK.Mercalli
 					w.Write(m.X);
 					w.Write(m.Y);
 				}
+				byte[] effects = melveLia.MedullaClr.MediaClr.ValueEditor.SaveValues(mEffects);
+				w.Write(effects.Length);
+				w.Write(effects);
 				w.Flush();
 				return stream.ToArray();
 			}
@@ -394,7 +403,7 @@ namespace melveLia.Medulla.SDK.Mercalli
 		public void Load(byte[] data)
 		{
 			using (var r = new System.IO.BinaryReader(new System.IO.MemoryStream(data))) {
-				if (r.ReadInt32() != 1)
+				if (r.ReadInt32() != 2)
 					throw new System.IO.InvalidDataException("Unknown deshaker state");
 				Rate = r.ReadDouble(); FirstFrame = r.ReadInt64(); Width = r.ReadInt32(); Height = r.ReadInt32(); Complete = r.ReadBoolean();
 				OperationEnabled = r.ReadBoolean(); Smoothing = r.ReadSingle(); ViewScale = r.ReadSingle(); Sharp = r.ReadSingle(); ZRotationOffset = r.ReadSingle();
@@ -402,6 +411,7 @@ namespace melveLia.Medulla.SDK.Mercalli
 				Motion.Clear();
 				for (int i = 0; i < n; i++)
 					Motion.Add(new PointF(r.ReadSingle(), r.ReadSingle()));
+				melveLia.MedullaClr.MediaClr.ValueEditor.LoadValues(r.ReadBytes(r.ReadInt32()), mEffects);
 			}
 			ModifyCount++;
 			RedrawCount++;
@@ -477,9 +487,8 @@ namespace melveLia.Medulla.SDK.Mercalli
 		{
 			int index = IndexOfTime(seconds);
 			bool moved = OperationEnabled && index >= 0;
-			var translate = melveLia.MedullaClr.MediaClr.Vector3D32f.Null;
-			if (melveLia.MedullaClr.MediaClr.Vector3D32f.Contains(mEffects[(int)EffectValue.Translate]))
-				translate.ReadFrom(mEffects[(int)EffectValue.Translate]);
+			object t = mEffects[(int)EffectValue.Translate].GetValueAt(melveLia.MedullaClr.MediaClr.Vector3D32f.ValueType, seconds);
+			var translate = (t is melveLia.MedullaClr.MediaClr.Vector3D32f) ? (melveLia.MedullaClr.MediaClr.Vector3D32f)t : melveLia.MedullaClr.MediaClr.Vector3D32f.Null;
 			PointF c = new PointF(translate.X * width, translate.Y * height);
 			if (moved) {
 				PointF m = CorrectionAt(index);
@@ -494,7 +503,7 @@ namespace melveLia.Medulla.SDK.Mercalli
 				Shift(source, target, width, height, c.X, c.Y);
 			if (ZRotationOffset != 0)
 				Rotate(target, width, height, ZRotationOffset);
-			ApplyEffects(target);
+			ApplyEffects(target, seconds);
 			Split(source, target, width, height);
 			return moved;
 		}
@@ -544,20 +553,20 @@ namespace melveLia.Medulla.SDK.Mercalli
 		}
 
 		/// <summary>
-		/// Colours the picture by the effect values: the white point becomes white (each channel
-		/// scaled by the white point's grey over its own value), the tint colour filters it, then
-		/// exposure in stops, contrast about mid grey,
+		/// Colours the picture by the effect values at its time: the white point becomes white (each
+		/// channel scaled by the white point's grey over its own value), the tint colour filters it,
+		/// then exposure in stops, contrast about mid grey,
 		/// brightness as a lift, saturation away from each pixel's grey; the enhancer stretches the
 		/// picture's own luminance range (1 % to 99 %) by its contrast share and pulls its mean
 		/// towards mid grey by its brightness share.
 		/// </summary>
-		void ApplyEffects(byte[] pic)
+		void ApplyEffects(byte[] pic, double seconds)
 		{
-			float exposure = Effect(EffectValue.Exposure), contrast = Effect(EffectValue.Contrast);
-			float brightness = Effect(EffectValue.Brightness), saturation = Effect(EffectValue.Saturation);
-			float enhContrast = Effect(EffectValue.EnhancerContrast), enhBrightness = Effect(EffectValue.EnhancerBrightness);
-			var white = EffectColor(EffectValue.WhitePoint);
-			var tint = EffectColor(EffectValue.TintColor);
+			float exposure = Effect(EffectValue.Exposure, seconds), contrast = Effect(EffectValue.Contrast, seconds);
+			float brightness = Effect(EffectValue.Brightness, seconds), saturation = Effect(EffectValue.Saturation, seconds);
+			float enhContrast = Effect(EffectValue.EnhancerContrast, seconds), enhBrightness = Effect(EffectValue.EnhancerBrightness, seconds);
+			var white = EffectColor(EffectValue.WhitePoint, seconds);
+			var tint = EffectColor(EffectValue.TintColor, seconds);
 			double whiteGrey = 0.114 * white.B + 0.587 * white.G + 0.299 * white.R;
 			double gb = whiteGrey / Math.Max(0.02, white.B) * tint.B, gg = whiteGrey / Math.Max(0.02, white.G) * tint.G, gr = whiteGrey / Math.Max(0.02, white.R) * tint.R;
 			if (exposure == 0 && contrast == 0 && brightness == 0 && saturation == 0 && enhContrast == 0 && enhBrightness == 0

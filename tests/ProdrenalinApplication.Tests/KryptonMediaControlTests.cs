@@ -1,13 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.KryptonEx;
 using melveLia.UI.Controls;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pProject;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -162,6 +166,101 @@ namespace ProdrenalinApplication.Tests
         Assert.Equal(0f, editor.GetFLOAT32());
         Assert.True(editor.TimeInvariant);
         Assert.Equal(0.0, track.Value, 3);
+      }
+    }
+
+    // Mean green of a frame of a media at a time.
+    private static double Green(ISuperMedia media, double seconds)
+    {
+      ISuperVidFrame frame = media.GetVideoFrame(seconds);
+      using (Bitmap picture = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+      {
+        frame.Close();
+        double sum = 0;
+        for (int y = 0; y < picture.Height; y++)
+          for (int x = 0; x < picture.Width; x++)
+            sum += picture.GetPixel(x, y).G;
+        return sum / (picture.Width * picture.Height);
+      }
+    }
+
+    [Fact]
+    public void AKeyframedEffectValueFollowsTheTimeInSliderAndFrameAndStaysInTheProject()
+    {
+      using (ProjectManagerComponent manager = new ProjectManagerComponent())
+      using (MercalliProjectServiceComponent projects = new MercalliProjectServiceComponent())
+      using (MercalliMediaServiceComponent mercalli = new MercalliMediaServiceComponent())
+      using (EffectSettingsControl effects = new EffectSettingsControl())
+      {
+        // as FormProdrenalin's designer links them, with the project CreateDefaultProject opens
+        mercalli.ProjectService = projects;
+        projects.MercalliMediaService = mercalli;
+        projects.ProjectManager = manager;
+        manager.OpenProject(new MercalliProject());
+        MediaClipCollection clips = new MediaClipCollection();
+        clips.Add(new MediaClip(mClipFile, mService.MediaID));
+        mercalli.SourceClips = clips;
+        mercalli.MediaProperty = mProperty;
+        mercalli.MediaService = mService;
+        effects.BeginInit();
+        effects.MediaProperty = mProperty;
+        effects.MercalliMediaService = mercalli;
+        effects.EndInit();
+        InstantKeyframeSliderControl exposure = (InstantKeyframeSliderControl)effects.Controls.Find("exposerKeyframeSlider", true)[0];
+        NumericUpDown number = (NumericUpDown)exposure.Controls.Find("numericUpDown", true)[0];
+        ISuperMedia shown = mercalli.ObtainTargetMedia();
+
+        // the keyframe switch on, 50 at 0 s and -50 at 1.6 s; lift: how much lighter the frame shown is than the source
+        Func<double, double> lift = t => Green(shown, t) - Green(mService.Media, t);
+        ((CheckBox)exposure.Controls.Find("keyframeCheck", true)[0]).Checked = true;
+        number.Value = 50;
+        mProperty.MediaTime = 1.6;
+        number.Value = -50;
+        mProperty.MediaTime = 0.8;
+        Assert.InRange(number.Value, -0.5m, 0.5m);
+        mProperty.MediaTime = 0;
+        Assert.Equal(50m, number.Value);
+        Assert.True(lift(0) > 2 && lift(1.6) < -20, lift(0) + ", " + lift(1.6));
+        Assert.Equal(0, lift(0.8), 1);
+
+        // projectManager_ActionSaveProject and ActionLoadProject keep them with the clip
+        MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
+        mercalli.SerializeMediaBinClips(writer);
+        writer.CommitFinished();
+        ComObject saved = writer.SaveToObject();
+        exposure.Reset();
+        Assert.Equal(0, lift(1.6), 1);
+        mercalli.DeserializeMediaBinClips(MedullaSerialization.BinaryLoadFromObject(saved), new Dictionary<Guid, MediaClip> { { clips[0].GID, clips[0] } });
+        mProperty.MediaTime = 1.6;
+        Assert.Equal(-50m, number.Value);
+        Assert.True(lift(1.6) < -20);
+      }
+    }
+
+    [Fact]
+    public void APresetKeepsTheEffectValuesOfTheGroupsItsFilterChooses()
+    {
+      using (MercalliMediaServiceComponent mercalli = new MercalliMediaServiceComponent())
+      using (PresetFilterPropPage page = new PresetFilterPropPage())
+      {
+        mercalli.MediaService = mService;
+        // the filter page as PerformPresetFilter shows it: Colour chosen, Layout not
+        page.Setup();
+        TreeView tree = (TreeView)page.Controls.Find("treeView", true)[0];
+        foreach (TreeNode node in tree.Nodes)
+          node.Checked = node.Text == Localize.ParamTitle_Color_54C504824DCE441AA9B90A0411635189;
+        page.Apply();
+
+        mercalli.ImageExposure_Editor.SetFLOAT32(0.6f);
+        new Vector3D32f(0.1f, 0, 0).WriteTo(mercalli.ImageTranslate_Editor);
+        ComObject preset = mercalli.CreatePreset(page.Filter);   // presetService_UpdatePresetData
+        mercalli.ImageExposure_Editor.SetFLOAT32(0f);
+        new Vector3D32f(0.2f, 0, 0).WriteTo(mercalli.ImageTranslate_Editor);
+        mercalli.ApplyPreset(preset);                            // presetService_ApplyPresetData
+        Assert.Equal(0.6f, mercalli.ImageExposure_Editor.GetFLOAT32());
+        Vector3D32f translate = Vector3D32f.Null;
+        translate.ReadFrom(mercalli.ImageTranslate_Editor);
+        Assert.Equal(0.2f, translate.X);
       }
     }
 
