@@ -782,6 +782,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton {
 		private void mMediaTranscodeService_EndTranscoding(object sender, EventArgs e) {
 			if (mMediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished)
 				ShowExportedMediaForm();
+			else if (mMediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Error)
+				MessageBox.Show(ApplicationMainForm, mMediaTranscodeService.ErrorText, PublicAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			if (RibbonAutoPublicationCheckbox != null && RibbonAutoPublicationCheckbox.Checked && MediaClipUpload != null)
 				Publish();
 		}

@@ -165,6 +165,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
     {
       if (!CanPrint)
         return;
+      // The print and preview dialogs leave their print controller on the document: each run
+      // starts from the plain one.
+      this.document.PrintController = new StandardPrintController();
       using (PrintDialog dlg = new PrintDialog())
       {
         dlg.Document = this.document;
@@ -183,6 +186,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         ShowPagePreview();
         return;
       }
+      this.document.PrintController = new StandardPrintController();
       using (PrintPreviewDialog dlg = new PrintPreviewDialog())
       {
         dlg.Document = this.document;

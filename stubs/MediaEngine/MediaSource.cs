@@ -374,6 +374,9 @@ namespace melveLia.Medulla.Media
 					}
 					catch (InvalidOperationException) {
 					}
+					catch (System.ComponentModel.Win32Exception) {
+						// it ended between the look and the kill
+					}
 					mProcess.Dispose();
 					mProcess = null;
 					mPipe = null;

@@ -7,6 +7,7 @@
 
 using System;
 using System.Drawing;
+using System.IO;
 using System.Runtime.InteropServices;
 using melveLia.Medulla.SDK.Mercalli;
 
@@ -15,7 +16,8 @@ namespace melveLia.Medulla.Media
 	/// <summary>
 	/// A target file, encoded as the export settings say (codec, quality, frame size; empty: the
 	/// size of the frames written), at the rate of the first frame written to it. With an audio
-	/// source, the audio from audioStart on, as long as the video, goes in too.
+	/// source, the audio from audioStart on, as long as the video, goes in too; without one (a
+	/// combined export), the audio of each clip written, as long as its frames.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public unsafe struct IExportMedia
@@ -71,6 +73,9 @@ namespace melveLia.Medulla.Media
 		readonly double mAudioStart;
 		readonly Size mPixelSize;
 		VideoFrameWriter mWriter;
+		readonly System.Collections.Generic.List<string> mAudioParts;
+		string mAudioInputs = "", mAudioLabels = "";
+		int mAudioFiles;
 
 		public ExportTarget(string path, melveLia.MedullaClr.MediaClr.Service.MediaEncodeSettings settings, string audioSource, double audioStart)
 		{
@@ -79,14 +84,37 @@ namespace melveLia.Medulla.Media
 			mCodec = MediaTranscodeProcess.VideoEncoder(settings.VideoCodec);
 			mOptions = encode.VideoOptions(mCodec);
 			mPixelSize = settings.PixelSize;
-			if (audioSource != null && settings.AudioEnabled && !settings.IsImageContainer) {
+			if (settings.AudioEnabled && !settings.IsImageContainer) {
 				mAudioSource = audioSource;
 				mAudioStart = Math.Max(0, audioStart);
 				mAudioCodec = MediaTranscodeProcess.AudioEncoder(settings.AudioCodec);
+				if (audioSource == null)
+					mAudioParts = new System.Collections.Generic.List<string>();
 			}
 		}
 
 		public long FramesWritten { get { return mWriter == null ? 0 : mWriter.FramesWritten; } }
+
+		/// <summary>The size of the frames written so far; empty before the first.</summary>
+		public Size Size { get { return mWriter == null ? Size.Empty : mWriter.Size; } }
+
+		/// <summary>
+		/// A combined export: the audio of a clip written (from start on, as long as its frames;
+		/// silence for a clip without) follows that of the clips before it.
+		/// </summary>
+		public void AddAudio(string path, double start, double duration, bool hasAudio)
+		{
+			if (mAudioParts == null)
+				return;
+			string label = "[a" + mAudioParts.Count + "]";
+			if (hasAudio) {
+				mAudioInputs += " -ss " + FFmpegTool.Num(start) + " -i " + FFmpegTool.Quote(path);
+				mAudioParts.Add("[" + ++mAudioFiles + ":a:0]apad,atrim=duration=" + FFmpegTool.Num(duration) + label);
+			}
+			else
+				mAudioParts.Add("aevalsrc=0:d=" + FFmpegTool.Num(duration) + label);
+			mAudioLabels += label;
+		}
 
 		public void Write(byte[] bgra, Size size, int rateNum, int rateDen)
 		{
@@ -104,6 +132,24 @@ namespace melveLia.Medulla.Media
 			if (mWriter != null) {
 				mWriter.Close();
 				mWriter = null;
+				if (mAudioFiles > 0)
+					MuxAudio();
+			}
+		}
+
+		/// <summary>Puts the audio of the clips written, one after the other, beside the video.</summary>
+		void MuxAudio()
+		{
+			string video = mPath + ".video";
+			File.Delete(video);
+			File.Move(mPath, video);
+			try {
+				FFmpegTool.Run(FFmpegTool.FFmpegPath, "-v error -nostdin -y -i " + FFmpegTool.Quote(video) + mAudioInputs
+					+ " -filter_complex " + FFmpegTool.Quote(string.Join(";", mAudioParts) + ";" + mAudioLabels + "concat=n=" + mAudioParts.Count + ":v=0:a=1[a]")
+					+ " -map 0:v:0 -map [a] -c:v copy" + (mAudioCodec != null ? " -c:a " + mAudioCodec : "") + " " + FFmpegTool.Quote(mPath));
+			}
+			finally {
+				File.Delete(video);
 			}
 		}
 
@@ -191,7 +237,9 @@ namespace melveLia.Medulla.Media
 					mReader = new VideoFrameReader(mSource);
 				}
 				SourceStreamInfo s = mSource.Video;
-				byte[] frame = mDone < mCount ? mReader.ReadFrame(mFirst + mDone, Size.Empty) : null;
+				// a later clip of a combined export is decoded at the size of the frames written before
+				Size size = mTarget->Target.Size.IsEmpty ? new Size(s.Width, s.Height) : mTarget->Target.Size;
+				byte[] frame = mDone < mCount ? mReader.ReadFrame(mFirst + mDone, size) : null;
 				if (frame == null) {
 					if (mDone == 0)
 						return -1;
@@ -200,9 +248,9 @@ namespace melveLia.Medulla.Media
 				byte[] output = frame;
 				if (mDeshaker != null) {
 					output = new byte[frame.Length];
-					mDeshaker->RenderStabilized(frame, output, s.Width, s.Height, (mFirst + mDone) / mRate);
+					mDeshaker->RenderStabilized(frame, output, size.Width, size.Height, (mFirst + mDone) / mRate);
 				}
-				mTarget->Target.Write(output, new Size(s.Width, s.Height), s.RateNum > 0 ? s.RateNum : 25, s.RateDen > 0 ? s.RateDen : 1);
+				mTarget->Target.Write(output, size, s.RateNum > 0 ? s.RateNum : 25, s.RateDen > 0 ? s.RateDen : 1);
 				mDone++;
 				return mDone >= mCount ? Finish() : 0;
 			}
@@ -215,6 +263,7 @@ namespace melveLia.Medulla.Media
 		int Finish()
 		{
 			mFinished = true;
+			mTarget->Target.AddAudio(mPath, mFirst / mRate, mDone / mRate, mSource.Audio != null);
 			Close();
 			return 1;
 		}

@@ -17,7 +17,7 @@ namespace ProdrenalinApplication.Tests
 {
   /// <summary>
   /// Jobs of the main window as it wires them (not shown): the combined export of the checked
-  /// clips with the exported-media window, the modified state in the title, the tutorial list and
+  /// clips with the exported-media window, the message of a failed export, the modified state in the title, the tutorial list and
   /// the input device page without a device. Media are ffmpeg testsrc clips in a temp folder.
   /// </summary>
   [Collection("Medulla stored settings")]
@@ -52,6 +52,31 @@ namespace ProdrenalinApplication.Tests
         Assert.Equal(0, p.ExitCode);
       }
       return path;
+    }
+
+    string MakeVideoWithSound(string name, string size)
+    {
+      string path = Path.Combine(mFolder, name);
+      var psi = new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=size=" + size + ":rate=25:duration=1 "
+        + "-f lavfi -i sine=duration=1 -pix_fmt yuv420p -c:a aac -shortest \"" + path + "\"")
+      { UseShellExecute = false };
+      using (var p = Process.Start(psi))
+        p.WaitForExit();
+      return path;
+    }
+
+    /// <summary>ffprobe's line for each stream of a file in the folder, with the given entries.</summary>
+    string[] Probe(string name, string entries)
+    {
+      var probe = new ProcessStartInfo("ffprobe", "-v error -count_frames -show_entries stream=" + entries + " -of csv=p=0 \""
+        + Path.Combine(mFolder, name) + "\"")
+      { UseShellExecute = false, RedirectStandardOutput = true };
+      using (var p = Process.Start(probe))
+      {
+        string[] streams = p.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        p.WaitForExit();
+        return streams.Select(l => l.Trim().TrimEnd(',')).ToArray();
+      }
     }
 
     static T Field<T>(object owner, string name)
@@ -118,12 +143,7 @@ namespace ProdrenalinApplication.Tests
     [Fact]
     public void ExportOfACheckedClipFollowsTheExportSettingsAndKeepsItsAudio()
     {
-      string path = Path.Combine(mFolder, "sound.mp4");
-      var psi = new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=size=64x48:rate=25:duration=1 "
-        + "-f lavfi -i sine=duration=1 -pix_fmt yuv420p -c:a aac -shortest \"" + path + "\"")
-      { UseShellExecute = false };
-      using (var p = Process.Start(psi))
-        p.WaitForExit();
+      string path = MakeVideoWithSound("sound.mp4", "64x48");
       using (var form = new FormProdrenalin())
       {
         MediaTranscodeServiceComponent transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
@@ -136,14 +156,61 @@ namespace ProdrenalinApplication.Tests
         foreach (FormExportedMedia shown in Application.OpenForms.OfType<FormExportedMedia>().ToArray())
           shown.Close();
       }
-      var probe = new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type,width,height -of csv=p=0 \""
-        + Path.Combine(mFolder, "sound_Prodrenalin.tryout.mp4") + "\"")
-      { UseShellExecute = false, RedirectStandardOutput = true };
-      using (var p = Process.Start(probe))
+      Assert.Equal(new[] { "video,96,72", "audio" }, Probe("sound_Prodrenalin.tryout.mp4", "codec_type,width,height"));
+    }
+
+    [Fact]
+    public void CombinedExportOfTwoSizesHoldsEveryFrameAtTheFirstSizeWithTheSound()
+    {
+      string[] clips = { MakeVideoWithSound("a.mp4", "80x60"), MakeVideoWithSound("b.mp4", "64x48") };
+      using (var form = new FormProdrenalin())
       {
-        string[] streams = p.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-        p.WaitForExit();
-        Assert.Equal(new[] { "video,96,72", "audio" }, streams.Select(l => l.Trim().TrimEnd(',')).ToArray());
+        MediaTranscodeServiceComponent transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
+        RibbonMediaTranscodeUIGrearComponent gear = Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear");
+        var combine = Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCheckBox>(form, "exportCombineRibbonGroupCheckBox");
+        foreach (MediaClip clip in gear.ImportMedia(clips))
+          clip.Selected = true;
+        combine.Checked = true;
+        Assert.True(gear.StartExport());
+        PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 300000);
+        combine.Checked = false;
+        Assert.True(transcode.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished, transcode.ErrorText);
+        foreach (FormExportedMedia shown in Application.OpenForms.OfType<FormExportedMedia>().ToArray())
+          shown.Close();
+      }
+      // every frame of both clips, at the first one's size, and their sound
+      string[] streams = Probe("a_Prodrenalin.tryout.mp4", "codec_type,width,height,nb_read_frames");
+      Assert.Equal("video,80,60,50", streams[0]);
+      Assert.StartsWith("audio", streams[1]);
+    }
+
+    [Fact]
+    public void AnExportRunThatFailsShowsItsError()
+    {
+      string clip = MakeVideo("a.mp4", "testsrc");
+      // a folder in the way of the file to write
+      Directory.CreateDirectory(Path.Combine(mFolder, "a_Prodrenalin.tryout.mp4"));
+      using (var form = new FormProdrenalin())
+      using (var timer = new Timer { Interval = 100 })
+      {
+        MediaTranscodeServiceComponent transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
+        RibbonMediaTranscodeUIGrearComponent gear = Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear");
+        gear.ImportMedia(new[] { clip })[0].Selected = true;
+        string shown = null;
+        timer.Tick += (s, e) =>
+        {
+          Form message = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+          if (message != null)
+          {
+            shown = Field<string>(message, "msgbox_text");   // Mono's message box keeps its text here
+            message.Close();
+          }
+        };
+        timer.Start();
+        Assert.True(gear.StartExport());
+        PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 300000);
+        Assert.Equal(MediaTranscodeServiceComponent.ProcessStatus.Error, transcode.CurrentStatus);
+        Assert.Equal(transcode.ErrorText, shown);
       }
     }
 
