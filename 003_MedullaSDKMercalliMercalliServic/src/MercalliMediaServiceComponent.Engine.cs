@@ -29,8 +29,9 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		private MediaClip mOwnClip;
 
 		/// <summary>
-		/// The clip whose media is shown: the source clip the media service has loaded (or, with
-		/// no media service, the one of the media's file); else a clip of the media's file.
+		/// The clip whose media is shown: the source bin's caret clip of the media's file, checked
+		/// or not; else the source clip the media service has loaded (or, with no media service,
+		/// the one of the media's file); else a clip of the media's file.
 		/// </summary>
 		private MediaClip FindShownClip()
 		{
@@ -38,6 +39,11 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if (media == null)
 			{
 				return null;
+			}
+			MediaClip caret = (ExportBinService == null || ExportBinService.SourceMediaBin == null) ? null : ExportBinService.SourceMediaBin.CaretClip;
+			if (caret != null && caret.GetFullFileName() == media.Path)
+			{
+				return caret;
 			}
 			if (SourceClips != null)
 			{
@@ -515,14 +521,15 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		}
 
 		/// <summary>
-		/// The settings the deshaker renders with; the effect editors edit the effect values of
-		/// the clip's deshaker.
+		/// The settings the deshaker renders with (it moves frames only while the Stabilization
+		/// switch, CameraSmoothEnabled, is on); the effect editors edit the effect values of the
+		/// clip's deshaker.
 		/// </summary>
 		private void ApplySettingsToDeshaker()
 		{
 			if (mDeshaker != null)
 			{
-				mDeshaker->SetOperationEnabled(OperationEnabled);
+				mDeshaker->SetOperationEnabled(OperationEnabled && CameraSmoothEnabled);
 				if (TranslationSmoothing > 0)
 				{
 					mDeshaker->SetSmoothing(TranslationSmoothing);

@@ -438,7 +438,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
     }
 
     /// <summary>
-    /// False: a run makes no files (e.g. an analysis pass); the transcoders still run.
+    /// False: a run makes no files (e.g. an analysis pass); only the pre-actions run.
     /// </summary>
     [Category("Behavior")]
     [DefaultValue(true)]
@@ -746,12 +746,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
             this.mPreAction.Dispose();
             this.mPreAction = null;
             SetProcessingType(this.mWriteOutputFile ? ProcessingType.ExportConvert : ProcessingType.VideoAnalyzing);
-            more = this.mTranscoder != null;
+            more = this.mTranscoder != null && this.mWriteOutputFile;
             if (!more)
               EndClip(true);
           }
         }
-        else if (this.mTranscoder != null)
+        else if (this.mTranscoder != null && this.mWriteOutputFile)
         {
           more = this.mTranscoder.MoveNext();
           this.ProgressLocal = Clamp01(this.mTranscoder.Progress);

@@ -159,15 +159,15 @@ namespace melveLia.Medulla.SDK.Mercalli
 		public IntPtr GetEffectValue(EffectValue value) { return State.EffectHandle(value); }
 
 		/// <summary>Which of source and result the render shows (a MediaSplitscreenValue_* id; empty: the result).</summary>
-		public void SetSplitscreenMode(Guid mode) { State.Splitscreen = mode; State.RedrawCount++; }
+		public void SetSplitscreenMode(Guid mode) { if (State.Splitscreen != mode) { State.Splitscreen = mode; State.RedrawCount++; } }
 
 		public int GetFieldAnalyzed() { return State.Motion.Count; }
 
 		public bool IsAnalyzed() { return State.Complete; }
 
-		public void SetOperationEnabled(bool value) { State.OperationEnabled = value; State.RedrawCount++; }
+		public void SetOperationEnabled(bool value) { if (State.OperationEnabled != value) { State.OperationEnabled = value; State.RedrawCount++; } }
 
-		public void SetViewScale(float value) { State.ViewScale = value; State.RedrawCount++; }
+		public void SetViewScale(float value) { if (State.ViewScale != value) { State.ViewScale = value; State.RedrawCount++; } }
 
 		/// <summary>Frame size of the analysed video (0 before an analysis).</summary>
 		public Size GetFrameSize() { return new Size(State.Width, State.Height); }
@@ -187,11 +187,11 @@ namespace melveLia.Medulla.SDK.Mercalli
 			zRotation = halfDiagonal > 0 ? (float)(Math.Min(x, y) / halfDiagonal) : 0;
 		}
 
-		public void SetVideoSharpIntensity(float value) { State.Sharp = value; State.RedrawCount++; }
+		public void SetVideoSharpIntensity(float value) { if (State.Sharp != value) { State.Sharp = value; State.RedrawCount++; } }
 
-		public void SetSuperLoupe(bool value) { State.SuperLoupe = value; State.RedrawCount++; }
+		public void SetSuperLoupe(bool value) { if (State.SuperLoupe != value) { State.SuperLoupe = value; State.RedrawCount++; } }
 
-		public void SetSmoothing(float value) { State.Smoothing = value; State.RedrawCount++; State.ModifyCount++; }
+		public void SetSmoothing(float value) { if (State.Smoothing != value) { State.Smoothing = value; State.RedrawCount++; State.ModifyCount++; } }
 
 		public void AddZAxisRotationOffset(float deltaRad, bool quadrant)
 		{
@@ -202,7 +202,7 @@ namespace melveLia.Medulla.SDK.Mercalli
 			SetZAxisRotationOffset(r);
 		}
 
-		public void SetZAxisRotationOffset(float rad) { State.ZRotationOffset = rad; State.RedrawCount++; }
+		public void SetZAxisRotationOffset(float rad) { if (State.ZRotationOffset != rad) { State.ZRotationOffset = rad; State.RedrawCount++; } }
 
 		public float GetZAxisRotationOffset() { return State.ZRotationOffset; }
 

@@ -59,6 +59,7 @@ namespace ProdrenalinApplication.Tests
       Assert.True(MedullaMedia.TryOpenMedia(out media, path, Guid.Empty, null));
       source = SuperMedia.FromMedia(media);
       service.Media = source;
+      service.SetCameraSmoothEnabled(true);              // the Stabilization switch on
       service.PerformAnalysis();
       return service;
     }

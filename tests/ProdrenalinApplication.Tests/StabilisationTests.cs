@@ -120,6 +120,7 @@ namespace ProdrenalinApplication.Tests
         object media;
         Assert.True(MedullaMedia.TryOpenMedia(out media, path, Guid.Empty, null));
         service.Media = SuperMedia.FromMedia(media);
+        service.SetCameraSmoothEnabled(true);  // the Stabilization switch on
         service.TriggerPropertyChangedTimer(); // what the service's timer does on its next tick
         Assert.True(service.AnalysisRequired);
 

@@ -19,8 +19,9 @@ namespace ProdrenalinApplication.Tests
 {
   /// <summary>
   /// The program's start (Program.Main into the main window and out again, and the forensic
-  /// build's names), the analysis window's frames and the border mode of the stabilisation
-  /// options. Media are ffmpeg testsrc clips in a temp folder.
+  /// build's names), the analysis window's frames, the analysis of the shown and of all checked
+  /// clips, the Stabilization switch and the border mode of the stabilisation options. Media are
+  /// ffmpeg testsrc clips in a temp folder.
   /// </summary>
   [Collection("Medulla stored settings")]
   public class StartAndAnalysisJobTests : IDisposable
@@ -166,6 +167,97 @@ namespace ProdrenalinApplication.Tests
         Assert.Equal(preview.Count, maps);
         Assert.Null(service.GetAnalyzingPreviewFrame(new System.Drawing.Size(300, 200)));
         Assert.Null(service.GetAnalyzingInfoFrame(new System.Drawing.Size(300, 200)));
+      }
+    }
+
+    // A shaking 400x300 clip (testsrc cropped at offsets that jump from frame to frame) and a calm 320x240 one.
+    string[] MakeShakingAndCalmClips()
+    {
+      string[] paths = { Path.Combine(mFolder, "shaking.mp4"), Path.Combine(mFolder, "calm.mp4") };
+      string[] args = { "testsrc=size=480x360:rate=25:duration=1 -vf \"crop=400:300:'40+trunc(12*sin(n*1.7))':'30+trunc(9*sin(n*2.3+1))'\"",
+        "testsrc=size=320x240:rate=25:duration=1" };
+      for (int i = 0; i < 2; i++)
+        using (var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i " + args[i] + " -pix_fmt yuv420p \"" + paths[i] + "\"") { UseShellExecute = false }))
+          p.WaitForExit();
+      return paths;
+    }
+
+    // Every fourth pixel of every fourth row of a media's frame.
+    static string Picture(ISuperMedia media, double seconds)
+    {
+      ISuperVidFrame frame = media.GetVideoFrame(seconds);
+      using (System.Drawing.Bitmap picture = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+      {
+        frame.Close();
+        var pixels = new System.Text.StringBuilder();
+        for (int y = 0; y < picture.Height; y += 4)
+          for (int x = 0; x < picture.Width; x += 4)
+            pixels.Append(picture.GetPixel(x, y).ToArgb()).Append(' ');
+        return pixels.ToString();
+      }
+    }
+
+    // The main window with both clips imported, showing the shaking one, analysed as FormAnalyze
+    // does it ("Click here to analyze the video").
+    FormProdrenalin FormShowingTheAnalysedShakingClip()
+    {
+      var form = new FormProdrenalin();
+      Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear").ImportMedia(MakeShakingAndCalmClips());
+      Field<MercalliMediaServiceComponent>(form, "mercalliMediaService").PerformAnalysis();
+      return form;
+    }
+
+    [Fact]
+    public void AnAnalysedClipComesBackAnalysedWhenTheUserShowsItAgain()
+    {
+      using (FormProdrenalin form = FormShowingTheAnalysedShakingClip())
+      {
+        var service = Field<MercalliMediaServiceComponent>(form, "mercalliMediaService");
+        MediaBinComponent bin = Field<MediaBinComponent>(form, "sourceMediaBin");
+        MediaClip shaking = bin.CaretClip;
+        bin.CaretClip = bin.BinClips[1];                // the user clicks the calm clip in the bin
+        service.UpdateProperties();
+        Assert.True(service.AnalysisRequired);
+
+        bin.CaretClip = shaking;                        // and the shaking one again
+        service.UpdateProperties();
+        Assert.False(service.AnalysisRequired);
+        Assert.Same(Field<MercalliProjectServiceComponent>(form, "mercalliProjectService").MercalliUnitFor(shaking), service.MercalliUnit);
+      }
+    }
+
+    [Fact]
+    public void AnalyzeAllMediaAnalysesTheCheckedClipsWithoutAnError()
+    {
+      string[] paths = MakeShakingAndCalmClips();
+      using (var form = new FormProdrenalin())
+      {
+        var analyse = Field<MediaTranscodeServiceComponent>(form, "mediaAnalyseTranscodeService");
+        var projects = Field<MercalliProjectServiceComponent>(form, "mercalliProjectService");
+        MediaClip[] clips = Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear").ImportMedia(paths);
+        foreach (MediaClip clip in clips)
+          clip.Selected = true;
+        form.GetType().GetMethod("analyseAllRibbonGroupButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        while (analyse.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Processing)
+          Application.DoEvents();
+
+        Assert.True(analyse.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished, analyse.ErrorText);
+        Assert.All(clips, clip => Assert.False(projects.AnalysisRequired(clip, MercalliAnalyzeRangeMode.ClipRange)));
+        Assert.False(Field<MercalliMediaServiceComponent>(form, "mercalliMediaService").AnalysisRequired);
+      }
+    }
+
+    [Fact]
+    public void TheStabilizationSwitchShowsTheFrameUnmovedWhenOffAndStabilisedWhenOn()
+    {
+      using (FormProdrenalin form = FormShowingTheAnalysedShakingClip())
+      {
+        var service = Field<MercalliMediaServiceComponent>(form, "mercalliMediaService");
+        Assert.False(service.CameraSmoothEnabled);     // the switch as the main window starts
+        Assert.Equal(Picture(service.Media, 0.4), Picture(service.ObtainTargetMedia(), 0.4));
+
+        service.SetCameraSmoothEnabled(true);           // what the switch does when clicked
+        Assert.NotEqual(Picture(service.Media, 0.4), Picture(service.ObtainTargetMedia(), 0.4));
       }
     }
 
