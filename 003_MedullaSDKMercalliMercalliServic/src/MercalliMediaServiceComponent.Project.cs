@@ -40,17 +40,18 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		}
 
 		/// <summary>
-		/// Writes the unit (analysis and settings) of every source clip that has one, each with
-		/// its clip's ID.
+		/// Writes the unit (analysis and settings) of every clip of the source bin, checked or not
+		/// (with no bin, of every source clip), that has one, each with its clip's ID.
 		/// </summary>
 		public void SerializeMediaBinClips(MedullaSerialization writer)
 		{
 			using (MedullaSerialization units = new MedullaSerialization())
 			{
 				units.CreateEnum(writer, ID_MercalliClips);
-				if (SourceClips != null)
+				IMediaClipCollection clips = (ExportBinService != null && ExportBinService.SourceMediaBin != null) ? ExportBinService.SourceMediaBin.BinClips : SourceClips;
+				if (clips != null)
 				{
-					foreach (MediaClip clip in SourceClips)
+					foreach (MediaClip clip in clips)
 					{
 						CDeshakerV4* deshaker = Module1.DeshakerOf(StoredUnitOf(clip));
 						if (deshaker == null)

@@ -227,6 +227,25 @@ namespace ProdrenalinApplication.Tests
     }
 
     [Fact]
+    public void TheProjectKeepsTheAnalysisOfAClipThatIsNotChecked()
+    {
+      using (FormProdrenalin form = FormShowingTheAnalysedShakingClip())
+      {
+        var manager = Field<melveLia.pProject.ProjectManagerComponent>(form, "projectManager");
+        MediaBinComponent bin = Field<MediaBinComponent>(form, "sourceMediaBin");
+        Assert.False(bin.CaretClip.Selected);
+        string file = Path.Combine(mFolder, "analysed.prodrenalin");
+        manager.SaveProject(file);
+        manager.CloseProject();
+        manager.LoadProject(file, true);
+
+        var projects = Field<MercalliProjectServiceComponent>(form, "mercalliProjectService");
+        Assert.False(projects.AnalysisRequired(bin.BinClips[0], MercalliAnalyzeRangeMode.ClipRange));
+        Assert.True(projects.AnalysisRequired(bin.BinClips[1], MercalliAnalyzeRangeMode.ClipRange));
+      }
+    }
+
+    [Fact]
     public void AnalyzeAllMediaAnalysesTheCheckedClipsWithoutAnError()
     {
       string[] paths = MakeShakingAndCalmClips();
