@@ -12,6 +12,8 @@ using melveLia.MedullaClr.MediaClr.KryptonEx;
 using melveLia.MedullaClr.MediaClr.Service;
 using Xunit;
 
+using static ProdrenalinApplication.Tests.TestSetup;
+
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
@@ -170,8 +172,7 @@ namespace ProdrenalinApplication.Tests
         slider.NumericMaximum = 200;
         slider.EndInit();
         slider.InstantEditorService = service.ImageContrast_Editor;
-        var number = (System.Windows.Forms.NumericUpDown)typeof(InstantKeyframeSliderControl)
-          .GetField("numericUpDown", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(slider);
+        var number = Field<System.Windows.Forms.NumericUpDown>(slider, "numericUpDown");
         number.Value = 100;
         Assert.Equal(1f, service.ImageContrast_Editor.GetFLOAT32());
         double contrasted = Spread(Frame(shown, n));

@@ -13,6 +13,8 @@ using melveLia.MercalliUI;
 using melveLia.pProject;
 using Xunit;
 
+using static ProdrenalinApplication.Tests.TestSetup;
+
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
@@ -76,21 +78,6 @@ namespace ProdrenalinApplication.Tests
         string[] streams = p.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
         p.WaitForExit();
         return streams.Select(l => l.Trim().TrimEnd(',')).ToArray();
-      }
-    }
-
-    static T Field<T>(object owner, string name)
-    {
-      return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-    }
-
-    static void PumpUntil(Func<bool> done, int timeoutMs)
-    {
-      var watch = Stopwatch.StartNew();
-      while (!done() && watch.ElapsedMilliseconds < timeoutMs)
-      {
-        Application.DoEvents();
-        System.Threading.Thread.Sleep(5);
       }
     }
 

@@ -11,6 +11,8 @@ using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Service;
 using Xunit;
 
+using static ProdrenalinApplication.Tests.TestSetup;
+
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
@@ -74,16 +76,6 @@ namespace ProdrenalinApplication.Tests
           n += 3;
         }
       return sum / n;
-    }
-
-    static void PumpUntil(Func<bool> done, int timeoutMs)
-    {
-      var watch = Stopwatch.StartNew();
-      while (!done() && watch.ElapsedMilliseconds < timeoutMs)
-      {
-        Application.DoEvents();
-        System.Threading.Thread.Sleep(5);
-      }
     }
 
     /// <summary>A frame view that takes drag events from the test as WinForms would deliver them.</summary>

@@ -14,6 +14,8 @@ using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pProject;
 using Xunit;
 
+using static ProdrenalinApplication.Tests.TestSetup;
+
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
@@ -86,9 +88,7 @@ namespace ProdrenalinApplication.Tests
         Click(ctrl, "playButton");
         Assert.True(playback.Playing);
         Assert.True(mProperty.Playing);
-        Stopwatch watch = Stopwatch.StartNew();
-        while (mProperty.MediaTimeCode.FrameNumber < 3 && watch.ElapsedMilliseconds < 5000)
-          Application.DoEvents();
+        PumpUntil(() => mProperty.MediaTimeCode.FrameNumber >= 3, 5000);
         Assert.True(mProperty.MediaTimeCode.FrameNumber >= 3);
 
         Click(ctrl, "playButton");

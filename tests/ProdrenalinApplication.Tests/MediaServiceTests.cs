@@ -7,6 +7,8 @@ using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using Xunit;
 
+using static ProdrenalinApplication.Tests.TestSetup;
+
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
@@ -42,17 +44,6 @@ namespace ProdrenalinApplication.Tests
         Assert.Equal(0, p.ExitCode);
       }
       return path;
-    }
-
-    /// <summary>Runs the message loop (the components' timers) until done() or the timeout.</summary>
-    static void PumpUntil(Func<bool> done, int timeoutMs)
-    {
-      var watch = Stopwatch.StartNew();
-      while (!done() && watch.ElapsedMilliseconds < timeoutMs)
-      {
-        Application.DoEvents();
-        System.Threading.Thread.Sleep(5);
-      }
     }
 
     [Fact]

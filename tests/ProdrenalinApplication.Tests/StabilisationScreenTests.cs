@@ -5,6 +5,8 @@ using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MercalliUI;
 using Xunit;
 
+using static ProdrenalinApplication.Tests.TestSetup;
+
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
@@ -16,11 +18,6 @@ namespace ProdrenalinApplication.Tests
     static T[] All<T>(Control root) where T : Control
     {
       return root.Controls.Cast<Control>().SelectMany(c => (c is T ? new[] { (T)c } : new T[0]).Concat(All<T>(c))).ToArray();
-    }
-
-    static T Field<T>(object owner, string name)
-    {
-      return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
     }
 
     [Fact]

@@ -15,6 +15,8 @@ using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MercalliUI;
 using Xunit;
 
+using static ProdrenalinApplication.Tests.TestSetup;
+
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
@@ -41,11 +43,6 @@ namespace ProdrenalinApplication.Tests
     {
       Medulla.PersistentEnvarcFileName = mOldEnvarc;
       try { Directory.Delete(mFolder, true); } catch (IOException) { }
-    }
-
-    static T Field<T>(object owner, string name)
-    {
-      return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
     }
 
     static Type ProgramType
@@ -257,8 +254,7 @@ namespace ProdrenalinApplication.Tests
         foreach (MediaClip clip in clips)
           clip.Selected = true;
         form.GetType().GetMethod("analyseAllRibbonGroupButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        while (analyse.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Processing)
-          Application.DoEvents();
+        PumpUntil(() => analyse.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 120000);
 
         Assert.True(analyse.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished, analyse.ErrorText);
         Assert.All(clips, clip => Assert.False(projects.AnalysisRequired(clip, MercalliAnalyzeRangeMode.ClipRange)));
