@@ -117,7 +117,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		/// <summary>
 		/// Hands the clip's unit to the export: a clip that is the one shown gets the shown
-		/// settings into its unit.
+		/// settings into its unit, every other clip the camera settings, keeping its own effect
+		/// values.
 		/// </summary>
 		public void UpdateExportClipIdentity(MediaClip clip, object clipIdentity)
 		{
@@ -128,6 +129,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if (clipIdentity == MercalliUnit)
 			{
 				ApplySettingsToDeshaker();
+			}
+			else if (Module1.DeshakerOf(clipIdentity) != null)
+			{
+				ApplyCameraSettingsTo(Module1.DeshakerOf(clipIdentity));
 			}
 		}
 
@@ -540,12 +545,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				mDeshaker->SetOperationEnabled(OperationEnabled && CameraSmoothEnabled);
-				if (TranslationSmoothing > 0)
-				{
-					mDeshaker->SetSmoothing(TranslationSmoothing);
-				}
-				mDeshaker->SetSplitscreenMode(SplitscreenMode);
+				ApplyCameraSettingsTo(mDeshaker);
 				mVE_ImageExposure.SetObject(mDeshaker->GetEffectValue(EffectValue.Exposure));
 				mVE_ImageContrast.SetObject(mDeshaker->GetEffectValue(EffectValue.Contrast));
 				mVE_ImageBrightness.SetObject(mDeshaker->GetEffectValue(EffectValue.Brightness));
@@ -556,6 +556,16 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				mVE_ImageTintColor.SetObject(mDeshaker->GetEffectValue(EffectValue.TintColor));
 				mVE_ImageTranslate.SetObject(mDeshaker->GetEffectValue(EffectValue.Translate));
 			}
+		}
+
+		private void ApplyCameraSettingsTo(CDeshakerV4* deshaker)
+		{
+			deshaker->SetOperationEnabled(OperationEnabled && CameraSmoothEnabled);
+			if (TranslationSmoothing > 0)
+			{
+				deshaker->SetSmoothing(TranslationSmoothing);
+			}
+			deshaker->SetSplitscreenMode(SplitscreenMode);
 		}
 
 		private void Changing()

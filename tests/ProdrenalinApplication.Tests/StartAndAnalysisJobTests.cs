@@ -277,6 +277,50 @@ namespace ProdrenalinApplication.Tests
     }
 
     [Fact]
+    public void TheExportStabilisesEveryCheckedClipWhileTheSwitchIsOnNotOnlyTheShownOne()
+    {
+      string[] paths = MakeShakingAndCalmClips();
+      string copy = Path.Combine(mFolder, "shaking2.mp4");
+      File.Copy(paths[0], copy);
+      using (var form = new FormProdrenalin())
+      {
+        var service = Field<MercalliMediaServiceComponent>(form, "mercalliMediaService");
+        var transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
+        var gear = Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear");
+        MediaBinComponent bin = Field<MediaBinComponent>(form, "sourceMediaBin");
+        MediaClip[] clips = gear.ImportMedia(new[] { paths[0], copy });
+        foreach (MediaClip clip in clips)
+        {
+          clip.Selected = true;
+          bin.CaretClip = clip;                         // the user shows the first clip, then the second
+          service.UpdateProperties();
+        }
+        service.SetCameraSmoothEnabled(true);
+        Assert.True(gear.StartExport());
+        PumpUntil(() => transcode.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Processing, 300000);
+        Assert.True(transcode.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Finished, transcode.ErrorText);
+        foreach (FormExportedMedia shown in Application.OpenForms.OfType<FormExportedMedia>().ToArray())
+          shown.Close();
+      }
+      // both exports are moved away from the source frames (a re-encoded unmoved frame stays above 30 dB)
+      Assert.All(new[] { "shaking", "shaking2" }, name => Assert.InRange(Psnr(paths[0], Path.Combine(mFolder, name + "_Prodrenalin.tryout.mp4")), 0, 25));
+    }
+
+    // ffmpeg's mean PSNR of a video against another of the same size.
+    static double Psnr(string source, string result)
+    {
+      var psi = new ProcessStartInfo("ffmpeg", "-v info -i \"" + source + "\" -i \"" + result + "\" -lavfi psnr -f null -")
+      { UseShellExecute = false, RedirectStandardError = true };
+      using (var p = Process.Start(psi))
+      {
+        string log = p.StandardError.ReadToEnd();
+        p.WaitForExit();
+        string average = log.Substring(log.LastIndexOf("average:") + 8).Split(' ')[0];
+        return double.Parse(average, System.Globalization.CultureInfo.InvariantCulture);
+      }
+    }
+
+    [Fact]
     public void TheBorderModeButtonShowsTheModeANewClipInheritsAndTheOneSetLater()
     {
       using (var service = new MercalliMediaServiceComponent())
