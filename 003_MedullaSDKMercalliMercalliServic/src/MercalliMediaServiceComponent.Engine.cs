@@ -130,9 +130,13 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				ApplySettingsToDeshaker();
 			}
-			else if (Module1.DeshakerOf(clipIdentity) != null)
+			else
 			{
-				ApplyCameraSettingsTo(Module1.DeshakerOf(clipIdentity));
+				CDeshakerV4* deshaker = Module1.DeshakerOf(clipIdentity);
+				if (deshaker != null)
+				{
+					ApplyCameraSettingsTo(deshaker);
+				}
 			}
 		}
 
