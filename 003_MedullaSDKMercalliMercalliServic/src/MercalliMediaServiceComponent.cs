@@ -1428,9 +1428,9 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				// This compares the stream info from the periodic tick. Text and properties are
 				// queued for refresh only when it actually differs from the last one seen.
-				next = this.Media.VideoStreamInf;
+				next = (this.Media == null) ? null : this.Media.VideoStreamInf;
 
-				if (!next.Equals(mVideoStreamInfo))
+				if (!object.Equals(next, mVideoStreamInfo))
 				{
 					mVideoStreamInfo = next;
 					NeedUpdateProperties = true;
