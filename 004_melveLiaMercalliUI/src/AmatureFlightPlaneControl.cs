@@ -197,6 +197,9 @@ public class AmatureFlightPlaneControl : UserControl, ISupportInitialize
         if(Service == null) return;
 
         DeshakeFrameInfo frameInfo = Service.GetCurrentDeshakeFrameInfo();
+        if(Service.Media != null) {
+            VideoStreamInf = Service.Media.VideoStreamInf;
+        }
 
         // Missing frame info or stream info zeroes the amature. An empty frame size is also
         // rejected before the shift values are divided by it.
@@ -236,11 +239,13 @@ public class AmatureFlightPlaneControl : UserControl, ISupportInitialize
     /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
     protected override void Dispose(bool disposing)
     {
-        // PrvDispose runs only when disposing is true and the components container is non-null.
+        // PrvDispose runs whenever disposing is true, and the components container is disposed when non-null.
         // Clearing Service detaches the three service handlers.
-        if(disposing && (components != null)) {
+        if(disposing) {
             PrvDispose();
-            components.Dispose();
+            if(components != null) {
+                components.Dispose();
+            }
         }
         base.Dispose(disposing);
     }
