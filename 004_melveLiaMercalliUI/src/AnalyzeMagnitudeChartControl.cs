@@ -207,9 +207,9 @@ namespace melveLia.MercalliUI {
         hrzTranslationChart.AddValue(Info.XTranslate);
         vrtTranslationChart.AddValue(Info.YTranslate);
         zoomChart.AddValue(Info.ZTranslate);
-        zRotationChart.AddValue(Info.XRotation);
+        zRotationChart.AddValue(Info.ZRotation);
         hrzTiltChart.AddValue(Info.YRotation);
-        vrtTiltChart.AddValue(Info.ZRotation);
+        vrtTiltChart.AddValue(Info.XRotation);
         LastProcessedFrame++;
       }
       // Set only after the loop, so the time axis matches the number of values just added.
