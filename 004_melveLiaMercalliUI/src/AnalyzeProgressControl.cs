@@ -17,12 +17,13 @@ namespace melveLia.MercalliUI
 		//--------------------------------------------------------------------------
 		protected override void Dispose( bool disposing )
 		{
-			if( disposing && (components != null) )
+			if( disposing )
 			{
 				// Unlinking the service here removes the progress handler, so the service no
 				// longer calls into a disposed control.
 				PrvDispose();
-				components.Dispose();
+				if( components != null )
+					components.Dispose();
 			}
 			base.Dispose( disposing );
 		}
