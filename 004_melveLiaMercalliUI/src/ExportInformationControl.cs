@@ -31,10 +31,13 @@ namespace melveLia.MercalliUI
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && (components != null))
+			if (disposing)
 			{
 				PrvDispose();
-				components.Dispose();
+				if (components != null)
+				{
+					components.Dispose();
+				}
 			}
 			base.Dispose(disposing);
 		}
