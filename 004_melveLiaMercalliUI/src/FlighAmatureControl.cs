@@ -1857,6 +1857,9 @@ namespace melveLia.MercalliUI
                     if (Control.Enabled && Control.Param2D != null && Control.Param2D.Length > 1)
                     {
                         RectangleF bnd = Control.GetParam2DBounds();
+
+                        bnd.Width = Math.Max(0.05f, bnd.Width);
+                        bnd.Height = Math.Max(0.05f, bnd.Height);
                         PointF[] pts = new PointF[ Control.Param2D.Length ];
 
                         g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -3089,6 +3092,8 @@ namespace melveLia.MercalliUI
                 {
                     mImageA = value;
 
+                    FlushCache();
+
                     if( InnerPaintCount == 0 )
                         Invalidate();
                 }
@@ -3365,14 +3370,14 @@ namespace melveLia.MercalliUI
 
             // Linear lookup into a map that covers u from 0 to 1. Values outside that range clamp
             // to the first or last entry, and an empty map yields 0. For example, with 4 entries
-            // and u 0.6, l is 2 and r is 3, fac is 0.6 − 0.5 = 0.1, and the result is map[2] + 0.1
+            // and u 0.6, l is 2 and r is 3, fac is 2.4 − 2 = 0.4, and the result is map[2] + 0.4
             // × (map[3] − map[2]).
             int l = (int)Math.Floor(u * n);
             // r is clamped so that the last cell reads map[n−1] twice rather than running past the
             // end of the array.
             int r = Math.Min(l + 1, n - 1);
 
-            float fac = u - (float)l / n;
+            float fac = u * n - l;
             return map[l] + (map[r] - map[l]) * fac;
         }
 
