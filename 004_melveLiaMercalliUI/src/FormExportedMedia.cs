@@ -35,11 +35,13 @@ public class FormExportedMedia : KryptonForm
     /// </summary>
     /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
     protected override void Dispose(bool disposing) {
-        // PrvDispose runs only when disposing is true and the components container is non-null. It
+        // PrvDispose runs whenever disposing is true, even without a components container. It
         // detaches the bin handlers so the bin no longer calls into this form.
-        if(disposing && (components != null)) {
+        if(disposing) {
             PrvDispose();
-            components.Dispose();
+            if(components != null) {
+                components.Dispose();
+            }
         }
         base.Dispose(disposing);
     }/*Dispose*/
