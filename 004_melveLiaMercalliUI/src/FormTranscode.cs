@@ -377,9 +377,10 @@ namespace melveLia.MercalliUI
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			if ( disposing )
+				PrvDispose();
 			if ( disposing && components != null )
 			{
-				PrvDispose();
 				components.Dispose();
 			}
 			base.Dispose( disposing );
