@@ -97,7 +97,7 @@ namespace melveLia.MercalliUI
             // 
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.okButton.CanFocus = false;
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(173, 9);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(104, 26);
