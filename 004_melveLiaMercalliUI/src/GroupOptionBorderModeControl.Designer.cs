@@ -12,10 +12,11 @@ namespace melveLia.MercalliUI {
     /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
     protected override void Dispose(bool disposing)
     {
-      if (disposing && (components != null))
+      if (disposing)
       {
         PrvDispose();
-        components.Dispose();
+        if (components != null)
+          components.Dispose();
       }
       base.Dispose(disposing);
     }
