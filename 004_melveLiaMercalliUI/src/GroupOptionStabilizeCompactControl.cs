@@ -292,7 +292,7 @@ namespace melveLia.MercalliUI {
                     // checked for null here, so a service has to be linked before the chooser can
                     // change.
                     Service.SetRollingShutterMode( mode );
-                    if( !Service.CameraSmoothEnabled && mode == MercalliParam.RollingShutter_RS ) {
+                    if( !Service.CameraSmoothEnabled && rollingShutterChooser.Value == 1 ) {
                         Service.SetCameraSmoothEnabled( true );
                     }
                     Service.TouchProject();
