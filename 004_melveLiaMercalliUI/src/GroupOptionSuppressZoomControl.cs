@@ -399,16 +399,17 @@ namespace melveLia.MercalliUI
 			if(DisableNotifyCount == 0 && Service != null)
 			{
 				MedullaClr.Medulla.VerboseEvent("GroupOptionSuppressZoomControl::SuppressChanged " + suppressCheckBox.Checked);
+				bool suppress = suppressCheckBox.Checked;
 				DisableNotifyCount++;
                
                 // Checking restores the profile view scale; unchecking sets a fixed 0.3 (slider
                 // 30).
-                if (suppressCheckBox.Checked)
+                if (suppress)
                     Service.SetViewScale(Service.ProfileViewScale);
                 else
                     Service.SetViewScale(0.3f);
 
-				Service.SetSuppressEnabled(suppressCheckBox.Checked);
+				Service.SetSuppressEnabled(suppress);
 				DisableNotifyCount--;
 			}
 
