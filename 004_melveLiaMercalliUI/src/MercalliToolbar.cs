@@ -119,15 +119,15 @@ namespace melveLia.MercalliUI
 		{
 			Initialized = true;
 
-			// Visibility is computed only here, in the designer constructor and when
-			// ShowUndoButtons changes, so Service must be set before EndInit.
+			// Visibility is computed here, in the designer constructor and when
+			// ShowUndoButtons or Service changes.
 			UpdateLayout();
 
 			if(!DesignMode && !Medulla.IsInDesigner)
 			{
 				OnLocalize();
 
-				if(ShowUndoButtons == true)
+				if(ShowUndoButtons == true && Service != null)
 				{
 					// Enabled states are read once here, and after that only when UndoableChanged
 					// fires.
@@ -174,6 +174,11 @@ namespace melveLia.MercalliUI
 					if(mService != null)
 					{
 						mService.UndoableChanged			+= mService_UndoableChanged;
+					}
+
+					if(Initialized)
+					{
+						UpdateLayout();
 					}
 				}
 			}
