@@ -114,7 +114,7 @@ namespace melveLia.MercalliUI
         customClickedHandler( this, e );
     }
 
-    [Browsable( true ), DefaultValue( typeof( ProposeMode ), "Target" )]
+    [Browsable( true ), DefaultValue( typeof( ProposeMode ), "Both" )]
     public ProposeMode Propose
     {
       get { return mPropose; }
@@ -635,7 +635,7 @@ namespace melveLia.MercalliUI
       ValueItems = new KeyValuePair<Guid,string>[intrinsicIDs.Count];
       for ( int i = 0; i < intrinsicIDs.Count; i++ )
       {
-        String idName = Service.GetCameraIntrinsicName( intrinsicIDs[i] );
+        String idName = ( Service != null ) ? Service.GetCameraIntrinsicName( intrinsicIDs[i] ) : null;
 
         // An empty name or "Non" is replaced by the localized "no fisheye (standard)" caption.
         if ( String.IsNullOrEmpty( idName ) || idName == "Non" )
