@@ -480,7 +480,7 @@ namespace melveLia.MercalliUI
         /// </summary>
         private void SetValue(bool value)
         {
-            if (!this.Initialized || this.DesignMode)
+            if (!this.Initialized || this.DesignMode || this.mService == null)
             {
                 return;
             }
