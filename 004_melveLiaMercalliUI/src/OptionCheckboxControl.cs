@@ -347,7 +347,7 @@ namespace melveLia.MercalliUI {
                 // while processing is off.
                 case SettingsOption.RollingShutter:
                 case SettingsOption.CamSmoothness:
-                    return true;
+                    return Service != null;
                 case SettingsOption.Dynamic:
                 case SettingsOption.XSmoothness:
                 case SettingsOption.YSmoothness:
