@@ -488,11 +488,14 @@ namespace melveLia.MercalliUI
 		}
 		protected override void Dispose(bool disposing)
 		{
-			// PrvDispose runs only on explicit disposal when designer components exist.
-			if (disposing && this.components != null)
+			// PrvDispose runs on every explicit disposal; designer components are disposed when they exist.
+			if (disposing)
 			{
 				this.PrvDispose();
-				this.components.Dispose();
+				if (this.components != null)
+				{
+					this.components.Dispose();
+				}
 			}
 			base.Dispose(disposing);
 		}
