@@ -15,11 +15,13 @@ namespace melveLia.MercalliUI
 		int DisableNotifyCount = 0;
 
 		/// <summary>
-		/// Baseline taken the first time UpdateControlValues sees a null here. Undo and UndoAble
-		/// compare against it, and Setup infers the mode from it.
+		/// Baseline taken the first time UpdateControlValues sees a null here, or for the output
+		/// side the first time it runs. Undo and UndoAble compare against it, and Setup infers
+		/// the mode from it.
 		/// </summary>
 		Medulla.SDK.Mercalli.MercalliServiceClr.CameraIntrinsicInfo OrigSourceIntrinsic = null;
 		Medulla.SDK.Mercalli.MercalliServiceClr.CameraIntrinsicInfo OrigTargetIntrinsic = null;
+		bool OrigTargetCaptured = false;
 
 		/// <summary>
 		/// Keep uses the camera optics for output. Defish removes the output optics. Custom edits
@@ -284,8 +286,9 @@ namespace melveLia.MercalliUI
 				{
 					OrigSourceIntrinsic = sourceIntrinsic;
 				}
-				if (OrigTargetIntrinsic == null)
+				if (!OrigTargetCaptured)
 				{
+					OrigTargetCaptured = true;
 					OrigTargetIntrinsic = targetIntrinsic;
 				}
 				sourceIntrinsicControl.Intrinsic = sourceIntrinsic;
