@@ -52,8 +52,7 @@ namespace melveLia.MercalliUI {
 
     // Umkehrfunktion zu TimeToPixelPosition
     public static double PixelPositionToTime(int position, double displayStartTime, double displayEndTime, int leftPixel, int rightPixel, double noniusScale, double noniusOffset) {
-      displayStartTime /= noniusScale;
-      displayEndTime /= noniusScale;
+      displayEndTime = displayStartTime + (displayEndTime - displayStartTime) / noniusScale;
 
       double time = (position - leftPixel) * (displayEndTime - displayStartTime) / Math.Max(1, rightPixel - leftPixel) + displayStartTime;
       return time + noniusOffset;
