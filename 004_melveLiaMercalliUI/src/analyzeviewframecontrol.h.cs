@@ -14,8 +14,7 @@ namespace melveLia.MercalliUI
 	public class AnalyzeViewFrameControl : UserControl, ISupportInitialize
 	{
 		/// <summary>
-		/// Only set when the control has an owning container; while it stays null, Dispose skips
-		/// PrvDispose and the service handlers stay attached.
+		/// Only set when the control has an owning container; Dispose releases it only when set.
 		/// </summary>
 		private System.ComponentModel.IContainer components;
 
@@ -31,10 +30,11 @@ namespace melveLia.MercalliUI
 		///<summary>
 		///</summary>
 		protected override void Dispose( bool disposing )
-		{	if( disposing && ( components != null ) )
+		{	if( disposing )
 			{	PrvDispose();
 
-				components.Dispose();
+				if( components != null )
+					components.Dispose();
 			}
 			base.Dispose( disposing );
 		}
