@@ -79,7 +79,10 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             // the same bounds and Playing state.
             Matrix tm = GetWorldToDisplayUnitMatrix();
             if (tm != null)
-                tm.Invert();
+            {
+                if (tm.IsInvertible) tm.Invert();
+                else tm.Reset();
+            }
             return tm;
         }
         public PointF GetWorldUnitPixel()
@@ -145,7 +148,10 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             Matrix tm = GetImageToDisplayMatrix();
             if (tm != null)
-                tm.Invert();
+            {
+                if (tm.IsInvertible) tm.Invert();
+                else tm.Reset();
+            }
             return tm;
         }
 
