@@ -115,6 +115,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 				if (pf == null || tcPainted == pf.TimeCode)
 				{
 					// nothing to paint:
+					if (pf != null)
+						lock (this)
+							this.DelPlayFrames.Add(pf);
 					Thread.Sleep(15);
 				}
 				else
