@@ -29,6 +29,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     {
                         Editors[i].OnPaint(this, g);
                         g.Restore(state);
+                        state = g.Save();
                     }
                 }
             }
