@@ -2266,11 +2266,19 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                     // is then kept as it is.
                     if (this.PipetteColor != Color.Transparent)
                     {
-                        this.SetCurrentColor(EditColor(this.PipetteColor, this.PipetteColorBehavior, this.ColorInterpretation_Behavior));
-                        ApplyCurrentColor();
-                        UpdateValueCtrlState();
-                        UpdateViewControls();
-                        UpdateValueCtrls();
+                        try
+                        {
+                            DisableNotifyCount++;
+                            this.SetCurrentColor(EditColor(this.PipetteColor, this.PipetteColorBehavior, this.ColorInterpretation_Behavior));
+                            ApplyCurrentColor();
+                            UpdateValueCtrlState();
+                            UpdateViewControls();
+                            UpdateValueCtrls();
+                        }
+                        finally
+                        {
+                            DisableNotifyCount--;
+                        }
                     }
                 }
             }
