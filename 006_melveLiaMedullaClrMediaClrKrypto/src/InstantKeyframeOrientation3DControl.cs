@@ -877,14 +877,17 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 
         /// <summary>
         /// The Tag carries the element type, and the ValueChanged handlers depend on it to know
-        /// which component to edit. Setting the label here overwrites any custom label text.
+        /// which component to edit. Setting the label here overwrites any custom label text, except
+        /// during initialization, where only the designer default text is replaced.
         /// </summary>
         private void SetupValueCtrl(ElementType vt, KryptonLabel label, KryptonNumericUpDown numCtrl, ValueSliderControl sliderCtrl) {
             sliderCtrl.Visible = vt != ElementType.Unknown;
             numCtrl.Visible = vt != ElementType.Unknown;
             sliderCtrl.Tag = vt;
             numCtrl.Tag = vt;
-            label.Text = GetLabelText(vt);
+            if (Initialized || label.Text == "e" + Array.IndexOf(LabelCtrls, label)) {
+                label.Text = GetLabelText(vt);
+            }
             label.Visible = vt != ElementType.Unknown;
         }
 
@@ -1124,12 +1127,14 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
         }
 
         /// <summary>
-        /// PrvDispose runs only when there is a component container. It drops the editor link and
+        /// PrvDispose runs whenever disposing. It drops the editor link and
         /// unsubscribes from the media property through its setter.
         /// </summary>
         protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
+            if (disposing) {
                 PrvDispose();
+            }
+            if (disposing && (components != null)) {
                 components.Dispose();
             }
             base.Dispose(disposing);
