@@ -420,7 +420,10 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 				InstantEditorService.TimeInvariant = true;
 			}
 			numericUpDown.Value = (decimal)neutralDisplayValue;
-			valueSlider.Value = neutralDisplayValue;
+			double sliderValue = (double)(neutralDisplayValue * ValueSliderScale);
+			sliderValue = Math.Min(valueSlider.Maximum, sliderValue);
+			sliderValue = Math.Max(valueSlider.Minimum, sliderValue);
+			valueSlider.Value = sliderValue;
 			// NeutralValue is a display value, so it is divided by ValueDisplayScale before it is
 			// stored.
 			ApplyValue(neutralDisplayValue / ValueDisplayScale);
