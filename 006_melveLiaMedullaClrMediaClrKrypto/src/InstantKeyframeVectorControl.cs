@@ -935,7 +935,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         /// <summary>
         /// Either control may be null when it is the one excluded from the refresh. The Decimal
         /// cast throws for NaN, infinity, or values outside the Decimal range, and the numeric box
-        /// rejects values outside its Minimum and Maximum.
+        /// value is limited to its Minimum and Maximum.
         /// </summary>
         private void SetValueCtrl(ElementType vt, KryptonNumericUpDown numCtrl, ValueSliderControl sliderCtrl)
         {
@@ -950,7 +950,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                 }
                 if(numCtrl != null)
                 {
-                    numCtrl.Value = (Decimal)(this.V3D.X * DisplayScale_X);
+                    numCtrl.Value = ClampToNumeric(numCtrl, this.V3D.X * DisplayScale_X);
                 }
                 break;
             case ElementType.Y:
@@ -960,7 +960,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                 }
                 if(numCtrl != null)
                 {
-                    numCtrl.Value = (Decimal)(this.V3D.Y * DisplayScale_Y);
+                    numCtrl.Value = ClampToNumeric(numCtrl, this.V3D.Y * DisplayScale_Y);
                 }
                 break;
             case ElementType.Z:
@@ -970,10 +970,16 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                 }
                 if(numCtrl != null)
                 {
-                    numCtrl.Value = (Decimal)(this.V3D.Z * DisplayScale_Z);
+                    numCtrl.Value = ClampToNumeric(numCtrl, this.V3D.Z * DisplayScale_Z);
                 }
                 break;
             }
+        }
+
+        private Decimal ClampToNumeric(KryptonNumericUpDown numCtrl, Single value)
+        {
+            Decimal d = (Decimal)value;
+            return Math.Max(numCtrl.Minimum, Math.Min(numCtrl.Maximum, d));
         }
 
         private void UpdateValueCtrls(Control excludeCtrl)
