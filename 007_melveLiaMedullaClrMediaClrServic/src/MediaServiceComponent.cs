@@ -279,8 +279,8 @@ private void PrvDispose() {
 if (MasterMediaService == null) {
 Close();
 }
-Media = null;
 MasterMediaService = null;
+Media = null;
 MediaChanged = null;
 PropertyTick = null;
 WaitingChanged = null;
@@ -618,7 +618,7 @@ string dir = GetImageSequenceFileNamesFrom(fileNames);
 if (string.IsNullOrEmpty(dir)) { 
 return fileNames;
 }
-string[] dirFiles = Directory.GetFiles(dir, MedullaMedia.ImageSuffixPattern);
+string[] dirFiles = Array.FindAll<string>(Directory.GetFiles(dir), IsImageFileName);
 // If the folder holds more than 20 % more images than were picked, for example 25 files for 20
 // names, the selection is kept as single files.
 if (((float)dirFiles.Length / (float)fileNames.Length) > 1.2f) {

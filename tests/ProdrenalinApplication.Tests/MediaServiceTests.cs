@@ -84,6 +84,18 @@ namespace ProdrenalinApplication.Tests
     }
 
     [Fact]
+    public void ImagesPickedFromAFullerFolderStaySingleFilesWhileTheWholeFolderBecomesOneSequence()
+    {
+      string[] all = Enumerable.Range(0, 30).Select(i => Path.Combine(mFolder, "frame" + i.ToString("D2") + ".png")).ToArray();
+      foreach (string name in all)
+        File.WriteAllBytes(name, new byte[0]);
+
+      string[] picked = all.Take(10).ToArray();
+      Assert.Equal(picked, MediaServiceComponent.ConvertImageSequenceFileNames(picked, false));
+      Assert.Equal(new[] { mFolder }, MediaServiceComponent.ConvertImageSequenceFileNames(all, false));
+    }
+
+    [Fact]
     public void StopEndsAnExportAsAbortedAndLeavesNoFileBehind()
     {
       string a = MakeVideo("stop.mp4", 160, 120, 25, 2);
