@@ -358,16 +358,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 }
             }
 
-            foreach (var slice in this)
-            {
-                using (var subArea = new MedullaClr.ValueSetObject())
-                {
-                    subArea.Create();
-                    slice.SerializeValue((ValueSet)subArea);
-                    elements.SetValueSet(slice.ID, (ValueSet)subArea);
-                }
-            }
-
         }
 
     };
