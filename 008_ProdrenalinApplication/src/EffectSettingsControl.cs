@@ -172,20 +172,21 @@ namespace ProdrenalinApplication
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
-			if( disposing && components != null )
+			if( disposing )
 			{
 				this.PrvDispose();
 
-				components.Dispose();
+				if( components != null )
+					components.Dispose();
 			}
 			base.Dispose (disposing);
 		}
 
 		private void PrvDispose()
 		{
-			this.KeyframeControls = null;
 			this.MercalliMediaService = null;
 			this.MediaProperty = null;
+			this.KeyframeControls = null;
 
 			Application.Idle -= new EventHandler(Application_Idle);
 		}
