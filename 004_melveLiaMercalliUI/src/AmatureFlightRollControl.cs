@@ -27,11 +27,11 @@ namespace melveLia.MercalliUI
 		{
 			if (disposing)
 			{
+				// Unlinking the service drops its handlers, so events raised after disposal no
+				// longer reach this control.
+				PrvDispose();
 				if (this.components != null)
 				{
-					// Unlinking the service drops its handlers, so events raised after disposal no
-					// longer reach this control.
-					PrvDispose();
 					this.components.Dispose();
 				}
 			}

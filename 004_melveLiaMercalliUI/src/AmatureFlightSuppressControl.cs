@@ -242,9 +242,8 @@ namespace melveLia.MercalliUI {
 		#region Dispose
 		protected override void Dispose( bool disposing ) {
 			if( disposing ) {
+				PrvDispose();
 				if(components != null) {
-					PrvDispose();
-				
 					components.Dispose();
 				}
 			}

@@ -37,11 +37,8 @@ namespace melveLia.MercalliUI {
 		#region Dispose
 		protected override void Dispose( bool disposing ) {
 			if( disposing ) {
+				PrvDispose();
 				if(components != null) {
-					// PrvDispose only runs when components is non-null, so the service unhooking
-					// depends on the designer container existing.
-					PrvDispose();
-				
 					components.Dispose();
 				}
 			}

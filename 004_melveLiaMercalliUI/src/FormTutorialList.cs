@@ -78,8 +78,9 @@ namespace melveLia.MercalliUI
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null)) {
+            if (disposing)
                 PrvDispose();
+            if (disposing && (components != null)) {
                 components.Dispose();
             }
 

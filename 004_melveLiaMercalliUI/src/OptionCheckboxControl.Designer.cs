@@ -4,8 +4,9 @@ namespace melveLia.MercalliUI {
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing) {
-            if (disposing && components != null) {
+            if (disposing)
                 PrvDispose();
+            if (disposing && components != null) {
                 components.Dispose();
             }
             base.Dispose(disposing);

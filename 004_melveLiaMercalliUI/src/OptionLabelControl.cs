@@ -25,7 +25,8 @@ namespace melveLia.MercalliUI
 
 		protected override void Dispose(bool disposing)
 		{
-			if(disposing && (components != null)) { this.PrvDispose(); this.components.Dispose(); };
+			if(disposing) { this.PrvDispose(); };
+			if(disposing && (components != null)) { this.components.Dispose(); };
 			base.Dispose(disposing);
 		}
 

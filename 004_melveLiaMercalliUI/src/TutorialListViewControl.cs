@@ -110,9 +110,10 @@ namespace melveLia.MercalliUI
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+				PrvDispose();
 			if (disposing && (components != null))
 			{
-				PrvDispose();
 				components.Dispose();
 			}
 			base.Dispose(disposing);

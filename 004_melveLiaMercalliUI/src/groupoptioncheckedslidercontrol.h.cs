@@ -222,9 +222,10 @@ namespace melveLia.MercalliUI
 		/// the service.
 		/// </summary>
 		protected override void Dispose( bool disposing )
-		{	if( disposing && ( components != null ) )
-			{	PrvDispose();
-				components.Dispose();
+		{	if( disposing )
+				PrvDispose();
+			if( disposing && ( components != null ) )
+			{	components.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -34,9 +34,10 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                this.PrvDispose();
             if (disposing && (this.components != null))
             {
-                this.PrvDispose();
                 this.components.Dispose();
             }
             base.Dispose(disposing);

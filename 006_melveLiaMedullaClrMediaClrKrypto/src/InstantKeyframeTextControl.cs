@@ -24,9 +24,10 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                PrvDispose();
             if (disposing && components != null)
             {
-                PrvDispose();
                 components.Dispose();
             }
 

@@ -9,8 +9,9 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
     private IContainer components;
 
     protected override void Dispose(bool disposing) {
-      if (disposing && components != null) {
+      if (disposing)
         PrvDispose();
+      if (disposing && components != null) {
         components.Dispose();
       }
       base.Dispose(disposing);

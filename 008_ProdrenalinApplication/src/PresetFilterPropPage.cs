@@ -64,9 +64,10 @@ namespace ProdrenalinApplication
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+        PrvDispose();
       if (disposing && (components != null))
       {
-        PrvDispose();
         components.Dispose();
       }
       base.Dispose(disposing);
