@@ -212,7 +212,7 @@ namespace ProdrenalinApplication.Tests
       object unit = MercalliMediaServiceComponent.NewUnit();
       try
       {
-        // the analyse step 008 attaches before a clip's export
+        // the analyse step the main form attaches before a clip's export
         using (var action = new MercalliClipTranscoderAnalyzeAction(clip, null, unit, MercalliAnalyzeRangeMode.ClipRange))
         {
           Exception error = Assert.Throws<Exception>(() => action.MoveNext());
