@@ -17,6 +17,6 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
         object GetMercalliUnitFor(Guid id);
 
-        void SetMercalliUnitFor(Guid id, object mUnit);
+        void SetMercalliUnitFor(Guid id, object unit);
     }
 }

@@ -189,13 +189,13 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				using (MercalliClipTranscoderAnalyzeAction action = new MercalliClipTranscoderAnalyzeAction(clip, null, unit, AnalyzeRangeMode))
 				{
-					int shown = Environment.TickCount - 1000;
+					int lastShownTick = Environment.TickCount - 1000;
 					while (!AbortingAnalyze && action.MoveNext())
 					{
 						AnalyzingProgress = action.Progress;
-						if (Environment.TickCount - shown >= 200)
+						if (Environment.TickCount - lastShownTick >= 200)
 						{
-							shown = Environment.TickCount;
+							lastShownTick = Environment.TickCount;
 							ShowAnalyzingFrame();
 						}
 						Application.DoEvents();
@@ -759,8 +759,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			SettingsSnapshot s = TakeSettings();
 			ValueSetObject values = serialization.ObtainElements();
-			ValueSetObject chosen = new ValueSetObject(filter);
-			bool Chosen(Guid group) => !chosen.ContainsBool(group) || chosen.GetBool(group);
+			ValueSetObject groupFilter = new ValueSetObject(filter);
+			bool Chosen(Guid group) => !groupFilter.ContainsBool(group) || groupFilter.GetBool(group);
 			if (Chosen(MercalliParam.ParameterFilter_CameraSmooth))
 			{
 				values.SetGuid(PresetKey_Profile, s.Profile);

@@ -413,555 +413,555 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		// Mercalli
 		public event EventHandler MercalliUnitChanged;
-		protected void raise_MercalliUnitChanged(object value0, EventArgs value1)
+		protected void raise_MercalliUnitChanged(object sender, EventArgs e)
 		{
 			// The delegate is copied to a local before the null test. A handler removed between
 			// the test and the call can then no longer cause a null call. The same pattern is used
 			// in every raise_ method below.
-			EventHandler handler = null; handler = this.MercalliUnitChanged;
+			EventHandler handler = this.MercalliUnitChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// Media
 		public event EventHandler MediaChanged;
-		protected void raise_MediaChanged(object value0, EventArgs value1)
+		protected void raise_MediaChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.MediaChanged;
+			EventHandler handler = this.MediaChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// MediaProperty
 		public event EventHandler MediaPropertyChanged;
-		protected void raise_MediaPropertyChanged(object value0, EventArgs value1)
+		protected void raise_MediaPropertyChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.MediaPropertyChanged;
+			EventHandler handler = this.MediaPropertyChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// TimePosition
 		public event EventHandler TimePositionChanged;
-		protected void raise_TimePositionChanged(object value0, EventArgs value1)
+		protected void raise_TimePositionChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.TimePositionChanged;
+			EventHandler handler = this.TimePositionChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// 色々変更[SettingsChanged]
 		public event EventHandler SettingsChanged;
-		protected void raise_SettingsChanged(object value0, EventArgs value1)
+		protected void raise_SettingsChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.SettingsChanged;
+			EventHandler handler = this.SettingsChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// ProcessingEnabled
 		public event EventHandler ProcessingEnabledChanged;
-		protected void raise_ProcessingEnabledChanged(object value0, EventArgs value1)
+		protected void raise_ProcessingEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ProcessingEnabledChanged;
+			EventHandler handler = this.ProcessingEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 		//ProcessingRenderEnabled
 		public event EventHandler ProcessingRenderEnabledChanged;
-		protected void raise_ProcessingRenderEnabledChanged(object value0, EventArgs value1)
+		protected void raise_ProcessingRenderEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ProcessingRenderEnabledChanged;
+			EventHandler handler = this.ProcessingRenderEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// OperationEnabled
 		public event EventHandler OperationEnabledChanged;
-		protected void raise_OperationEnabledChanged(object value0, EventArgs value1)
+		protected void raise_OperationEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.OperationEnabledChanged;
+			EventHandler handler = this.OperationEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// Waiting
 		public event EventHandler WaitingChanged;
-		protected void raise_WaitingChanged(object value0, EventArgs value1)
+		protected void raise_WaitingChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.WaitingChanged;
+			EventHandler handler = this.WaitingChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// AnalysisRequired
 		public event EventHandler AnalysisRequiredChanged;
-		protected void raise_AnalysisRequiredChanged(object value0, EventArgs value1)
+		protected void raise_AnalysisRequiredChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.AnalysisRequiredChanged;
+			EventHandler handler = this.AnalysisRequiredChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// Analyzing
 		public event EventHandler AnalyzingChanged;
-		protected void raise_AnalyzingChanged(object value0, EventArgs value1)
+		protected void raise_AnalyzingChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.AnalyzingChanged;
+			EventHandler handler = this.AnalyzingChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// AnalyzingProgress
 		public event EventHandler AnalyzingProgressChanged;
-		protected void raise_AnalyzingProgressChanged(object value0, EventArgs value1)
+		protected void raise_AnalyzingProgressChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.AnalyzingProgressChanged;
+			EventHandler handler = this.AnalyzingProgressChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// AnalyzingLevel
 		public event EventHandler AnalyzingLevelChanged;
-		protected void raise_AnalyzingLevelChanged(object value0, EventArgs value1)
+		protected void raise_AnalyzingLevelChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.AnalyzingLevelChanged;
+			EventHandler handler = this.AnalyzingLevelChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//RollingShutterCompenstationEnabled
 		public event EventHandler RollingShutterCompenstationEnabledChanged;
-		protected void raise_RollingShutterCompenstationEnabledChanged(object value0, EventArgs value1)
+		protected void raise_RollingShutterCompenstationEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.RollingShutterCompenstationEnabledChanged;
+			EventHandler handler = this.RollingShutterCompenstationEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//RollingShutterMode
 		public event EventHandler RollingShutterModeChanged;
-		protected void raise_RollingShutterModeChanged(object value0, EventArgs value1)
+		protected void raise_RollingShutterModeChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.RollingShutterModeChanged;
+			EventHandler handler = this.RollingShutterModeChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 
 		// CameraSmoothEnabled
 		public event EventHandler CameraSmoothEnabledChanged;
-		protected void raise_CameraSmoothEnabledChanged(object value0, EventArgs value1)
+		protected void raise_CameraSmoothEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.CameraSmoothEnabledChanged;
+			EventHandler handler = this.CameraSmoothEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// DynamicCameraEnabled
 		public event EventHandler DynamicCameraEnabledChanged;
-		protected void raise_DynamicCameraEnabledChanged(object value0, EventArgs value1)
+		protected void raise_DynamicCameraEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.DynamicCameraEnabledChanged;
+			EventHandler handler = this.DynamicCameraEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// ViewScale
 		public event EventHandler ViewScaleChanged;
-		protected void raise_ViewScaleChanged(object value0, EventArgs value1)
+		protected void raise_ViewScaleChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ViewScaleChanged;
+			EventHandler handler = this.ViewScaleChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 
 		// TranslationSmoothing
 		public event EventHandler TranslationSmoothingChanged;
-		protected void raise_TranslationSmoothingChanged(object value0, EventArgs value1)
+		protected void raise_TranslationSmoothingChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.TranslationSmoothingChanged;
+			EventHandler handler = this.TranslationSmoothingChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// ZoomSmoothing
 		public event EventHandler ZoomSmoothingChanged;
-		protected void raise_ZoomSmoothingChanged(object value0, EventArgs value1)
+		protected void raise_ZoomSmoothingChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ZoomSmoothingChanged;
+			EventHandler handler = this.ZoomSmoothingChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// ZRotationSmoothing
 		public event EventHandler ZRotationSmoothingChanged;
-		protected void raise_ZRotationSmoothingChanged(object value0, EventArgs value1)
+		protected void raise_ZRotationSmoothingChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ZRotationSmoothingChanged;
+			EventHandler handler = this.ZRotationSmoothingChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// XRotationSmoothing
 		public event EventHandler XRotationSmoothingChanged;
-		protected void raise_XRotationSmoothingChanged(object value0, EventArgs value1)
+		protected void raise_XRotationSmoothingChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.XRotationSmoothingChanged;
+			EventHandler handler = this.XRotationSmoothingChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// YRotationSmoothing
 		public event EventHandler YRotationSmoothingChanged;
-		protected void raise_YRotationSmoothingChanged(object value0, EventArgs value1)
+		protected void raise_YRotationSmoothingChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.YRotationSmoothingChanged;
+			EventHandler handler = this.YRotationSmoothingChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// DynScaleFactor
 		public event EventHandler DynScaleFactorChanged;
-		protected void raise_DynScaleFactorChanged(object value0, EventArgs value1)
+		protected void raise_DynScaleFactorChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.DynScaleFactorChanged;
+			EventHandler handler = this.DynScaleFactorChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// ZoomSmoothingEnabled
 		public event EventHandler ZoomSmoothingEnabledChanged;
-		protected void raise_ZoomSmoothingEnabledChanged(object value0, EventArgs value1)
+		protected void raise_ZoomSmoothingEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ZoomSmoothingEnabledChanged;
+			EventHandler handler = this.ZoomSmoothingEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// ZRotationSmoothingEnabled
 		public event EventHandler ZRotationSmoothingEnabledChanged;
-		protected void raise_ZRotationSmoothingEnabledChanged(object value0, EventArgs value1)
+		protected void raise_ZRotationSmoothingEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ZRotationSmoothingEnabledChanged;
+			EventHandler handler = this.ZRotationSmoothingEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// XRotationSmoothingEnabled
 		public event EventHandler XRotationSmoothingEnabledChanged;
-		protected void raise_XRotationSmoothingEnabledChanged(object value0, EventArgs value1)
+		protected void raise_XRotationSmoothingEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.XRotationSmoothingEnabledChanged;
+			EventHandler handler = this.XRotationSmoothingEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// YRotationSmoothingEnabled
 		public event EventHandler YRotationSmoothingEnabledChanged;
-		protected void raise_YRotationSmoothingEnabledChanged(object value0, EventArgs value1)
+		protected void raise_YRotationSmoothingEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.YRotationSmoothingEnabledChanged;
+			EventHandler handler = this.YRotationSmoothingEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// Border
 		public event EventHandler BorderChanged;
-		protected void raise_BorderChanged(object value0, EventArgs value1)
+		protected void raise_BorderChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.BorderChanged;
+			EventHandler handler = this.BorderChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// BorderFill
 		public event EventHandler BorderFillChanged;
-		protected void raise_BorderFillChanged(object value0, EventArgs value1)
+		protected void raise_BorderFillChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.BorderFillChanged;
+			EventHandler handler = this.BorderFillChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// SuppressEnabled
 		public event EventHandler SuppressEnabledChanged;
-		protected void raise_SuppressEnabledChanged(object value0, EventArgs value1)
+		protected void raise_SuppressEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.SuppressEnabledChanged;
+			EventHandler handler = this.SuppressEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//Pathology
 		public event EventHandler PathologyChanged;
-		protected void raise_PathologyChanged(object value0, EventArgs value1)
+		protected void raise_PathologyChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.PathologyChanged;
+			EventHandler handler = this.PathologyChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// VideoFormatText
 		public event EventHandler VideoFormatTextChanged;
-		protected void raise_VideoFormatTextChanged(object value0, EventArgs value1)
+		protected void raise_VideoFormatTextChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.VideoFormatTextChanged;
+			EventHandler handler = this.VideoFormatTextChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// VideoRateText
 		public event EventHandler VideoRateTextChanged;
-		protected void raise_VideoRateTextChanged(object value0, EventArgs value1)
+		protected void raise_VideoRateTextChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.VideoRateTextChanged;
+			EventHandler handler = this.VideoRateTextChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// MediaDurationText
 		public event EventHandler MediaDurationTextChanged;
-		protected void raise_MediaDurationTextChanged(object value0, EventArgs value1)
+		protected void raise_MediaDurationTextChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.MediaDurationTextChanged;
+			EventHandler handler = this.MediaDurationTextChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// FieldOrderText
 		public event EventHandler FieldOrderTextChanged;
-		protected void raise_FieldOrderTextChanged(object value0, EventArgs value1)
+		protected void raise_FieldOrderTextChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.FieldOrderTextChanged;
+			EventHandler handler = this.FieldOrderTextChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// CutInOutText
 		public event EventHandler CutInOutTextChanged;
-		protected void raise_CutInOutTextChanged(object value0, EventArgs value1)
+		protected void raise_CutInOutTextChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.CutInOutTextChanged;
+			EventHandler handler = this.CutInOutTextChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// CutInOutDurationText
 		public event EventHandler CutInOutDurationTextChanged;
-		protected void raise_CutInOutDurationTextChanged(object value0, EventArgs value1)
+		protected void raise_CutInOutDurationTextChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.CutInOutDurationTextChanged;
+			EventHandler handler = this.CutInOutDurationTextChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// RequiredViewScaleText
 		public event EventHandler RequiredViewScaleTextChanged;
-		protected void raise_RequiredViewScaleTextChanged(object value0, EventArgs value1)
+		protected void raise_RequiredViewScaleTextChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.RequiredViewScaleTextChanged;
+			EventHandler handler = this.RequiredViewScaleTextChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// Profile
 		public event EventHandler ProfileChanged;
-		protected void raise_ProfileChanged(object value0, EventArgs value1)
+		protected void raise_ProfileChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ProfileChanged;
+			EventHandler handler = this.ProfileChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		// ProfileModified
 		public event EventHandler ProfileModifiedChanged;
-		protected void raise_ProfileModifiedChanged(object value0, EventArgs value1)
+		protected void raise_ProfileModifiedChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ProfileModifiedChanged;
+			EventHandler handler = this.ProfileModifiedChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//AnalyzingPreviewFrameChanged
 		public event EventHandler AnalyzingPreviewFrameChanged;
-		protected void raise_AnalyzingPreviewFrameChanged(object value0, EventArgs value1)
+		protected void raise_AnalyzingPreviewFrameChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.AnalyzingPreviewFrameChanged;
+			EventHandler handler = this.AnalyzingPreviewFrameChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//AnalyzingInfoFrameChanged
 		public event EventHandler AnalyzingInfoFrameChanged;
-		protected void raise_AnalyzingInfoFrameChanged(object value0, EventArgs value1)
+		protected void raise_AnalyzingInfoFrameChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.AnalyzingInfoFrameChanged;
+			EventHandler handler = this.AnalyzingInfoFrameChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//VideoColorFillingChanged
 		public event EventHandler VideoColorFillingChanged;
-		protected void raise_VideoColorFillingChanged(object value0, EventArgs value1)
+		protected void raise_VideoColorFillingChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.VideoColorFillingChanged;
+			EventHandler handler = this.VideoColorFillingChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//VideoColorFillingEnabledChanged
 		public event EventHandler VideoColorFillingEnabledChanged;
-		protected void raise_VideoColorFillingEnabledChanged(object value0, EventArgs value1)
+		protected void raise_VideoColorFillingEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.VideoColorFillingEnabledChanged;
+			EventHandler handler = this.VideoColorFillingEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//SplitscreenModeChanged
 		public event EventHandler SplitscreenModeChanged;
-		protected void raise_SplitscreenModeChanged(object value0, EventArgs value1)
+		protected void raise_SplitscreenModeChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.SplitscreenModeChanged;
+			EventHandler handler = this.SplitscreenModeChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//CurrentCameraIntrinsicChanged
 		public event EventHandler CurrentCameraIntrinsicChanged;
-		protected void raise_CurrentCameraIntrinsicChanged(object value0, EventArgs value1)
+		protected void raise_CurrentCameraIntrinsicChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.CurrentCameraIntrinsicChanged;
+			EventHandler handler = this.CurrentCameraIntrinsicChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//VideoSharpIntensityChanged
 		public event EventHandler VideoSharpIntensityChanged;
-		protected void raise_VideoSharpIntensityChanged(object value0, EventArgs value1)
+		protected void raise_VideoSharpIntensityChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.VideoSharpIntensityChanged;
+			EventHandler handler = this.VideoSharpIntensityChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//UnjelloSettingsChanged
 		public event EventHandler UnjelloSettingsChanged;
-		protected void raise_UnjelloSettingsChanged(object value0, EventArgs value1)
+		protected void raise_UnjelloSettingsChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.UnjelloSettingsChanged;
+			EventHandler handler = this.UnjelloSettingsChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//ZAxisRotationOffsetChanged
 		public event EventHandler ZAxisRotationOffsetChanged;
-		protected void raise_ZAxisRotationOffsetChanged(object value0, EventArgs value1)
+		protected void raise_ZAxisRotationOffsetChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ZAxisRotationOffsetChanged;
+			EventHandler handler = this.ZAxisRotationOffsetChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
@@ -969,45 +969,45 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		[Category("Modified")]
 		[Description("Das Display sollte neu gezeichnet werden.")]
 		public event EventHandler RedrawRequired;
-		protected void raise_RedrawRequired(object value0, EventArgs value1)
+		protected void raise_RedrawRequired(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.RedrawRequired;
+			EventHandler handler = this.RedrawRequired;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//ColorEnhancerEnabled
 		public event EventHandler ColorEnhancerEnabledChanged;
-		protected void raise_ColorEnhancerEnabledChanged(object value0, EventArgs value1)
+		protected void raise_ColorEnhancerEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.ColorEnhancerEnabledChanged;
+			EventHandler handler = this.ColorEnhancerEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
 		//Undoable
 		public event EventHandler UndoableChanged;
-		protected void raise_UndoableChanged(object value0, EventArgs value1)
+		protected void raise_UndoableChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.UndoableChanged;
+			EventHandler handler = this.UndoableChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 		
 		//SuperLoupeEnabledChanged
 		public event EventHandler SuperLoupeEnabledChanged;
-		protected void raise_SuperLoupeEnabledChanged(object value0, EventArgs value1)
+		protected void raise_SuperLoupeEnabledChanged(object sender, EventArgs e)
 		{
-			EventHandler handler = null; handler = this.SuperLoupeEnabledChanged;
+			EventHandler handler = this.SuperLoupeEnabledChanged;
 			if (handler != null)
 			{
-				handler(value0, value1);
+				handler(sender, e);
 			}
 		}
 
@@ -1731,9 +1731,9 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		}
 
 		#region //------ [RollingShutter] ------
-		public void SetDefaultRollingShutterMode(Guid profile)
+		public void SetDefaultRollingShutterMode(Guid mode)
 		{
-			DefaultRollingShutterMode = profile;
+			DefaultRollingShutterMode = mode;
 			NeedUpdateProperties = true;
 		}
 
@@ -3594,17 +3594,17 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         public unsafe int GetAnalyzedFieldCount()
         {
             int analyzedFieldCount;
-            int x = 0;
+            int count = 0;
 
             if (mDeshaker != null && !DesignMode)
             {
                 analyzedFieldCount = mDeshaker->GetFieldAnalyzed();
                 if (analyzedFieldCount >= 0)
                 {
-                    x = analyzedFieldCount;
+                    count = analyzedFieldCount;
                 }
             }
-            return x;
+            return count;
         }
 
         /// <summary>
@@ -3976,8 +3976,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                 value = regkey.GetValue("RollingShutterMode", null);
                 if (value != null)
                 {
-                    Guid profile = new Guid((string)value);
-                    SetRollingShutterMode(profile);
+                    SetRollingShutterMode(new Guid((string)value));
                 }
 
                 value = regkey.GetValue("RollingShutterEnabled", null);
@@ -4055,8 +4054,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                 {
                     resetNeeded = true;
 
-                    Guid profile = new Guid((string)value);
-                    saveNeeded = (RollingShutterMode != profile);
+                    Guid storedMode = new Guid((string)value);
+                    saveNeeded = (RollingShutterMode != storedMode);
                 }
             }
             catch (Exception e)

@@ -76,7 +76,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         /// </summary>
         public virtual void SetUnit(Guid id, object unit)
         {
-            melveLia.MedullaClr.ComObject mobj = null;
+            melveLia.MedullaClr.ComObject comObject = null;
             if (unit == null)
             {
                 throw new NullReferenceException("unit");
@@ -84,9 +84,9 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
     		// For a ComObject, the dictionary stores what GetWrapperObject returns rather than the
     		// ComObject itself.
-    		mobj = unit as melveLia.MedullaClr.ComObject;
-	    	if (mobj!=null)
-			    SetMercalliUnitFor(id, mobj.GetWrapperObject());
+    		comObject = unit as melveLia.MedullaClr.ComObject;
+	    	if (comObject!=null)
+			    SetMercalliUnitFor(id, comObject.GetWrapperObject());
 		    else
 			    SetMercalliUnitFor(id, unit);
         }
@@ -103,50 +103,43 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
         public object GetMercalliUnitFor(MediaClip clip)
         {
-            object ret;
-            var key = clip.GID;
-            ret = GetMercalliUnitFor(key);
-            return ret;
+            return GetMercalliUnitFor(clip.GID);
         }
 
         public virtual object GetMercalliUnitFor(Guid id)
         {
             // Unknown ids give null. This method never creates a unit.
-            var result = Units.ContainsKey(id) ? Units[id] : null;
-            return result;
+            return Units.ContainsKey(id) ? Units[id] : null;
         }
 
-        public void SetMercalliUnitFor(MediaClip clip, object mUnit)
+        public void SetMercalliUnitFor(MediaClip clip, object unit)
         {
-            var key = clip.GID;
-            SetMercalliUnitFor(key, mUnit);
+            SetMercalliUnitFor(clip.GID, unit);
         }
 
-        public virtual void SetMercalliUnitFor(Guid id, object mUnit)
+        public virtual void SetMercalliUnitFor(Guid id, object unit)
         {
-            object oldEle = null;
-
-            oldEle = null;
+            object oldUnit = null;
 
             if (Units.ContainsKey(id) == true)
             {
-                oldEle = Units[id];
+                oldUnit = Units[id];
             }
 
             // Storing the same reference again is a no-op. Without this check, the unit now in the
             // dictionary would be disposed below.
-            if (mUnit == oldEle)
+            if (unit == oldUnit)
             {
                 return;
             }
 
-            Units[id] = mUnit;
+            Units[id] = unit;
 
             // The old unit is replaced before it is disposed, and only when it differs from the
             // new one. The project owns every unit it stores.
-            if (oldEle != null)
+            if (oldUnit != null)
             {
-                melveLia.MedullaClr.Medulla.DisposeObject(oldEle);
+                melveLia.MedullaClr.Medulla.DisposeObject(oldUnit);
             }
         }
 
