@@ -18,8 +18,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         {
             // Returns the stored shell pointer reinterpreted as IExportMedia*, with no check or
             // count taken here. It is only as valid as mExportMedia.
-            melveLia.Medulla.Media.IExportMedia* ret = (melveLia.Medulla.Media.IExportMedia*)mExportMedia;
-            return ret;
+            return (melveLia.Medulla.Media.IExportMedia*)mExportMedia;
         }
 
         protected virtual void Dispose(bool disposing)

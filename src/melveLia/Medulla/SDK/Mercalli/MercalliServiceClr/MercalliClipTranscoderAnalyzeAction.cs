@@ -27,8 +27,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
             {    
                 // Pointers are zeroed before validation so that the Dispose in finally sees null
                 // rather than unset pointers.
-                Deshaker = (CDeshakerV4*)0;
-                Analyzer = (CDeshakerV4.AnalysisIterator*)0;
+                Deshaker = null;
+                Analyzer = null;
 			
                 if (base.SourceClip == null)
                 {
@@ -84,8 +84,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
             if (ret < 0)
                 throw new Exception("Could not analyze frame: " + SourceClip.FileName);
 
-            bool ok = ret == 0;
-            return ok;
+            return ret == 0;
 
         }
  

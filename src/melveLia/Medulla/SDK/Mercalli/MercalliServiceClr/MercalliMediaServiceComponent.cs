@@ -89,8 +89,6 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			// A failure here is logged and swallowed. Initialized is set back to true in every
 			// case, so a failed intrinsic build still leaves the component notifying.
-			Exception exception = null;
-
 			try
 			{
 				if (!DesignMode)
@@ -103,8 +101,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			}
 			catch (Exception e)
 			{
-				exception = e;
-				melveLia.MedullaClr.Medulla.VerboseException(exception);
+				melveLia.MedullaClr.Medulla.VerboseException(e);
 			}
 			Initialized = true;
 		}
@@ -3625,8 +3622,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
         public DeshakeFrameInfo GetDeshakeFrameInfoAt(double time)
         {
-            TimeCode code = TimeCode.FromSeconds(time);
-            return GetDeshakeFrameInfoAt(code);
+            return GetDeshakeFrameInfoAt(TimeCode.FromSeconds(time));
         }
 
         /// <summary>
@@ -3637,8 +3633,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         {
             if (CurrentDeshakeFrameInfo == null)
             {
-                TimeCode code = TimeCodePosition;
-                CurrentDeshakeFrameInfo = GetDeshakeFrameInfoAt(code);
+                CurrentDeshakeFrameInfo = GetDeshakeFrameInfoAt(TimeCodePosition);
             }
             return CurrentDeshakeFrameInfo;
         }
@@ -3658,16 +3653,14 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
             if (CurrentUnjelloFrameInfo == null)
             {
-                TimeCode code = TimeCodePosition;
-                CurrentUnjelloFrameInfo = GetUnjelloFrameInfoAt(code);
+                CurrentUnjelloFrameInfo = GetUnjelloFrameInfoAt(TimeCodePosition);
             }
 			return CurrentUnjelloFrameInfo;
 		}
 
         public UnjelloFrameInfo GetUnjelloFrameInfo(double time)
 		{
-            TimeCode code = TimeCode.FromSeconds(time);
-            return GetUnjelloFrameInfoAt(code);
+            return GetUnjelloFrameInfoAt(TimeCode.FromSeconds(time));
 		}
 
         public void FrameForward()
@@ -3743,8 +3736,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                 value = regkey.GetValue("VirtCam", null);
                 if (value != null)
                 {
-                    Guid profile = new Guid((string)value);
-                    SetProfile(profile);
+                    SetProfile(new Guid((string)value));
                 }
 
                 value = regkey.GetValue("VirtCamEnabled", null);
@@ -3854,15 +3846,13 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                 value = regkey.GetValue("SourceCameraIntrinsic", null);
                 if (value != null)
                 {
-                    Guid id = new Guid((string)value);
-                    SetCurrentSourceCameraIntrinsic(id);
+                    SetCurrentSourceCameraIntrinsic(new Guid((string)value));
                 }
 
                 value = regkey.GetValue("TargetCameraIntrinsic", null);
                 if (value != null)
                 {
-                    Guid id = new Guid((string)value);
-                    SetCurrentTargetCameraIntrinsic(id);
+                    SetCurrentTargetCameraIntrinsic(new Guid((string)value));
                 }
             }
             catch (Exception e)
@@ -4151,7 +4141,6 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			// Failures of the undo service are logged and swallowed, so a failing undo never
 			// reaches the caller. Undo and Redo below work the same way.
-			Exception x = null;
 
 			// Kontrolle. Wir machen absichtlich durch kein Service
 			if (UndoService != null)
@@ -4162,15 +4151,13 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				}
 				catch (Exception e)
 				{
-					x = e;
-					melveLia.MedullaClr.Medulla.VerboseException(x);
+					melveLia.MedullaClr.Medulla.VerboseException(e);
 				}
 			}
 		}
 
 		public void Undo()
 		{
-			Exception x = null;
 
 			// Kontrolle. Wir machen absichtlich durch kein Service
 			if (UndoService != null)
@@ -4181,15 +4168,13 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				}
 				catch (Exception e)
 				{
-					x = e;
-					melveLia.MedullaClr.Medulla.VerboseException(x);
+					melveLia.MedullaClr.Medulla.VerboseException(e);
 				}
 			}
 		}
 
 		public void Redo()
 		{
-			Exception x = null;
 
 			// Kontrolle. Wir machen absichtlich durch kein Service
 			if (UndoService != null)
@@ -4200,8 +4185,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				}
 				catch (Exception e)
 				{
-					x = e;
-					melveLia.MedullaClr.Medulla.VerboseException(x);
+					melveLia.MedullaClr.Medulla.VerboseException(e);
 				}
 			}
 		}
@@ -4390,12 +4374,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 						}
 						else
 						{
-                            TimeCode cutInCode = MediaProperty.MediaCutInTimeCode;
                             // This gives SMPTE codes for the cut points. Their duration, below,
                             // uses TimeText instead.
-                            CutInTimeText = MedullaMedia.SmpteTimeCodeTextFrom(cutInCode);
-                            TimeCode cutOutCode = MediaProperty.MediaCutOutTimeCode;
-							CutOutTimeText = MedullaMedia.SmpteTimeCodeTextFrom(cutOutCode);
+                            CutInTimeText = MedullaMedia.SmpteTimeCodeTextFrom(MediaProperty.MediaCutInTimeCode);
+							CutOutTimeText = MedullaMedia.SmpteTimeCodeTextFrom(MediaProperty.MediaCutOutTimeCode);
 
                             // -------- [CutInOutDurationText] --------
                             CutInOutDurationText = TimeText(MediaProperty.MediaCutOutTimeCode.Time - MediaProperty.MediaCutInTimeCode.Time);

@@ -30,8 +30,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
             get
             {
                 // A null array counts as empty, so Count is never negative.
-                int result = ((mTimeCodes != null) ? mTimeCodes.Length : 0);
-                return result;
+                return (mTimeCodes != null) ? mTimeCodes.Length : 0;
             }
         }
 
@@ -86,8 +85,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         public int IndexNearTime(TimeCode tc)
         {
             // Uses only the Time of tc and ignores its timebase.
-            int result = IndexNearTime(tc.Time);
-            return result;
+            return IndexNearTime(tc.Time);
         }
 
         /// <summary>
@@ -145,8 +143,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                 {
                     // Re-expresses the found timecode with a timebase of one frame duration,
                     // rounded, for example 1/25 for 25 fps.
-                    Rational inv = frameRate.Inverse;
-                    return TimeCode.ChangeTimebase(mTimeCodes[index], inv, TimeCode.TimeCodeRound.Round);
+                    return TimeCode.ChangeTimebase(mTimeCodes[index], frameRate.Inverse, TimeCode.TimeCodeRound.Round);
                 }
             }
         }

@@ -41,7 +41,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
             if (mMediaProject != null)
             {
-                (mMediaProject as MediaProjectExt).ObjectDispose();
+                mMediaProject.ObjectDispose();
             }
         }
 

@@ -67,8 +67,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         /// <returns>true if it exists, false, if not</returns>
         public virtual bool ContainsUnit(Guid id)
         {
-            var result = Units.ContainsKey(id);
-            return result;
+            return Units.ContainsKey(id);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         /// </summary>
         public static Guid[] Profiles
         {
-            get { var ret = mProfiles; return ret; }
+            get { return mProfiles; }
         }
 
         /// <summary>
@@ -31,8 +31,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                 {
                     UpdateGPUAvalableStatus();
                 }
-                var status = (mGPUStatus > 0) ? true : false;
-                return status;
+                return mGPUStatus > 0;
             }
         }
 
