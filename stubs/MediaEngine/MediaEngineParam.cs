@@ -1,6 +1,6 @@
 // Stand-in for the native media engine's value keys: the keys under which its media, stream and
 // frame objects report size, rate, duration, format and so on in their value sets (the keys the
-// engine shares with the managed code are in 001's MediaParam; these are the others it uses).
+// engine shares with the managed code are in the program's MediaParam; these are the others it uses).
 
 using System;
 

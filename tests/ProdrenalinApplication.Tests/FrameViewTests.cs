@@ -16,7 +16,7 @@ using static ProdrenalinApplication.Tests.TestSetup;
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
-  /// The frame view and the bin list of 005 over real media: short videos made with ffmpeg's
+  /// The frame view and the bin list (FormControls) over real media: short videos made with ffmpeg's
   /// testsrc in a temp folder, opened through the media engine stand-in.
   /// </summary>
   public class FrameViewTests : IDisposable

@@ -10,7 +10,7 @@ using static ProdrenalinApplication.Tests.TestSetup;
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
-  /// 004's option controls and lens page bound to the stabilisation service: what the user sets
+  /// The option controls and lens page (MercalliUI) bound to the stabilisation service: what the user sets
   /// on them reaches the service's settings, and the service's settings show on them.
   /// </summary>
   public class StabilisationScreenTests

@@ -15,7 +15,7 @@ using Xunit;
 namespace ProdrenalinApplication.Tests
 {
   /// <summary>
-  /// The stabilisation service of 003 over a clip made with ffmpeg: a still texture with a white
+  /// The stabilisation service (MercalliServiceClr) over a clip made with ffmpeg: a still texture with a white
   /// marker, cropped at offsets that shake by known amounts from frame to frame.
   /// </summary>
   public class StabilisationTests : IDisposable
@@ -148,7 +148,7 @@ namespace ProdrenalinApplication.Tests
         double[][] shown = Enumerable.Range(0, Frames).Select(n => MarkerCentre(result, n)).ToArray();
         Assert.True(Jitter(shown) < Jitter(source) / 3, "viewer jitter " + Jitter(shown) + " against " + Jitter(source));
 
-        // the export the transcode service runs for the clip (008's CreateClipTranscoder)
+        // the export the transcode service runs for the clip (the main form's CreateClipTranscoder)
         string stabilised = Path.Combine(mFolder, "stabilised.mp4");
         using (var transcoder = new MercalliClipTranscoder(clip, new MediaClip(stabilised), new MediaEncodeSettings(), false, null, null, service.GetCommonDisplayAttributs(), service.MercalliUnit, null))
         {
@@ -171,7 +171,7 @@ namespace ProdrenalinApplication.Tests
       using (var projects = new MercalliProjectServiceComponent())
       using (var service = new MercalliMediaServiceComponent())
       {
-        // as 008's designer links them, and its CreateDefaultProject opens the first project
+        // as the main form's designer links them, and its CreateDefaultProject opens the first project
         service.ProjectService = projects;
         projects.MercalliMediaService = service;
         projects.ProjectManager = manager;
