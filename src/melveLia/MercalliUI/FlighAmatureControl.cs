@@ -644,21 +644,21 @@ namespace melveLia.MercalliUI
                             using( Brush fillBrush = new SolidBrush( Color.FromArgb( 140, clr ) ) )
                             {
                                 int extX = 2;
-                                Rectangle bmp = SegmentBounds( graphBounds, i );
-                                int yc = bmp.Top + bmp.Height / 2;
+                                Rectangle rowBounds = SegmentBounds( graphBounds, i );
+                                int yc = rowBounds.Top + rowBounds.Height / 2;
 
                                 Matrix m = new Matrix();
-                                m.Translate( bmp.Left - extX, yc );
+                                m.Translate( rowBounds.Left - extX, yc );
                                 // Each trace is a unit curve from x 0 to 1 scaled to the row,
                                 // reaching 2 pixels past each side so that the ends of the fill
                                 // are hidden by the clip.
-                                m.Scale( bmp.Width + extX * 2, bmp.Height * factors[ i ] );
+                                m.Scale( rowBounds.Width + extX * 2, rowBounds.Height * factors[ i ] );
 
                                 PointF[] pts = GetCrossMapedPolygon( m, null, paramMaps[ i ], 0, 0, 1, 0, paramMaps[ i ].Length, true, AVT_SquareRoot );
 
                                 // Each row is clipped to its own strip, so large values cannot
                                 // spill into the next row. The clip is reset after the loop.
-                                g.SetClip( bmp );
+                                g.SetClip( rowBounds );
                                 g.FillPolygon( fillBrush, pts );
                             }
                         }
@@ -798,7 +798,6 @@ namespace melveLia.MercalliUI
                 Rectangle band = Control.MakeThresholdBandBounds(bounds);
                 Rectangle label = Control.MakeFarNorthLabelBounds(bounds);
                 GraphicsPath path = MakePath(g, rim);
-                Point astPosition = FlighAmatureControl.Mid(rim);
 
                 if ((!Control.Enabled) || (Control.ImageA == null))
                     Control.DrawAmature( g, path );
@@ -811,10 +810,10 @@ namespace melveLia.MercalliUI
                     {
                         using (Pen linePen = new Pen(Color.FromArgb(20, Color.DimGray), 1))
                         {
-                            int qq = rim.Width / 12 + 1;
+                            int gridStep = rim.Width / 12 + 1;
 
-                            Control.DrawHorizontalNonius(g, rim, linePen, qq, cc.X);
-                            Control.DrawVerticalNonius(g, rim, linePen, qq, cc.Y);
+                            Control.DrawHorizontalNonius(g, rim, linePen, gridStep, cc.X);
+                            Control.DrawVerticalNonius(g, rim, linePen, gridStep, cc.Y);
                         }
 
                         using (Brush fillBrush = new SolidBrush(Color.FromArgb(60, Color.DimGray)))
@@ -827,7 +826,7 @@ namespace melveLia.MercalliUI
                             tubeBand.Width += 2;
 
                             using (Pen linePen = new Pen(Color.FromArgb(40, Color.Black), 1))
-                                Control.DrawVerticalNonius(g, tubeBand, linePen, 3, astPosition.Y, 1.2f);
+                                Control.DrawVerticalNonius(g, tubeBand, linePen, 3, cc.Y, 1.2f);
                         }
                     }
 
@@ -1214,10 +1213,9 @@ namespace melveLia.MercalliUI
 
                         txt1 = txt1.PadLeft(4, ' ');
 
-                        string txt = txt1;
                         Rectangle digir = Control.MakeFarSouthDigitBounds( bounds, Control.DigitHeight );
 
-                        Control.DrawDigitField( g, digir, new Pad( 2, 1, 2, 1 ), txt );
+                        Control.DrawDigitField( g, digir, new Pad( 2, 1, 2, 1 ), txt1 );
                     }
 
                     g.ResetClip();
@@ -1290,21 +1288,21 @@ namespace melveLia.MercalliUI
                     if ((Control.Param1D != null) && (Control.Param1D.Length > 2))
                     using( Brush fillBrush = new SolidBrush( Color.FromArgb( 20, Color.Black ) ) )
                         {
-                            Rectangle bnd = GetChartBounds(band, maxline, baseline);
+                            Rectangle chartBounds = GetChartBounds(band, maxline, baseline);
 
                             // Only the middle pipe is shaded in the background, and only when
                             // there are more than two values.
-                            g.FillRectangle(fillBrush, GetPipeBounds(bnd, Control.Param1D.Length / 2, Control.Param1D.Length));
+                            g.FillRectangle(fillBrush, GetPipeBounds(chartBounds, Control.Param1D.Length / 2, Control.Param1D.Length));
                         }
 
                     // draw basic scale
 
                     using (Pen linePen = new Pen(Color.FromArgb(60, Color.DimGray), 1))
                     {
-                        int a = 4;
-                        int b = 3;
+                        int tickStep = 4;
+                        int tickHeight = 3;
 
-                        Control.DrawHorizontalNonius( g, new Rectangle( band.Left, baseline + 1, band.Width, b ), linePen, a, cc.X );
+                        Control.DrawHorizontalNonius( g, new Rectangle( band.Left, baseline + 1, band.Width, tickHeight ), linePen, tickStep, cc.X );
                     }
 
                     // draw impact threshold markers
@@ -1385,10 +1383,9 @@ namespace melveLia.MercalliUI
 
                         txt1 = txt1.PadLeft(3, ' ');
 
-                        string txt = txt1;
                         Rectangle digir = Control.MakeFarSouthDigitBounds(bounds, Control.DigitHeight);
 
-                        Control.DrawDigitField(g, digir, new Pad(2, 1, 2, 1), txt);
+                        Control.DrawDigitField(g, digir, new Pad(2, 1, 2, 1), txt1);
                     }
 
                     g.ResetClip();
@@ -1453,10 +1450,10 @@ namespace melveLia.MercalliUI
                 {
                     System.Drawing.Imaging.ImageAttributes ia = new System.Drawing.Imaging.ImageAttributes();
                     // change
-                    float degree = 10.0f * 3.1415f / 180.0f;
+                    float angleRad = 10.0f * 3.1415f / 180.0f;
 
-                    float sinA = (float)Math.Sin(degree);
-                    float cosA = (float)Math.Cos(degree);
+                    float sinA = (float)Math.Sin(angleRad);
+                    float cosA = (float)Math.Cos(angleRad);
 
                     System.Drawing.Imaging.ColorMatrix cm = new System.Drawing.Imaging.ColorMatrix();
                     cm.Matrix00 = cosA;
@@ -1669,10 +1666,9 @@ namespace melveLia.MercalliUI
 
                         txt1 = txt1.PadLeft(3, ' ');
 
-                        string txt = txt1;
                         Rectangle digir = Control.MakeFarSouthDigitBounds(bounds, Control.DigitHeight);
 
-                        Control.DrawDigitField(g, digir, new Pad(2, 1, 2, 1), txt);
+                        Control.DrawDigitField(g, digir, new Pad(2, 1, 2, 1), txt1);
                     }
 
                     g.ResetClip();
@@ -1709,12 +1705,12 @@ namespace melveLia.MercalliUI
 
             Rectangle GetPointerBounds(Rectangle bounds)
             {
-                Point cnt = GetCenter(bounds);
-                Point cnt2 = FlighAmatureControl.Mid(bounds);
+                Point pivot = GetCenter(bounds);
+                Point rimCenter = FlighAmatureControl.Mid(bounds);
 
                 // The scale box is shifted halfway towards the pivot, so the arc is centred
                 // between the rim centre and the pivot.
-                bounds.Offset((cnt.X - cnt2.X) / 2, (cnt.Y - cnt2.Y) / 2);
+                bounds.Offset((pivot.X - rimCenter.X) / 2, (pivot.Y - rimCenter.Y) / 2);
 
                 return bounds;
             }
@@ -1759,10 +1755,10 @@ namespace melveLia.MercalliUI
                 {
                     // ParamA is clamped to 0 to 1 and mapped onto the 125 degree arc. A value of
                     // 0.5 points at 170 + 62.5 = 232.5 degrees.
-                    float rd = Math.Max(0, Math.Min(1, Control.ParamA)) * (EndDeg - StartDeg);
+                    float sweepDeg = Math.Max(0, Math.Min(1, Control.ParamA)) * (EndDeg - StartDeg);
 
                     g.SetClip(path);
-                    Control.DrawPointerFigure(g, ptrBnd, StartDeg + rd);
+                    Control.DrawPointerFigure(g, ptrBnd, StartDeg + sweepDeg);
 
                     if (Control.Enabled)
                     {
@@ -1897,10 +1893,9 @@ namespace melveLia.MercalliUI
 
                         txt1 = txt1.PadLeft(3, ' ');
 
-                        string txt = txt1;
                         Rectangle digir = Control.MakeFarSouthDigitBounds(bounds, Control.DigitHeight);
 
-                        Control.DrawDigitField(g, digir, new Pad(2, 1, 2, 1), txt);
+                        Control.DrawDigitField(g, digir, new Pad(2, 1, 2, 1), txt1);
                     }
 
                     g.ResetClip();
@@ -3519,8 +3514,6 @@ namespace melveLia.MercalliUI
         private Rectangle MakeFarNorthLabelBounds(Rectangle ctrlBounds)
         {
             int h = Font.Height;
-            int yc = ctrlBounds.Top;
-            int y0 = ctrlBounds.Height / 6;
 
             // The far-north label is anchored 2 pixels inside the rim at the top, with the height
             // of the control's Font.
@@ -3818,7 +3811,7 @@ namespace melveLia.MercalliUI
 
         private void DrawHrzTriangleMarker(Graphics g, Rectangle bounds, int triWidth)
         {
-            int mr = bounds.Top + bounds.Height / 2;
+            int midY = bounds.Top + bounds.Height / 2;
             int a = triWidth;
 
             Color radClr1 = Color.FromArgb((int)(CenterDotOpacity * 255), Color.Black);
@@ -3834,12 +3827,12 @@ namespace melveLia.MercalliUI
 
                 // left side
 
-                Rectangle lbnd = new Rectangle(bounds.Left, mr - triWidth, triWidth, triWidth);
+                Rectangle lbnd = new Rectangle(bounds.Left, midY - triWidth, triWidth, triWidth);
 
                 Point[] lpts = {
-                                   new Point(bounds.Left, mr - a),
-                                   new Point(bounds.Left + triWidth, mr),
-                                   new Point(bounds.Left, mr + a) };
+                                   new Point(bounds.Left, midY - a),
+                                   new Point(bounds.Left + triWidth, midY),
+                                   new Point(bounds.Left, midY + a) };
 
                 using (GraphicsPath lpath = new GraphicsPath())
                 {
@@ -3864,12 +3857,12 @@ namespace melveLia.MercalliUI
 
                 // right side
 
-                Rectangle rbnd = new Rectangle(bounds.Right - triWidth, mr - triWidth, triWidth, triWidth);
+                Rectangle rbnd = new Rectangle(bounds.Right - triWidth, midY - triWidth, triWidth, triWidth);
 
                 Point[] rpts = {
-                                   new Point(bounds.Right, mr - a),
-                                   new Point(bounds.Right - triWidth, mr),
-                                   new Point(bounds.Right, mr + a) };
+                                   new Point(bounds.Right, midY - a),
+                                   new Point(bounds.Right - triWidth, midY),
+                                   new Point(bounds.Right, midY + a) };
 
                 using (GraphicsPath rpath = new GraphicsPath())
                 {
@@ -3894,7 +3887,7 @@ namespace melveLia.MercalliUI
         }
 
 
-        private void DrawAirPlaneFigure(Graphics g, Rectangle bounds, float rad)
+        private void DrawAirPlaneFigure(Graphics g, Rectangle bounds, float degrees)
         {
             // The figure is modelled in units of ±100 and scaled so that 100 units reach half of
             // the shorter side. A 200 pixel band gives a scale of 1.
@@ -3925,9 +3918,8 @@ namespace melveLia.MercalliUI
 
                 m.Translate(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
                 m.Scale(scale, scale);
-                // Matrix.Rotate takes degrees, so the parameter is read as an angle in degrees
-                // even though it is named rad.
-                m.Rotate(rad);
+                // Matrix.Rotate takes degrees, so the parameter is an angle in degrees.
+                m.Rotate(degrees);
 
                 path.AddPolygon(pts);
                 path.CloseFigure();
@@ -3941,7 +3933,7 @@ namespace melveLia.MercalliUI
             }
         }
 
-        private void DrawAirPlaneNeedle(Graphics g, Rectangle bounds, float rad)
+        private void DrawAirPlaneNeedle(Graphics g, Rectangle bounds, float degrees)
         {
             float d = 100.0f;
 
@@ -3961,12 +3953,12 @@ namespace melveLia.MercalliUI
 
                 // Negative angles are turned into their positive equivalent. Rotation by −30 and
                 // by 330 gives the same needle.
-                if (rad < 0)
-                    rad += 360;
+                if (degrees < 0)
+                    degrees += 360;
 
                 m.Translate(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
                 m.Scale(scale, scale);
-                m.Rotate(rad);
+                m.Rotate(degrees);
 
                 path.AddPolygon(pts);
                 path.Transform(m);
@@ -4055,7 +4047,7 @@ namespace melveLia.MercalliUI
             }
         }
 
-        private void DrawPointerFigure(Graphics g, Rectangle bounds, float rad)
+        private void DrawPointerFigure(Graphics g, Rectangle bounds, float degrees)
         {
             float d = 100.0f;
             float r = 4.0f;
@@ -4078,7 +4070,7 @@ namespace melveLia.MercalliUI
 
                 m.Translate(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
                 m.Scale(scale, scale);
-                m.Rotate(rad);
+                m.Rotate(degrees);
 
                 path.AddPolygon(pts);
                 path.CloseFigure();
