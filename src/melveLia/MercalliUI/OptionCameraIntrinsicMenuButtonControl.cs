@@ -518,7 +518,7 @@ namespace melveLia.MercalliUI
     {
       KryptonContextMenuItems saveMenuItems = new KryptonContextMenuItems();
 
-      KryptonContextMenuItem miLoad = new KryptonContextMenuItem( Localize.Button_Reset_5DDB5FEC11E04AB8BD74050B37563C86 );
+      KryptonContextMenuItem resetItem = new KryptonContextMenuItem( Localize.Button_Reset_5DDB5FEC11E04AB8BD74050B37563C86 );
       KryptonContextMenuItem miSave = new KryptonContextMenuItem( Localize.Button_Save_37A3CBE1C41D4EE59F6C52672EEE1FFC );
 
       saveMenuItems.Orientation = System.Windows.Forms.Orientation.Horizontal;
@@ -526,19 +526,19 @@ namespace melveLia.MercalliUI
       saveMenuItems.StandardStyle = false;
 
       Boolean canSave = false;
-      Boolean canLoad = false;
+      Boolean canReset = false;
       // The service decides whether a custom profile can be saved or reset; both items stay
       // disabled unless it reports otherwise.
-      Service.GetCameraIntrinsicSaveStatus( ref canSave, ref canLoad );
+      Service.GetCameraIntrinsicSaveStatus( ref canSave, ref canReset );
 
-      miLoad.Enabled = canLoad;
+      resetItem.Enabled = canReset;
       miSave.Enabled = canSave;
 
       saveMenuItems.Items.Add( miSave );
-      saveMenuItems.Items.Add( miLoad );
+      saveMenuItems.Items.Add( resetItem );
 
       miSave.Click += SaveItem_Click;
-      miLoad.Click += ResetItem_Click;
+      resetItem.Click += ResetItem_Click;
 
       return saveMenuItems;
     }
@@ -559,20 +559,20 @@ namespace melveLia.MercalliUI
 
     /// <summary>
     /// Copies the pressed-state palette into the normal state so a selected profile looks pushed
-    /// in; v only toggles whether back and border are drawn.
+    /// in; highlighted only toggles whether back and border are drawn.
     /// </summary>
-    private void SetExtraButtonBgColor ( Boolean v )
+    private void SetExtraButtonBgColor ( Boolean highlighted )
     {
       profileDropButton.StateNormal.Back.Color1 = profileDropButton.StatePressed.Back.Color1;
       profileDropButton.StateNormal.Back.Color2 = profileDropButton.StatePressed.Back.Color2;
       profileDropButton.StateNormal.Back.ColorAlign = profileDropButton.StatePressed.Back.ColorAlign;
       profileDropButton.StateNormal.Back.ColorAngle = profileDropButton.StatePressed.Back.ColorAngle;
       profileDropButton.StateNormal.Back.ColorStyle = profileDropButton.StatePressed.Back.ColorStyle;
-      profileDropButton.StateNormal.Back.Draw = v ? InheritBool.True : InheritBool.False;
+      profileDropButton.StateNormal.Back.Draw = highlighted ? InheritBool.True : InheritBool.False;
       profileDropButton.StateNormal.Border.Color1 = profileDropButton.StatePressed.Border.Color1;
       profileDropButton.StateNormal.Border.Color2 = profileDropButton.StatePressed.Border.Color2;
       profileDropButton.StateNormal.Border.Rounding = profileDropButton.StatePressed.Border.Rounding;
-      profileDropButton.StateNormal.Border.Draw = v ? InheritBool.True : InheritBool.False;
+      profileDropButton.StateNormal.Border.Draw = highlighted ? InheritBool.True : InheritBool.False;
     }
 
     /// <summary>
@@ -669,7 +669,7 @@ namespace melveLia.MercalliUI
           DisableNotifyCount ++;
 
           SizeF textSize = new SizeF( 0, 0 );
-          SizeF iitemSize = new SizeF( 0, 0 );
+          SizeF currentItemSize = new SizeF( 0, 0 );
 
           using ( Graphics g = profileDropButton.CreateGraphics() )
           {
@@ -680,13 +680,13 @@ namespace melveLia.MercalliUI
               textSize.Height = Math.Max( textSize.Height, size.Height );
 
               if ( profileDropButton.Values.ExtraText == item.Value )
-                iitemSize = size;
+                currentItemSize = size;
             }
           }
 
           Size newButtonSize = profileDropButton.Size;
           // Clamped at zero so a caption wider than every item never shrinks the button.
-          newButtonSize.Width += ( int ) Math.Max( 0.0f, textSize.Width - iitemSize.Width );
+          newButtonSize.Width += ( int ) Math.Max( 0.0f, textSize.Width - currentItemSize.Width );
 
           profileDropButton.MinimumSize = newButtonSize;
           profileDropButton.MaximumSize = newButtonSize;

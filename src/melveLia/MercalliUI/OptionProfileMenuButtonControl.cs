@@ -378,14 +378,14 @@ namespace melveLia.MercalliUI
 															: InheritBool.True;
 		}
 
-		void SetButtonFgColor(Color bgColor)
+		void SetButtonFgColor(Color fgColor)
 		{
 			// Both gradient ends are set so short and long text draw in one solid colour.
-			profileDropButton.StateNormal.Content.ShortText.Color1 	= bgColor;
-			profileDropButton.StateNormal.Content.ShortText.Color2 	= bgColor;
+			profileDropButton.StateNormal.Content.ShortText.Color1 	= fgColor;
+			profileDropButton.StateNormal.Content.ShortText.Color2 	= fgColor;
 
-			profileDropButton.StateNormal.Content.LongText.Color1 	= bgColor;
-			profileDropButton.StateNormal.Content.LongText.Color2 	= bgColor;
+			profileDropButton.StateNormal.Content.LongText.Color1 	= fgColor;
+			profileDropButton.StateNormal.Content.LongText.Color2 	= fgColor;
 		}
 
 		#endregion
@@ -448,11 +448,11 @@ namespace melveLia.MercalliUI
             items.StandardStyle = false;
 
             Boolean saveEnabled = false;
-            Boolean deleteEnabled = false;
+            Boolean resetEnabled = false;
 
             // Service must be set. The reset entry follows the service's delete flag.
-            Service.GetVirtCamProfileSaveStatus(ref saveEnabled, ref deleteEnabled);
-            resetItem.Enabled = deleteEnabled;
+            Service.GetVirtCamProfileSaveStatus(ref saveEnabled, ref resetEnabled);
+            resetItem.Enabled = resetEnabled;
             saveItem.Enabled = saveEnabled;
 
             // Shown as one horizontal row with Save before Reset.

@@ -277,17 +277,16 @@ namespace melveLia.MercalliUI
 
         UnjelloSmartSettingsMenuItem CreateExtraUnjelloMenuItem()
         {
-            UnjelloSmartSettingsMenuItem item = new UnjelloSmartSettingsMenuItem() { Service = Service };
-            return item;
+            return new UnjelloSmartSettingsMenuItem() { Service = Service };
         }
 
         #region Profile Item selection
 
-        void SelectRollingShutterItem(KeyValuePair<Guid, string> profile)
+        void SelectRollingShutterItem(KeyValuePair<Guid, string> item)
         {
             if (Service != null)
             {
-                Service.SetRollingShutterMode(profile.Key);
+                Service.SetRollingShutterMode(item.Key);
             }
         }
 
@@ -302,8 +301,7 @@ namespace melveLia.MercalliUI
 
         KryptonContextMenuItem MakeMenuItem(KeyValuePair<Guid, string> item)
         {
-            string sValue = item.Value;
-            KryptonContextMenuItem menuItem = new KryptonContextMenuItem(sValue);
+            KryptonContextMenuItem menuItem = new KryptonContextMenuItem(item.Value);
             menuItem.Tag = item;
 
             // Marks the active mode in gold, using MenuItemModifyFont, or the button's long-text
@@ -399,12 +397,12 @@ namespace melveLia.MercalliUI
                 startItems.Items.Add(RsTypemenuItem[i]);
                 i++;
 
-                KryptonContextMenuItem editItestivCorrectionButton = new KryptonContextMenuItem(Localize.Title_EditIntensiveRepair_D52DDC4E3DD6458DAE7CA74BE18FB9B1 + "...");
-                editItestivCorrectionButton.Click += IntensivityLevelItem_Click;
+                KryptonContextMenuItem editIntensiveRepairItem = new KryptonContextMenuItem(Localize.Title_EditIntensiveRepair_D52DDC4E3DD6458DAE7CA74BE18FB9B1 + "...");
+                editIntensiveRepairItem.Click += IntensivityLevelItem_Click;
 
                 startItems.Items.Add(MakeMenuSpacer());
                 startItems.Items.Add(new KryptonContextMenuSeparator());
-                startItems.Items.Add(editItestivCorrectionButton);
+                startItems.Items.Add(editIntensiveRepairItem);
             }
 
             return startItems;
@@ -498,15 +496,14 @@ namespace melveLia.MercalliUI
         }
 
         /// <summary>
-        /// The parameter is the foreground color despite its name; both gradient colors are set so
-        /// the text stays a flat color.
+        /// Sets the foreground color; both gradient colors are set so the text stays a flat color.
         /// </summary>
-        void SetButtonFgColor(Color bgColor)
+        void SetButtonFgColor(Color fgColor)
         {
-            profileDropButton.StateNormal.Content.ShortText.Color1 = bgColor;
-            profileDropButton.StateNormal.Content.ShortText.Color2 = bgColor;
-            profileDropButton.StateNormal.Content.LongText.Color1 = bgColor;
-            profileDropButton.StateNormal.Content.LongText.Color2 = bgColor;
+            profileDropButton.StateNormal.Content.ShortText.Color1 = fgColor;
+            profileDropButton.StateNormal.Content.ShortText.Color2 = fgColor;
+            profileDropButton.StateNormal.Content.LongText.Color1 = fgColor;
+            profileDropButton.StateNormal.Content.LongText.Color2 = fgColor;
         }
 
         /// <summary>
