@@ -221,8 +221,8 @@ public class AmatureFlightPlaneControl : UserControl, ISupportInitialize
                 // sign. For example, 96 px on a 1920 px wide frame gives 0.05, and ln(1 + 5 *
                 // 0.05) = ln 1.25 ≈ 0.22. A shift of a full frame width gives ln 6 ≈ 1.79, and
                 // zero shift gives 0.
-                flighAmatureControl.TranslateXParam = Math.Sign(frameInfo.XTranslate) * (float)Math.Log((double)(1f + 5f * Math.Abs(frameInfo.XTranslate / VideoStreamInf.Size.Width)));
-                flighAmatureControl.TranslateYParam = Math.Sign(frameInfo.YTranslate) * (float)Math.Log((double)(1f + 5f * Math.Abs(frameInfo.YTranslate / VideoStreamInf.Size.Height)));
+                flighAmatureControl.TranslateXParam = Math.Sign(frameInfo.XTranslate) * (float)Math.Log(1f + 5f * Math.Abs(frameInfo.XTranslate / VideoStreamInf.Size.Width));
+                flighAmatureControl.TranslateYParam = Math.Sign(frameInfo.YTranslate) * (float)Math.Log(1f + 5f * Math.Abs(frameInfo.YTranslate / VideoStreamInf.Size.Height));
                 break;
             }
         }

@@ -92,7 +92,7 @@ namespace melveLia.MercalliUI
 		private void PrvDispose()
 		{
 			Service = null;
-			l = null;
+			warningHandler = null;
 		}
 		/// <summary>
 		/// Stays false between BeginInit and EndInit, so service events and Mode changes do not
@@ -131,14 +131,14 @@ namespace melveLia.MercalliUI
 			}
 		}
 
-		CancelEventHandler l;
+		CancelEventHandler warningHandler;
 		[Description("Shows the Warning-Status")]
 		public event CancelEventHandler Warning
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add{ l += value; }
+			add{ warningHandler += value; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove{ l -= value; }
+			remove{ warningHandler -= value; }
 		}
 		/// <summary>
 		/// Starts true so the first Active or Normal status does not raise Warning, while the first
@@ -152,9 +152,9 @@ namespace melveLia.MercalliUI
 			if(LastWarning != e.Cancel)
 			{
 				LastWarning = e.Cancel;
-				if(l != null)
+				if(warningHandler != null)
 				{
-					l(this, e);
+					warningHandler(this, e);
 				}
 			}
 		}

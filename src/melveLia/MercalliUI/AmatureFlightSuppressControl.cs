@@ -40,7 +40,7 @@ namespace melveLia.MercalliUI {
 		/// </summary>
 		private bool	LastWarning = true;
 		
-		#region ISupportInitialise
+		#region ISupportInitialize
 		void ISupportInitialize.BeginInit() {
 			Initialized = false;
 		}

@@ -139,7 +139,7 @@ namespace melveLia.MercalliUI {
 		}
 		#endregion inits
 
-		#region ISupportInitialise
+		#region ISupportInitialize
 		public void BeginInit() {
 			Initialized = false;
 		}

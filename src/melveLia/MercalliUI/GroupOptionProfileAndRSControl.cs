@@ -93,10 +93,10 @@ namespace melveLia.MercalliUI {
         /// can skip a re-layout otherwise.
         /// </summary>
         public bool AdjustLayout() {
-            var clientSize = this.PreferredSize;
-            if (this.MinimumSize == clientSize)
+            var preferredSize = this.PreferredSize;
+            if (this.MinimumSize == preferredSize)
                 return false;
-            this.MinimumSize = clientSize;
+            this.MinimumSize = preferredSize;
             return true;
         }
 

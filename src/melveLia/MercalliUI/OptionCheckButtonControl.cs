@@ -551,7 +551,7 @@ namespace melveLia.MercalliUI
         /// </summary>
         private string GetText()
         {
-            string cat = " - " + Localize.Standard_MotionBalance_3A18A8D929FA42B1AC9816AD2B9517A1;
+            string suffix = " - " + Localize.Standard_MotionBalance_3A18A8D929FA42B1AC9816AD2B9517A1;
 
             switch (this.Option)
             {
@@ -571,16 +571,16 @@ namespace melveLia.MercalliUI
                     return Localize.Checkbox_Suppress_5FBBE75C74144493830E713F7AE76575;
 
                 case SettingsOption.XRotationSmoothing:
-                    return Localize.Standard_XAxis_FE28FB9ECC8D46438983A03A3ADB51AC + cat;
+                    return Localize.Standard_XAxis_FE28FB9ECC8D46438983A03A3ADB51AC + suffix;
 
                 case SettingsOption.YRotationSmoothing:
-                    return Localize.Standard_YAxis_5595A75F0C464CF984AD5299BF081A09 + cat;
+                    return Localize.Standard_YAxis_5595A75F0C464CF984AD5299BF081A09 + suffix;
 
                 case SettingsOption.ZRotationSmoothing:
-                    return Localize.Checkbox_Roll_35A20A9A223540C5A880B24E2C8B321B + cat;
+                    return Localize.Checkbox_Roll_35A20A9A223540C5A880B24E2C8B321B + suffix;
 
                 case SettingsOption.ZoomSmoothing:
-                    return Localize.Checkbox_Zoom_B5D79342C831414782D9B9017549EA85 + cat;
+                    return Localize.Checkbox_Zoom_B5D79342C831414782D9B9017549EA85 + suffix;
 
                 case SettingsOption.VideoColorFilling:
                     return Localize.Checkbox_VideoColorFilling_5A69C87F44C4446DBE6270397B1D2B0F;

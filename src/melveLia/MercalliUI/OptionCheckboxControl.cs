@@ -35,7 +35,7 @@ namespace melveLia.MercalliUI {
             Service = null;
             // Dropping the CheckedChanged subscribers releases the references to them so that
             // listeners are not kept alive by a disposed control.
-            h = null;
+            checkedChangedHandler = null;
         }
 
         #endregion
@@ -511,26 +511,26 @@ namespace melveLia.MercalliUI {
 
         private int DisableNotifyCount = 0;
 
-        private EventHandler h = null;
+        private EventHandler checkedChangedHandler = null;
 
         public event EventHandler CheckedChanged {
             // Synchronized locks the whole control instance while subscribers are added or
-            // removed; raising the event reads h without taking that lock.
+            // removed; raising the event reads checkedChangedHandler without taking that lock.
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                h += value;
+                checkedChangedHandler += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                h -= value;
+                checkedChangedHandler -= value;
             }
         }
 
         private bool Disposing = false;
 
         public virtual void OnCheckedChanged(EventArgs e) {
-            if (h != null) {
-                h(this, e);
+            if (checkedChangedHandler != null) {
+                checkedChangedHandler(this, e);
             }
         }
 

@@ -434,7 +434,7 @@ namespace melveLia.MercalliUI
 			// The service value is a fraction of Maximum, so the slider shows it scaled by 100: a
 			// value of 0.25 becomes a slider position of 25. For VideoSharp the range is -100 to
 			// 100, so a value of -0.5 shows as -50.
-			this.valueSliderControl.Value = this.valueSliderControl.Maximum * (double)this.GetValue();
+			this.valueSliderControl.Value = this.valueSliderControl.Maximum * this.GetValue();
 			this.DisableNotifyCount--;
 		}
 		public override Size GetPreferredSize(Size proposedSize)
@@ -456,10 +456,10 @@ namespace melveLia.MercalliUI
 			{
 				// This divides by Maximum to get back to the service scale: a slider position of
 				// 40 sends 0.4, and -30 on the VideoSharp range sends -0.3.
-				float num = (float)(this.valueSliderControl.Value / this.valueSliderControl.Maximum);
-				MedullaClr.Medulla.VerboseEvent("OptionSliderControl::ValueChanged " + this.Option + " = " + num);
+				float fraction = (float)(this.valueSliderControl.Value / this.valueSliderControl.Maximum);
+				MedullaClr.Medulla.VerboseEvent("OptionSliderControl::ValueChanged " + this.Option + " = " + fraction);
 				this.DisableNotifyCount++;
-				this.SetValue(num);
+				this.SetValue(fraction);
 				this.DisableNotifyCount--;
 			}
 		}

@@ -20,7 +20,7 @@ namespace melveLia.MercalliUI
 			ChartControl = null;
 		}
 
-		#region ISupportIntitialize Members
+		#region ISupportInitialize Members
 
 		void System.ComponentModel.ISupportInitialize.BeginInit()
 		{

@@ -122,9 +122,7 @@ namespace melveLia.MercalliUI
 		{
 			get
 			{
-				bool modified = false;
-
-				return modified;
+				return false;
 			}
 		}
 

@@ -14,7 +14,7 @@ namespace melveLia.MercalliUI {
 
       if (pixTime >= 1) {
         int exp = (int)Math.Log10(pixTime);
-        double shrink = (double)Math.Pow(10, (double)exp);
+        double shrink = Math.Pow(10, exp);
 
         // Rounds the mantissa up to 1, 2, 5 or 10, e.g. 370 gives exp 2, mantissa 4, then 5, so
         // 500.
@@ -29,7 +29,7 @@ namespace melveLia.MercalliUI {
         // For steps below 1, e.g. 0.03: 1/0.03 is about 33, exp 2, shrink 0.01, mantissa 3, so
         // 0.05.
         int exp =  1+ (int)Math.Log10(1.0 / pixTime);
-        double shrink = (double)Math.Pow(10, (double)-exp);
+        double shrink = Math.Pow(10, -exp);
 
         pixTime = Math.Round(pixTime / shrink);
         if (pixTime > 5) pixTime = 10;

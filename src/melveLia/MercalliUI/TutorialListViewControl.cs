@@ -23,7 +23,7 @@ namespace melveLia.MercalliUI
 			InitializeComponent();
 			// This syncs the arrow with the collapsed state, overriding the designer's fixed
 			// ArrowUp.
-			UpdateArray();
+			UpdateArrow();
 		}
 		
 		void PrvDispose()
@@ -81,7 +81,7 @@ namespace melveLia.MercalliUI
 		}
 
 		// Helper
-		void UpdateArray()
+		void UpdateArrow()
 		{
 			this.buttonSpecHeaderGroup1.Type = this.headerGroup.Collapsed ? PaletteButtonSpecStyle.ArrowUp : PaletteButtonSpecStyle.ArrowDown;
 		}
@@ -105,7 +105,7 @@ namespace melveLia.MercalliUI
 			// AutoCollapseArrow is off, so collapsing is toggled here by hand and the arrow
 			// updated to match.
 			this.headerGroup.Collapsed = !this.headerGroup.Collapsed;
-			UpdateArray();
+			UpdateArrow();
 		}
 
 		protected override void Dispose(bool disposing)
