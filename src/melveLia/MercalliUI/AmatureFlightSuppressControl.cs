@@ -162,20 +162,20 @@ namespace melveLia.MercalliUI {
 				if( IsSuppressEnabled && p != null && p.Count > 2 ) {			
 					SuppressionLimitsInfo	sli = Service.GetSuppressionLimitsInfo();
 					
-					int		xi = p.IndexNearTime( Service.TimePosition );
+					int		centerIndex = p.IndexNearTime( Service.TimePosition );
 					
-					DeshakeFrameInfo[]	sel = p.FrameInfos;
+					DeshakeFrameInfo[]	frameInfos = p.FrameInfos;
 					// An 11-frame window centered on the current frame: offsets -5 to +5 around
-					// xi.
-					int				seln = 11;
+					// centerIndex.
+					int				windowSize = 11;
 					
 					float				sli_x = sli.XTranslate;
 					float				sli_y = sli.YTranslate;
 					float				sli_z = sli.ZRotation;
 					
-					float[]					xv = new float [ seln ];
+					float[]					windowValues = new float [ windowSize ];
 					
-					float					xxv = 0;
+					float					maxRatio = 0;
 					
 					// The X and Y limits are lowered by one with a floor of 1. With a limit of 20,
 					// a translation of 19 gives a ratio of 1 and a warning; this also avoids
@@ -184,12 +184,12 @@ namespace melveLia.MercalliUI {
 					sli_y = Math.Max(1, sli_y-1 );
 
 
-					for( int i = 0; i < seln; i++ ) {
-						int	xx = xi + i -(seln/2);
+					for( int i = 0; i < windowSize; i++ ) {
+						int	frameIndex = centerIndex + i -(windowSize/2);
 						
 						// Window slots past either end of the clip stay 0.
-						if( xx >= 0 && xx < sel.Length ) {
-							DeshakeFrameInfo	fi = sel[ xx ];
+						if( frameIndex >= 0 && frameIndex < frameInfos.Length ) {
+							DeshakeFrameInfo	fi = frameInfos[ frameIndex ];
 							
 							float				rx = Math.Abs( fi.XTranslate ) / sli_x;
 							float				ry = Math.Abs( fi.YTranslate ) / sli_y;
@@ -197,26 +197,26 @@ namespace melveLia.MercalliUI {
 							
 							float				rv = Math.Max( rx, ry );
 							
-							// xxv is the largest ratio in the window over X, Y and rotation; 1 or
+							// maxRatio is the largest ratio in the window over X, Y and rotation; 1 or
 							// more means a limit is reached.
-							if( rv > xxv ) {
-								xxv = rv;
+							if( rv > maxRatio ) {
+								maxRatio = rv;
 							}
 							
-							if( rz > xxv ) {
-								xxv = rz;
+							if( rz > maxRatio ) {
+								maxRatio = rz;
 							}
 							
 							// Only translation feeds the curve, log-compressed: ratio 1 gives
 							// ln(2.7) ≈ 0.99, ratio 0 gives 0.
-							xv[ i ] = (float) Math.Log( 1.0f + ( 1.7f * rv ) );
+							windowValues[ i ] = (float) Math.Log( 1.0f + ( 1.7f * rv ) );
 						}
 					}
 
-					flighAmatureControl.Param1D = xv;
-					flighAmatureControl.ParamA = xxv;
+					flighAmatureControl.Param1D = windowValues;
+					flighAmatureControl.ParamA = maxRatio;
 					
-					SetStatus( xxv >= 1 ? FlighAmatureStatus.Warn : FlighAmatureStatus.Ok );
+					SetStatus( maxRatio >= 1 ? FlighAmatureStatus.Warn : FlighAmatureStatus.Ok );
 					
 				} else {
 					flighAmatureControl.Param1D = null;

@@ -432,8 +432,7 @@ namespace melveLia.MercalliUI
 		/// </summary>
 		public void AddValue(float a)
 		{
-			var it = new Item(a);
-			AddItem(it);
+			AddItem(new Item(a));
 		}
 		/// <summary>
 		/// Clears all values.
@@ -506,8 +505,7 @@ namespace melveLia.MercalliUI
 		private void DrawBackground(Graphics g, Rectangle bounds, GraphicsPath path)
 		{
 			// Draw Base
-			Rectangle r = bounds;
-			using (Brush b = new LinearGradientBrush(r
+			using (Brush b = new LinearGradientBrush(bounds
 				, Color.FromArgb(0, 0, 0)
 				, Color.FromArgb(50, 50, 50), 90, false))
 			{
@@ -528,14 +526,14 @@ namespace melveLia.MercalliUI
 		private GraphicsPath CurveAPath(Rectangle bounds)
 		{
 			// Integer division, so the centre line rounds down to a whole pixel.
-			var halfHeight = (bounds.Y + bounds.Height / 2);
+			var centerY = (bounds.Y + bounds.Height / 2);
 
 			// Setup Path
 			GraphicsPath curve = new GraphicsPath();
 
 			var h = (bounds.Height * 0.5f);
 			var prevX = (float)bounds.Right;
-			var prevY = (float)halfHeight;
+			var prevY = (float)centerY;
 			for (var i = 0; i < Items.Count; i++)
 			{
 				// Item 0 is the newest and sits at the right edge; each older item moves Speed
@@ -543,7 +541,7 @@ namespace melveLia.MercalliUI
 				var x = bounds.Right - (i * Speed);
 				// Positive values move down from the centre line, since screen y grows downward; a
 				// printed value of 1 reaches the bottom of the inner bounds.
-				var y = halfHeight + (PrintValue(Items[i].A) * h);
+				var y = centerY + (PrintValue(Items[i].A) * h);
 
 				// Items that would fall left of the inner bounds are skipped, so drawing cost is
 				// bounded by width over Speed, not by Items.Count.
@@ -558,7 +556,7 @@ namespace melveLia.MercalliUI
 			}
 			// Drops the last point back to the centre line so the filled area closes against the
 			// baseline; with no items the path is a single point at the right edge.
-			curve.AddLine(prevX,prevY,prevX,halfHeight);
+			curve.AddLine(prevX,prevY,prevX,centerY);
 
 			return curve;
 		}
@@ -592,7 +590,7 @@ namespace melveLia.MercalliUI
 
 		private void DrawRulerScale(Graphics g, Rectangle bounds)
 		{
-			var halfHeight = (bounds.Y + bounds.Height / 2);
+			var centerY = (bounds.Y + bounds.Height / 2);
 			
 			// Dotted rulers are drawn without antialiasing; each Draw method sets its own mode
 			// because the Graphics state carries over between them.
@@ -609,8 +607,8 @@ namespace melveLia.MercalliUI
 				// drawn twice at the centre.
 				for (int i = bounds.Height; i >= 0; i-=8)
 				{
-					var yDown = halfHeight + i;
-					var yUp = halfHeight - i;
+					var yDown = centerY + i;
+					var yUp = centerY - i;
 
 					if (yDown < bounds.Bottom)
 					{
@@ -626,10 +624,10 @@ namespace melveLia.MercalliUI
 		private void DrawRulerNonius(Graphics g, Rectangle bounds)
 		{
 			decimal offset = -Control.TimeOffset;
-			decimal timeFader = offset * (decimal)Speed;
+			decimal scrolledDistance = offset * (decimal)Speed;
 			// Wraps the scrolled distance into [0, Width) so marks stay in phase while time
 			// advances; with Speed 2, offset 150 and Width 200 this gives 300 - 1*200 = 100.
-			float offsetX = (float)(timeFader - System.Math.Floor(timeFader / bounds.Width) * bounds.Width);
+			float offsetX = (float)(scrolledDistance - System.Math.Floor(scrolledDistance / bounds.Width) * bounds.Width);
 			// Clamped to at least one pixel so a zero or negative NoniusSpeed cannot stall or
 			// reverse the loop.
 			float nonius = System.Math.Max(1f, NoniusSpeed);

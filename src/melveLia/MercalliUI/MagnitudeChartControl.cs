@@ -132,16 +132,16 @@ namespace melveLia.MercalliUI
                 LayoutWeightSum += chart.LayoutWeight;
             }
 
-            float LayoutWeightIterator = 0;
+            float runningWeight = 0;
             for (int i = 0; i < Charts.Count; i++)
             {
                 // Each edge comes from the running weight total rather than by adding heights, so
                 // rounding never piles up: neighbours share an edge and the last bottom lands on
                 // bounds.Bottom. With bounds top 1, height 98 and weights 1, 1, 2 (sum 4), the
                 // edges are 1, 25, 50 and 99.
-                int top = (int)(bounds.Top + bounds.Height * LayoutWeightIterator / LayoutWeightSum);
-                LayoutWeightIterator += Charts[i].LayoutWeight;
-                int bottom = (int)(bounds.Top + bounds.Height * LayoutWeightIterator / LayoutWeightSum);
+                int top = (int)(bounds.Top + bounds.Height * runningWeight / LayoutWeightSum);
+                runningWeight += Charts[i].LayoutWeight;
+                int bottom = (int)(bounds.Top + bounds.Height * runningWeight / LayoutWeightSum);
 
                 // The margin is taken inside each slot, so with ChartMargin 1 the first chart
                 // above gets top 2 and height 25 - 1 - 2 = 22.
