@@ -1419,10 +1419,9 @@ namespace melveLia.MercalliUI
             [DebuggerStepThrough]
             get
             {
-                Padding d = Padding;
                 // Example with default padding and a 100 px tall control: display (8, 12, W-16,
                 // 84), header (8, 12, W-16, 18), content (8, 30, W-16, 66).
-                return new Rectangle(d.Left, Padding.Top, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical);
+                return new Rectangle(Padding.Left, Padding.Top, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical);
             }
         }
 
@@ -1431,8 +1430,7 @@ namespace melveLia.MercalliUI
             [DebuggerStepThrough]
             get
             {
-                Padding d = Padding;
-                return new Rectangle(d.Left, Padding.Top, ClientSize.Width - Padding.Horizontal, mHeaderHeight);
+                return new Rectangle(Padding.Left, Padding.Top, ClientSize.Width - Padding.Horizontal, mHeaderHeight);
             }
         }
 
@@ -1441,8 +1439,7 @@ namespace melveLia.MercalliUI
             [DebuggerStepThrough]
             get
             {
-                Padding d = Padding;
-                return new Rectangle(d.Left, Padding.Top + mHeaderHeight, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical - mHeaderHeight);
+                return new Rectangle(Padding.Left, Padding.Top + mHeaderHeight, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical - mHeaderHeight);
             }
         }
 
@@ -1968,10 +1965,10 @@ namespace melveLia.MercalliUI
                     // px.
                     if (InternalAutoSnap)
                     {
-                        TimeRulerBobItem tl = FindBobAtTime(needleTime);
-                        if (tl != null)
+                        TimeRulerBobItem bob = FindBobAtTime(needleTime);
+                        if (bob != null)
                         {
-                            needleTime = tl.Time;
+                            needleTime = bob.Time;
                         }
                     }
 
@@ -1980,7 +1977,7 @@ namespace melveLia.MercalliUI
                     break;
                 case EditMode.MouseMoveCutIn:
                     {
-                        double fs = 1.0 / FrameRate;
+                        double frameDuration = 1.0 / FrameRate;
                         double pos = TimeFormPixelPosition(e.X);
 
                         // No needle snapping when the needle itself follows the cut.
@@ -2002,9 +1999,9 @@ namespace melveLia.MercalliUI
                         // Keeps the cut-out at least one frame after the cut-in by pushing it
                         // along. Example at 25 fps: cut-in dragged to 3.0 with cut-out at 3.02
                         // moves the cut-out to 3.04.
-                        if (CutOutTime < CutInTime + fs)
+                        if (CutOutTime < CutInTime + frameDuration)
                         {
-                            SetCutOut(CutInTime + fs);
+                            SetCutOut(CutInTime + frameDuration);
                         }
 
                         if (NeedleToCutLocation)
@@ -2017,7 +2014,7 @@ namespace melveLia.MercalliUI
                     break;
                 case EditMode.MouseMoveCutOut:
                     {
-                        double fs = 1.0 / FrameRate;
+                        double frameDuration = 1.0 / FrameRate;
                         double pos = TimeFormPixelPosition(e.X);
 
                         if (!NeedleToCutLocation)
@@ -2035,9 +2032,9 @@ namespace melveLia.MercalliUI
 
                         // Keeps the cut-in at least one frame before the cut-out by pushing it
                         // back.
-                        if (CutInTime > CutOutTime - fs)
+                        if (CutInTime > CutOutTime - frameDuration)
                         {
-                            SetCutIn(CutOutTime - fs);
+                            SetCutIn(CutOutTime - frameDuration);
                         }
 
                         if (NeedleToCutLocation)
@@ -2459,7 +2456,7 @@ namespace melveLia.MercalliUI
 
         /// <summary>
         /// Returns the smallest frame count between lines that keeps them at least pixelDistance
-        /// apart, always at least 1. nwd is pixels per frame and len is the frames needed. Example:
+        /// apart, always at least 1. len is the frames needed at pixelsPerFrame. Example:
         /// 100 px/s at 25 fps gives 4 px per frame. For 16 px, len is 4, which gives a step of 2
         /// frames. At 10 px/s, len is 40, which gives 25 frames: one second.
         /// </summary>
@@ -2467,8 +2464,8 @@ namespace melveLia.MercalliUI
         {
             long frameStep = 1;
 
-            double nwd = DisplayPixelPerSecound / (double)(FrameRate);
-            double len = pixelDistance / nwd;
+            double pixelsPerFrame = DisplayPixelPerSecound / FrameRate;
+            double len = pixelDistance / pixelsPerFrame;
 
             if (len > 1.0)
             {
@@ -2595,7 +2592,7 @@ namespace melveLia.MercalliUI
                 double currentFrame = -displayStartTime * FrameRate / frameStep;
                 double editStartFrame = (EditStartTime - displayStartTime) * FrameRate / frameStep;
                 double editEndFrame = (EditEndTime - displayStartTime) * FrameRate / frameStep;
-                double nwd = DisplayPixelPerSecound / FrameRate;
+                double pixelsPerFrame = DisplayPixelPerSecound / FrameRate;
 
                 g.SmoothingMode = SmoothingMode.HighSpeed;
                 currentFrame += Math.Max(0, Math.Ceiling(editStartFrame - currentFrame));
@@ -2616,7 +2613,7 @@ namespace melveLia.MercalliUI
                         {
                             double sampleInd = (frameInd * frameStep);
 
-                            int x = (int)(bounds.Left + ((long)((0.5 + sampleInd * nwd - displayStartTime))));
+                            int x = (int)(bounds.Left + ((long)((0.5 + sampleInd * pixelsPerFrame - displayStartTime))));
                             if (x > bounds.Right)
                             {
                                 break;
@@ -2633,16 +2630,16 @@ namespace melveLia.MercalliUI
             using (Pen p = new Pen(lineColor, 2))
             {
                 double displayStartTime = DisplayStartTime;
-                double ef = (EditStartTime - displayStartTime) * FrameRate;
-                double eg = (EditEndTime - displayStartTime) * FrameRate;
-                double nwd = DisplayPixelPerSecound / FrameRate;
+                double editStartFrame = (EditStartTime - displayStartTime) * FrameRate;
+                double editEndFrame = (EditEndTime - displayStartTime) * FrameRate;
+                double pixelsPerFrame = DisplayPixelPerSecound / FrameRate;
 
                 g.SmoothingMode = SmoothingMode.HighSpeed;
 
                 {
                     // Rounds to the nearest frame.
-                    long pos = (long)(0.5 + ef);
-                    int x = (int)(bounds.Left + ((long)(0.5 + (pos * nwd) - displayStartTime)));
+                    long pos = (long)(0.5 + editStartFrame);
+                    int x = (int)(bounds.Left + ((long)(0.5 + (pos * pixelsPerFrame) - displayStartTime)));
                     if (x >= bounds.Left && x <= bounds.Right)
                     {
                         g.DrawLine(p, x, bounds.Top, x, bounds.Bottom);
@@ -2650,8 +2647,8 @@ namespace melveLia.MercalliUI
                 }
 
                 {
-                    long pos = (long)(0.5 + eg);
-                    int x = (int)((bounds.Left) + ((long)(0.5 + (pos * nwd) - displayStartTime)));
+                    long pos = (long)(0.5 + editEndFrame);
+                    int x = (int)((bounds.Left) + ((long)(0.5 + (pos * pixelsPerFrame) - displayStartTime)));
                     // One pixel past the right edge is allowed, because the edit end maps onto the
                     // right edge under AutoFit.
                     if (x >= bounds.Left && x <= bounds.Right + 1)
@@ -2668,9 +2665,9 @@ namespace melveLia.MercalliUI
 
             if (x >= bounds.Left && x <= bounds.Right + 1)
             {
-                // s is pixels per frame. Example: 100 px/s at 25 fps gives 4, so both the frame
-                // shade and its edge line are drawn.
-                int s = (int)(0.5 + DisplayPixelPerSecound / FrameRate);
+                // pixelsPerFrame is rounded to whole pixels. Example: 100 px/s at 25 fps gives 4,
+                // so both the frame shade and its edge line are drawn.
+                int pixelsPerFrame = (int)(0.5 + DisplayPixelPerSecound / FrameRate);
 
                 g.SmoothingMode = SmoothingMode.HighSpeed;
 
@@ -2679,21 +2676,21 @@ namespace melveLia.MercalliUI
                     g.DrawLine(nel, x, (float)bounds.Top, x, (float)bounds.Bottom);
                 }
 
-                if (s > 2)
+                if (pixelsPerFrame > 2)
                 {
                     using (Brush brush = new SolidBrush(Color.FromArgb(40, NeedleColor)))
                     {
                         // The shade covers the frame that starts at the needle time, to the right
                         // of the line.
-                        g.FillRectangle(brush, x, bounds.Top, s, bounds.Height);
+                        g.FillRectangle(brush, x, bounds.Top, pixelsPerFrame, bounds.Height);
                     }
                 }
 
-                if (s > 1)
+                if (pixelsPerFrame > 1)
                 {
                     using (Pen nel = new Pen(Color.FromArgb(90, NeedleColor)))
                     {
-                        g.DrawLine(nel, x + s, bounds.Top, x + s, bounds.Bottom);
+                        g.DrawLine(nel, x + pixelsPerFrame, bounds.Top, x + pixelsPerFrame, bounds.Bottom);
                     }
                 }
             }
@@ -2840,16 +2837,17 @@ namespace melveLia.MercalliUI
             // Spacing is sized for the widest expected label, a negative timecode.
             SizeF tcs = g.MeasureString("-00:00:00:00", NoniusFont);
 
-            double nwd = DisplayPixelPerSecound / FrameRate;
+            double pixelsPerFrame = DisplayPixelPerSecound / FrameRate;
 
             Rational FrameRateReal = FrameRateRational;
             // Each label needs its measured width plus 20 px. The step is widened to a whole
             // multiple of the tick step. Example: a 60 px label at 4 px per frame needs 20 frames;
-            // with a tick step of 2, magic is 10 and labels fall every 20 frames. With a tick step
-            // of 25, integer division gives 0, magic becomes 1, and labels fall every 25 frames.
-            double tcwd = (tcs.Width + 20.0) / nwd;
-            long magic = Math.Max(1, ((long)Math.Ceiling(tcwd)) / frameStep);
-            frameStep *= magic;
+            // with a tick step of 2, labelStepMultiplier is 10 and labels fall every 20 frames.
+            // With a tick step of 25, integer division gives 0, labelStepMultiplier becomes 1, and
+            // labels fall every 25 frames.
+            double labelWidthFrames = (tcs.Width + 20.0) / pixelsPerFrame;
+            long labelStepMultiplier = Math.Max(1, ((long)Math.Ceiling(labelWidthFrames)) / frameStep);
+            frameStep *= labelStepMultiplier;
 
             Brush tb = new SolidBrush(NoniusTextColor);
 
@@ -2862,28 +2860,28 @@ namespace melveLia.MercalliUI
             // Label frames are shifted by the media offset timecode, so the text shows offset
             // time. The same offset in pixels is taken off the x position below, which keeps the
             // lines on the ruler scale.
-            double eStF = (EditStartTime + NoniusTimeOffset - displayStartTime) * FrameRate;
-            double eEnF = (EditEndTime + NoniusTimeOffset - displayStartTime) * FrameRate;
+            double editStartFrame = (EditStartTime + NoniusTimeOffset - displayStartTime) * FrameRate;
+            double editEndFrame = (EditEndTime + NoniusTimeOffset - displayStartTime) * FrameRate;
 
             long noniusOffset = TimeToPixelOffset(NoniusTimeOffset);
 
             g.SmoothingMode = SmoothingMode.HighSpeed;
             g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
 
-            long k1 = (long)(eStF + displayStartFrame);
+            long k1 = (long)(editStartFrame + displayStartFrame);
             TimeCode ck1 = TimeCode.From(k1 * FrameRateReal.Den, FrameRateReal.Den, FrameRateReal.Num);
             long ox = TimeToPixelPosition(ck1) - noniusOffset;
-            eStF -= Math.Floor(ox / DisplayPixelPerSecound / frameStep * FrameRateReal.Rate) * frameStep;
+            editStartFrame -= Math.Floor(ox / DisplayPixelPerSecound / frameStep * FrameRateReal.Rate) * frameStep;
 
             for (long i = 0; i < 5000; i++)
             {
-                double frameInd = eStF + (i * frameStep);
-                if (frameInd > eEnF)
+                double frameInd = editStartFrame + (i * frameStep);
+                if (frameInd > editEndFrame)
                 {
                     return;
                 }
 
-                if (frameInd >= eStF && frameInd <= eEnF)
+                if (frameInd >= editStartFrame && frameInd <= editEndFrame)
                 {
                     long frameAbs = (long)(frameInd + displayStartFrame);
 
