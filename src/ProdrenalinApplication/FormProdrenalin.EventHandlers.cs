@@ -499,9 +499,7 @@ namespace ProdrenalinApplication
 
         private void mediaTranscodeProgress_CreateProgressForm(object sender, melveLia.MedullaClr.MediaClr.FormControls.MediaTranscodeProgressComponent.CreateProgressFormEventArgs e)
         {
-            melveLia.MedullaClr.MediaClr.FormControls.MediaTranscodeProgressComponent component = (melveLia.MedullaClr.MediaClr.FormControls.MediaTranscodeProgressComponent)sender;
-            FormTranscode progressForm = new FormTranscode();
-            e.ProgressForm = progressForm;
+            e.ProgressForm = new FormTranscode();
         }
 
         private void mediaProperty_PlayingChanged(object sender, System.EventArgs e)
@@ -674,8 +672,8 @@ namespace ProdrenalinApplication
         }
 
         void Document_Click(object sender, EventArgs e) {
-            KryptonRibbonRecentDoc recentdocKryptonRibbonButtonSpec7 = (KryptonRibbonRecentDoc)sender;
-            this.projectManager.InteractiveLoadProjectFile(recentdocKryptonRibbonButtonSpec7.Text, true);
+            KryptonRibbonRecentDoc recentDoc = (KryptonRibbonRecentDoc)sender;
+            this.projectManager.InteractiveLoadProjectFile(recentDoc.Text, true);
         }
 
         private void mercalliMediaService_WaitingChanged(object sender, EventArgs e)

@@ -45,10 +45,7 @@ namespace ProdrenalinApplication
 			FileSettingsMenuItem.Control.KeepPixelSizeAspect = true;
 			FileSettingsMenuItem.Control.PixelSizeVisible = true;
 
-			string heading;
-			heading = Localize.Title_Settings_EFF8F7F4404C48188C82016167BEC914;
-
-			exportSettingsContextMenuItems.Items.Add(new KryptonContextMenuHeading(heading));
+			exportSettingsContextMenuItems.Items.Add(new KryptonContextMenuHeading(Localize.Title_Settings_EFF8F7F4404C48188C82016167BEC914));
 			exportSettingsContextMenuItems.Items.Add(FileSettingsMenuItem);
 		}
 

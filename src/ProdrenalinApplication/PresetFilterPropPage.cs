@@ -156,7 +156,7 @@ namespace ProdrenalinApplication
     {
       // Child order matters: the AddItem calls and the text block below pick children by index, so
       // adding or moving a child means updating both.
-      var presetNode = new TreeNode("") { Nodes = { new TreeNode(), new TreeNode(), new TreeNode(), new TreeNode(), new TreeNode(), new TreeNode(), }, };
+      var colorNode = new TreeNode("") { Nodes = { new TreeNode(), new TreeNode(), new TreeNode(), new TreeNode(), new TreeNode(), new TreeNode(), }, };
       var enhancerNode = new TreeNode("") { Nodes = { new TreeNode(), new TreeNode(), }, };
       var locationNode = new TreeNode();
       var vignetteNode = new TreeNode();
@@ -166,15 +166,15 @@ namespace ProdrenalinApplication
 
       // Enhancer is listed before Color here, so display order differs from the order of the
       // variables.
-      this.treeView.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { enhancerNode, presetNode, locationNode, vignetteNode, spotlightNode, opticsNode, cameraNode, });
+      this.treeView.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { enhancerNode, colorNode, locationNode, vignetteNode, spotlightNode, opticsNode, cameraNode, });
       this.DefaultUncheckedIDs = new Guid[] { MercalliParam.ParameterFilter_ColorEnhancer, MercalliParam.ParameterFilter_WhiteBalance, MercalliParam.ParameterFilter_ColorNoise, MercalliParam.ParameterFilter_CameraSourceIntrinsic, MercalliParam.ParameterFilter_CameraTargetIntrinsic, MercalliParam.ParameterFilter_CameraSmooth, MercalliParam.ParameterFilter_Rollingshutter };
-      AddItem(presetNode.Nodes[1], MercalliParam.ParameterFilter_ColorBasic);
+      AddItem(colorNode.Nodes[1], MercalliParam.ParameterFilter_ColorBasic);
       AddItem(enhancerNode.Nodes[0], MercalliParam.ParameterFilter_ColorEnhancer);
-      AddItem(presetNode.Nodes[0], MercalliParam.ParameterFilter_WhiteBalance);
-      AddItem(presetNode.Nodes[2], MercalliParam.ParameterFilter_ColorTune);
-      AddItem(presetNode.Nodes[3], MercalliParam.ParameterFilter_ColorToneCurve);
-      AddItem(presetNode.Nodes[4], MercalliParam.ParameterFilter_ColorSplitToning);
-      AddItem(presetNode.Nodes[5], MercalliParam.ParameterFilter_ColorChannel);
+      AddItem(colorNode.Nodes[0], MercalliParam.ParameterFilter_WhiteBalance);
+      AddItem(colorNode.Nodes[2], MercalliParam.ParameterFilter_ColorTune);
+      AddItem(colorNode.Nodes[3], MercalliParam.ParameterFilter_ColorToneCurve);
+      AddItem(colorNode.Nodes[4], MercalliParam.ParameterFilter_ColorSplitToning);
+      AddItem(colorNode.Nodes[5], MercalliParam.ParameterFilter_ColorChannel);
       AddItem(enhancerNode.Nodes[1], MercalliParam.ParameterFilter_ColorNoise);
       AddItem(locationNode, MercalliParam.ParameterFilter_Location);
       AddItem(vignetteNode, MercalliParam.ParameterFilter_Vignette);
@@ -189,14 +189,14 @@ namespace ProdrenalinApplication
       #region SetText
 
       enhancerNode.Text = Localize.ParamTitle_Enhancer_45D24A5D5E9545E3BEDA75E3742152DC;
-      presetNode.Text = Localize.ParamTitle_Color_54C504824DCE441AA9B90A0411635189;
-      presetNode.Nodes[0].Text = Localize.Param_WhiteBalance_4953A976CD22459E9444D0ADB3A3448B;
+      colorNode.Text = Localize.ParamTitle_Color_54C504824DCE441AA9B90A0411635189;
+      colorNode.Nodes[0].Text = Localize.Param_WhiteBalance_4953A976CD22459E9444D0ADB3A3448B;
       enhancerNode.Nodes[0].Text = Localize.ParamTitle_ColorEnhancers_009E42B3C324426FBD581F0FBE4F558E;
-      presetNode.Nodes[1].Text = Localize.ParamTitle_BasicColors_B3DAEEB6B1DC44E1A934421BF700E321;
-      presetNode.Nodes[2].Text = Localize.ParamTitle_Tune_F230B12685B544B39BF616E60FC12330;
-      presetNode.Nodes[3].Text = Localize.ParamTitle_ToneCurve_7AB31A4B6FB44F97A9C1A0BAEF860015;
-      presetNode.Nodes[4].Text = Localize.ParamTitle_SplitToning_BE2F651EF18844A6B626C6C2054308F5;
-      presetNode.Nodes[5].Text = Localize.ParamTitle_Channel_F8ECAB6E71194D9DA96FBBEC5575E0D9;
+      colorNode.Nodes[1].Text = Localize.ParamTitle_BasicColors_B3DAEEB6B1DC44E1A934421BF700E321;
+      colorNode.Nodes[2].Text = Localize.ParamTitle_Tune_F230B12685B544B39BF616E60FC12330;
+      colorNode.Nodes[3].Text = Localize.ParamTitle_ToneCurve_7AB31A4B6FB44F97A9C1A0BAEF860015;
+      colorNode.Nodes[4].Text = Localize.ParamTitle_SplitToning_BE2F651EF18844A6B626C6C2054308F5;
+      colorNode.Nodes[5].Text = Localize.ParamTitle_Channel_F8ECAB6E71194D9DA96FBBEC5575E0D9;
       enhancerNode.Nodes[1].Text = Localize.ParamTitle_DenoiseSharpen_2F16B44324904222A77DFE1608522782;
       locationNode.Text = Localize.ParamTitle_Layout_9871325A666B4BAF8EB6763D57808FF1;
       vignetteNode.Text = Localize.ParamTitle_Vignette_4433389B16CC4B21B1DED4EA9E3130A8;
