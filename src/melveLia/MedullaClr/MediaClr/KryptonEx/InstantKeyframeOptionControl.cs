@@ -236,13 +236,13 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
       if (_valueEditor == null) return;
 
       // aenderungen reagieren
-      uint _newLastModifyCount = this.InstantEditorService == null ? 0 : this.InstantEditorService.ModifyCount;
+      uint newModifyCount = this.InstantEditorService == null ? 0 : this.InstantEditorService.ModifyCount;
       // Reload the selection only when the service reports a change since the last sync, or when
       // forced; otherwise every time tick would rebuild the same state.
-      if (this.LastModifyCount != _newLastModifyCount || force) {
+      if (this.LastModifyCount != newModifyCount || force) {
         // Stored before reading the value, so a change raised while reading is not handled twice
         // by a nested update.
-        this.LastModifyCount = _newLastModifyCount;
+        this.LastModifyCount = newModifyCount;
         // merk, dass wir grade an der control sind
         try {
           // und nicht dass wir gleich wegen updates ausrasten

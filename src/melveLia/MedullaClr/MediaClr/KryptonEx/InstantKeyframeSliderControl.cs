@@ -368,18 +368,18 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 					// stored 0.25 with ValueDisplayScale 100 gives 25. The slider value is the
 					// display value times ValueSliderScale, clamped to the slider range. With
 					// ValueSliderScale 1, 25 stays 25.
-					float chkuad = value * ValueDisplayScale;
-					chkuad = Math.Min((float)this.numericUpDown.Maximum, chkuad);
-					chkuad = Math.Max((float)this.numericUpDown.Minimum, chkuad);
+					float displayValue = value * ValueDisplayScale;
+					displayValue = Math.Min((float)this.numericUpDown.Maximum, displayValue);
+					displayValue = Math.Max((float)this.numericUpDown.Minimum, displayValue);
 					
-					float sUAD = chkuad * ValueSliderScale;
-					sUAD = Math.Min((float)this.valueSlider.Maximum, sUAD);
-					sUAD = Math.Max((float)this.valueSlider.Minimum, sUAD);
+					float sliderValue = displayValue * ValueSliderScale;
+					sliderValue = Math.Min((float)this.valueSlider.Maximum, sliderValue);
+					sliderValue = Math.Max((float)this.valueSlider.Minimum, sliderValue);
 
-					numericUpDown.Value = (decimal)chkuad;
-					valueSlider.Value = sUAD;
+					numericUpDown.Value = (decimal)displayValue;
+					valueSlider.Value = sliderValue;
 					
-					UpdateNeutralState(chkuad);
+					UpdateNeutralState(displayValue);
 				}
 				finally {
 					DisableNotifyCount--;
@@ -391,12 +391,12 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 			// True when the display value differs from NeutralValue by more than 1e-7. That case
 			// gives NotNot and the highlighted look. Within the tolerance the control shows True
 			// and the dimmed look.
-			bool bIsNeutral = Math.Abs(displayValue - NeutralValue) > 0.0000001f;
-			Neutralized = bIsNeutral ? TripleBoolean.NotNot : TripleBoolean.True;
-			titleLabel.StateNormal.Image.Effect = bIsNeutral ? PaletteImageEffect.Inherit : PaletteImageEffect.GrayScaleGreen;
-			titleLabel.StateNormal.ShortText.Color1 = bIsNeutral ? Color.White : Color.Silver;
-			numericUpDown.StateCommon.Back.Color1 = bIsNeutral ? Color.DarkGray : Color.DimGray;
-			numericUpDown.StateCommon.Border.Draw = bIsNeutral ? InheritBool.True : InheritBool.False;
+			bool differsFromNeutral = Math.Abs(displayValue - NeutralValue) > 0.0000001f;
+			Neutralized = differsFromNeutral ? TripleBoolean.NotNot : TripleBoolean.True;
+			titleLabel.StateNormal.Image.Effect = differsFromNeutral ? PaletteImageEffect.Inherit : PaletteImageEffect.GrayScaleGreen;
+			titleLabel.StateNormal.ShortText.Color1 = differsFromNeutral ? Color.White : Color.Silver;
+			numericUpDown.StateCommon.Back.Color1 = differsFromNeutral ? Color.DarkGray : Color.DimGray;
+			numericUpDown.StateCommon.Border.Draw = differsFromNeutral ? InheritBool.True : InheritBool.False;
 		}
 		
 		private void ApplyValue(float value) {
@@ -457,18 +457,18 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 		{
 			if (Initialized && DisableNotifyCount == 0 && ! DesignMode) {
 				// Number box value to stored value. For example, 25 with ValueDisplayScale 100
-				// stores 0.25. chkuadValue multiplies back, giving the display value for the
+				// stores 0.25. displayValue multiplies back, giving the display value for the
 				// slider and the neutral check.
-				float displayValue = (float)this.numericUpDown.Value / ValueDisplayScale;
-				float chkuadValue = (float)(displayValue * ValueDisplayScale);
+				float storedValue = (float)this.numericUpDown.Value / ValueDisplayScale;
+				float displayValue = storedValue * ValueDisplayScale;
 				try {
-					double sliderValue = (double)(chkuadValue * ValueSliderScale);
+					double sliderValue = (double)(displayValue * ValueSliderScale);
 					DisableNotifyCount++;
 					sliderValue = Math.Min(valueSlider.Maximum, sliderValue);
 					sliderValue = Math.Max(valueSlider.Minimum, sliderValue);
 					valueSlider.Value = sliderValue;
-					ApplyValue(displayValue);
-					UpdateNeutralState(chkuadValue);
+					ApplyValue(storedValue);
+					UpdateNeutralState(displayValue);
 				}
 				finally {
 					DisableNotifyCount--;
@@ -482,16 +482,16 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 				// Slider value to stored value, undoing both scales. For example, slider 50 with
 				// ValueDisplayScale 100 and ValueSliderScale 2 stores 0.25 and shows 25 in the
 				// number box.
-				float displayValue = (float)this.valueSlider.Value / (ValueDisplayScale * ValueSliderScale);
-				float chkuadValue = displayValue * ValueDisplayScale;
+				float storedValue = (float)this.valueSlider.Value / (ValueDisplayScale * ValueSliderScale);
+				float displayValue = storedValue * ValueDisplayScale;
 				try {
-					decimal kUADvalue = (decimal)chkuadValue;
+					decimal numericValue = (decimal)displayValue;
 					DisableNotifyCount++;
-					kUADvalue = Math.Min(numericUpDown.Maximum, kUADvalue);
-					kUADvalue = Math.Max(numericUpDown.Minimum, kUADvalue);
-					numericUpDown.Value = kUADvalue;
-					ApplyValue(displayValue);
-					UpdateNeutralState(chkuadValue);
+					numericValue = Math.Min(numericUpDown.Maximum, numericValue);
+					numericValue = Math.Max(numericUpDown.Minimum, numericValue);
+					numericUpDown.Value = numericValue;
+					ApplyValue(storedValue);
+					UpdateNeutralState(displayValue);
 				}
 				finally {
 					DisableNotifyCount--;

@@ -567,13 +567,13 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         /// </summary>
         private string CookPath(string path)
         {
-            string load = Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar;
+            string currentDirPrefix = Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar;
             // The path must be longer than the prefix so the remainder is never empty.
-            if (path.Length > load.Length)
+            if (path.Length > currentDirPrefix.Length)
             {
-                if (path.Substring(0, load.Length) == load)
+                if (path.Substring(0, currentDirPrefix.Length) == currentDirPrefix)
                 {
-                    path = path.Substring(load.Length);
+                    path = path.Substring(currentDirPrefix.Length);
                 }
             }
             return path;

@@ -159,22 +159,22 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
     private bool SizeChilds() {
       bool sizeChanged = false;
       // The display area leaves out a shown scrollbar (Mono's client area holds it).
-      Size cs = DisplayRectangle.Size;
-      cs.Height = 0;
+      Size clientSize = DisplayRectangle.Size;
+      clientSize.Height = 0;
 
       if (AutoScroll) {
         Size autoScrollSize = AutoScrollMinSize;
         // Reserves 8 pixels of width when the content is taller than the panel and a vertical
         // scrollbar is expected.
         if (autoScrollSize.Height > Height)
-          cs.Width -= 8;
+          clientSize.Width -= 8;
       }
 
       int width;
       foreach (Control ctl in Controls) {
         // Each child fills the client width minus its own horizontal margin. For example, a client
         // width of 300 and margins of 3 and 3 give 294.
-        width = cs.Width - ctl.Margin.Horizontal;
+        width = clientSize.Width - ctl.Margin.Horizontal;
         Size size = ctl.MinimumSize;
         if (size.Width != width) {
           sizeChanged = true;

@@ -126,27 +126,27 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 
 		//-----------------------------------------------------------
 		#region Events
-		event EventHandler c;
+		event EventHandler mResetParameters;
 		public event EventHandler ResetParameters {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add {c+=value;}
+			add {mResetParameters+=value;}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove {c-=value;}
+			remove {mResetParameters-=value;}
 		}
-		event EventHandler<NeutralizeEventArgs> d;
+		event EventHandler<NeutralizeEventArgs> mNeutralizeState;
 		public event EventHandler<NeutralizeEventArgs> NeutralizeState {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add {d+=value;}
+			add {mNeutralizeState+=value;}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove {d-=value;}
+			remove {mNeutralizeState-=value;}
 		}
 		public void OnNeutralizeState(NeutralizeEventArgs e) {
-			if(d != null)
-				d(this, e);
+			if(mNeutralizeState != null)
+				mNeutralizeState(this, e);
 		}
 		public void OnResetParameters(EventArgs e) {
-			if(c != null)
-				c(this, e);
+			if(mResetParameters != null)
+				mResetParameters(this, e);
 		}
 		#endregion
 		//-----------------------------------------------------------
@@ -366,7 +366,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 				// and with neither the state counts as False.
 				if(CollapseControlA != null)
 					return(((IInstantKeyframeElement)CollapseControlA).Neutralized);
-				else if(d != null) {
+				else if(mNeutralizeState != null) {
 					NeutralizeEventArgs e = new NeutralizeEventArgs();
 					OnNeutralizeState(e);
 					return(e.State);
@@ -407,7 +407,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 			try {
 				if(CollapseControlA != null)
 					CollapseControlA.Reset();
-				if(c != null) {
+				if(mResetParameters != null) {
 					OnResetParameters(EventArgs.Empty);
 					// Forced, because the reset handlers may not touch the manager, so the counter
 					// might not change.
@@ -508,9 +508,9 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 		/// </summary>
 		void UpdateState(bool force) {
 			if(Manager != null) {
-				uint c = Manager.ModifyCount;
-				if(force || c != LastStateModifyCount) {
-					LastStateModifyCount = c;
+				uint modifyCount = Manager.ModifyCount;
+				if(force || modifyCount != LastStateModifyCount) {
+					LastStateModifyCount = modifyCount;
 					switch(ResetButtonVisible) {
 					case ButtonVisible.Auto: {
 						// Neutralized may raise NeutralizeState or query the group, so this is the
@@ -543,8 +543,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 			UpdateState(false);
 		}
 		Rectangle GetSpecBounds(ButtonSpecAny sp) {
-			ViewBase vbase = sp.GetView();
-			return(vbase.ClientRectangle);
+			return(sp.GetView().ClientRectangle);
 		}
 		bool IsInner(ButtonSpecAny sp, Point location) {
 			return(GetSpecBounds(sp).Contains(location));
@@ -575,8 +574,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 			if(!DesignMode && !Medulla.IsInDesigner) {
 				// The header's Click gives no position, so the cursor is mapped to client
 				// coordinates to see whether the reset button was hit before toggling.
-				Point mouse = MousePosition;
-				mouse = PointToClient(mouse);
+				Point mouse = PointToClient(MousePosition);
 				if(resetSpecAny.Visible && IsInner(resetSpecAny, mouse)) {
 					Reset();
 					return;
@@ -597,8 +595,8 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
 		/// </summary>
 		void PrvDispose() {
 			Application.Idle -= new EventHandler(Application_Idle);
-			c = null;
-			d = null;
+			mResetParameters = null;
+			mNeutralizeState = null;
 			mCollapseControlA = null;
 			RegisteredManager = null;
 			Manager = null;
