@@ -35,7 +35,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         /// Starts at the largest uint so the first Update sees a change and reads the keyframe,
         /// whatever ModifyCount the service reports.
         /// </summary>
-        private uint LastModifyCount = 0xFFFFFFFF;
+        private uint LastModifyCount = uint.MaxValue;
 
         // Common
         private IInstantManager RegisteredManager;
@@ -1237,11 +1237,9 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                 case ElementType.Unknown:
                     break;
                 case ElementType.Hue:
-                    var tmpH = v.ToHSVA32f();
-                    return tmpH.H * 360;
+                    return v.ToHSVA32f().H * 360;
                 case ElementType.Saturation:
-                    var tmpS = v.ToHSVA32f();
-                    return tmpS.S * 100;
+                    return v.ToHSVA32f().S * 100;
                 case ElementType.Brightness:
                 case ElementType.Luminance:
                     return v.ToHSVA32f().V * 100;
@@ -1254,9 +1252,9 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                 case ElementType.Yellow:
                     // Yellow is carried in the B channel of the rotated colour, cyan in R and
                     // magenta in G.
-                    var cmyY = RGBtoCMY(v); return cmyY.B * 100;
+                    return RGBtoCMY(v).B * 100;
                 case ElementType.Cyan:
-                    var cmyC = RGBtoCMY(v); return cmyC.R * 100;
+                    return RGBtoCMY(v).R * 100;
                 case ElementType.Magenta:
                     return RGBtoCMY(v).G * 100;
                 default:
@@ -1402,7 +1400,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         {
             Standard = 0,
             Reset = 1,
-            // Named by the effect settings page (008); begins like Standard.
+            // Named by the effect settings page (EffectSettingsControl); begins like Standard.
             Single = 2,
         }
 
@@ -1410,7 +1408,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         {
             Standard = 0,
             UseDefaultIfNoSaturation = 1,
-            // Named by the effect settings page (008); interpreted like Standard.
+            // Named by the effect settings page (EffectSettingsControl); interpreted like Standard.
             TemperatureKelvin = 2,
         }
 
@@ -1418,7 +1416,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         {
             Standard = 0,
             Maximal = 1,
-            // Named by the effect settings page (008); behaves like Standard.
+            // Named by the effect settings page (EffectSettingsControl); behaves like Standard.
             Linear = 2,
         }
 
@@ -1846,7 +1844,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
             Green_Magenta = 14,
             Blue_Yellow = 15,
 
-            // Named by the effect settings page (008); drawn without a track style.
+            // Named by the effect settings page (EffectSettingsControl); drawn without a track style.
             TintHue = 16,
             TintSaturation = 17,
             Red = 18,
@@ -2296,11 +2294,11 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
             if (this.Initialized && DisableNotifyCount == 0 && !DesignMode && !melveLia.MedullaClr.Medulla.IsInDesigner)
             {
                 var numCtrl = (KryptonNumericUpDown)sender;
-                var v = (ElementType)numCtrl.Tag;
+                var elementType = (ElementType)numCtrl.Tag;
                 // The number field holds display units: degrees for hue, percent for the others.
-                var vsval = (float)(float)numCtrl.Value;
+                var displayValue = (float)numCtrl.Value;
 
-                var sliderCtrl = GetSliderControl(v);
+                var sliderCtrl = GetSliderControl(elementType);
 
                 try
                 {
@@ -2308,7 +2306,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 
                     // Edit, write and refresh run in this order so the keyframe gets the new
                     // colour before the other rows are recomputed from it.
-                    EditCurrentColor(v, vsval);
+                    EditCurrentColor(elementType, displayValue);
                     ApplyCurrentColor();
 
                     UpdateValueCtrlState();
@@ -2326,16 +2324,16 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
             if (this.Initialized && DisableNotifyCount == 0 && !DesignMode && !melveLia.MedullaClr.Medulla.IsInDesigner)
             {
                 var sliderCtrl = (ValueSliderControl)sender;
-                var v = (ElementType)sliderCtrl.Tag;
-                var vsval = (float)sliderCtrl.Value;
+                var elementType = (ElementType)sliderCtrl.Tag;
+                var displayValue = (float)sliderCtrl.Value;
 
-                var numCtrl = GetNumericUpDownControl(v);
+                var numCtrl = GetNumericUpDownControl(elementType);
 
                 try
                 {
                     DisableNotifyCount++;
 
-                    EditCurrentColor(v, vsval);
+                    EditCurrentColor(elementType, displayValue);
                     ApplyCurrentColor();
 
                     UpdateValueCtrlState();

@@ -24,7 +24,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
     /// Starts at uint.MaxValue (-1 unchecked) so the first Update(false) differs from any real
     /// ModifyCount, unless the service reports exactly that value, and reloads the selection.
     /// </summary>
-    private uint LastModifyCount = unchecked((uint)-1);
+    private uint LastModifyCount = uint.MaxValue;
     private Guid mNeutralValue = Guid.Empty;
     private IInstantManager RegisteredManager;
     private IMediaKeyframeInstantEditorService mInstantEditorService;

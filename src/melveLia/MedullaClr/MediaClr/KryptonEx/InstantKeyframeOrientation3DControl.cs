@@ -63,7 +63,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
         /// Starts at the largest uint so the first Update(false) almost surely sees a ModifyCount
         /// that differs, and reads from the editor.
         /// </summary>
-        private uint LastModifyCount = 0xffffffff;
+        private uint LastModifyCount = uint.MaxValue;
         private Orientation3D O3D;
         private Orientation3D mNeutralValue = Orientation3D.Default;
 
@@ -903,7 +903,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
         }
 
         private void SetNumericUpDownValue(KryptonNumericUpDown ctrl, float value) {
-            SetNumericUpDownValue(ctrl, (decimal)(float)value);
+            SetNumericUpDownValue(ctrl, (decimal)value);
         }
 
         private void SetSliderValue(ValueSliderControl ctrl, double value) {

@@ -32,7 +32,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         {
             Standard,
             Null,
-            // Named by the effect settings page (008); behaves like Standard.
+            // Named by the effect settings page (EffectSettingsControl); behaves like Standard.
             Linear
         }
 
@@ -832,9 +832,8 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         /// </summary>
         private void AfterCurrentV3DChanged()
         {
-            ElementBehavior ZB = Z_Behavior;
             {
-                switch(ZB)
+                switch(Z_Behavior)
                 {
                 case ElementBehavior.Standard:
                     break;
@@ -991,7 +990,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
         }
         private void UpdateValueCtrls()
         {
-            UpdateValueCtrls((Control)null);
+            UpdateValueCtrls(null);
         }
 
 
@@ -1175,7 +1174,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                     // The control that raised the edit is passed in so it is not rewritten.
                     // Setting its own value again in the middle of user input could feed back into
                     // this handler or move the caret.
-                    UpdateValueCtrls((Control)ctrl);
+                    UpdateValueCtrls(ctrl);
                 } finally {
                     this.DisableNotifyCount--;
                 }
@@ -1200,7 +1199,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                     EditCurrentV3D(vt, value);
                     ApplyCurrentV3D();
                     UpdateValueCtrlState();
-                    UpdateValueCtrls((Control)ctrl);
+                    UpdateValueCtrls(ctrl);
                 } finally {
                     this.DisableNotifyCount--;
                 }
