@@ -22,7 +22,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 			TimeCode tcLastRest = this.PlaybackStartTimeCode;
 			TimeCode tcPainted = TimeCode.Disabled;
 			WinDraw.Graphics g = this.CreateGraphics();
-			int wasFrame = 0;
+			int lostFrameCount = 0;
 			double ptime = this.PlaybackFrameTime;
 			Thread.Sleep(50);
 			while (this.Playing)
@@ -101,7 +101,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 				this.MaxForcastTime = Math.Min(5, Math.Max(0.8, lengthPlaytime * 0.6)) * pspeed1;
 
 				PlayFrame pf = null;
-				DisplayOption lo = null;
+				DisplayOption displayOption = null;
 				lock (this)
 				{
 					if (this.PlayFrames.Count > 0)
@@ -149,7 +149,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 							displayGr, hdc,
 							pf, delList,
 							lastFrameHadDisplayError,
-							ref lo, out tcFrame);
+							ref displayOption, out tcFrame);
 					}
 					else
 					{
@@ -181,7 +181,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 							displayGr, hdc,
 							pf, delList,
 							timeWaitFrame > 0.5,
-							ref lo, out tcFrame);
+							ref displayOption, out tcFrame);
 					}
 
 					// Graphics.GetHdc locks g until ReleaseHdc, so the hdc must be released before
@@ -203,15 +203,14 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 				StorePlayingDisplayFrameState();
 
 				this.PlaybackIsRealtime = this.IsRealtimePlayback();
-				if (lo != null)
-					this.LastDisplayOption = lo;
+				if (displayOption != null)
+					this.LastDisplayOption = displayOption;
 
 
-				if (lo != null
+				if (displayOption != null
 					&& this.LowPlaybackWarningEnabled)
 				{
-					WinDraw.Rectangle irc = lo.DrawBounds;
-					this.DrawPlaybackWarn(g, irc);
+					this.DrawPlaybackWarn(g, displayOption.DrawBounds);
 				}
 				if (this.PlayDetailsViewVisible)
 				{
@@ -219,13 +218,13 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 				}
 
 
-				double tme = SystemTime;
+				double now = SystemTime;
 				if (foundPaint)
 				{
-					lastPaintTime = tme;
+					lastPaintTime = now;
 					tcLastRest = TimeCode.Disabled;
 				}
-				else if (tme - lastPaintTime > 1.0)
+				else if (now - lastPaintTime > 1.0)
 				{
 					// nothing painted for 1 second: reset the frame list:
 					lock (this)
@@ -249,9 +248,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 				// This compares against the previous painted timecode, so tcPainted is updated
 				// only at the end of the pass.
 				if (foundPaint)
-					wasFrame = 0;
+					lostFrameCount = 0;
 				else if (TimeCode.ValueEquals(tcPainted, tcFrame) == false)
-					wasFrame++;
+					lostFrameCount++;
 
 				if (Medulla.Verbose
 					&& (this.VerboseFlags & VerboseFlagsType.PlayStat) == VerboseFlagsType.PlayStat)
@@ -259,7 +258,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 						"PlaybackTriggerThreadFunc " + MedullaMedia.SmpteTimeCodeTextFrom(tc)
 						+ " Waited: " + Math.Round(timeWaitFrame, 4)
 						+ " Step:" + mPlaybackFrameStep
-						+ " LostFrame:" + wasFrame
+						+ " LostFrame:" + lostFrameCount
 						+ (foundPaint ? " Painted" : "")
 						+ (hadError ? " corrected-TC" : "")
 						);
@@ -273,7 +272,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
 		private void PlaybackRenderThreadFunc()
 		{
-			ComObject mda_video = MedullaMedia.GetVidCpuFrameDecoderFromMedia(this.ThreadMedia);
+			ComObject videoDecoder = MedullaMedia.GetVidCpuFrameDecoderFromMedia(this.ThreadMedia);
 			List<PlayFrame> delList = new List<PlayFrame>();
 			int renderedFrameCount = 0;
 			int wasFrame = 0;
@@ -375,7 +374,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 						)
 					{
 						// render a new frame:
-						double tme = tcWas.Time;
+						double frameTime = tcWas.Time;
 						bool frameFound = false;
 
 						lock (this)
@@ -384,7 +383,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 							{
 								// A queued frame within half a frame period (scaled by speed)
 								// counts as present; e.g. at 25 fps and speed 1, within 0.02 s.
-								if (Math.Abs(this.PlayFrames[i].Time - tme) < ptime * pspeed / 2.0)
+								if (Math.Abs(this.PlayFrames[i].Time - frameTime) < ptime * pspeed / 2.0)
 								{
 									frameFound = true;
 									break;
@@ -410,44 +409,43 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 								{
 									bool usefieldAsRequested = true;
 
-									double scalex = 1.0;
-									double scaley = 1.0;
+									double smoothedScale = 1.0;
+									double decodeScale = 1.0;
 									if (this.ReducePlaybackFrameSizeAtLowSpeedEnabled)
 									{
-										// The render time is divided by PlaybackExtraScale1, the
+										// The render time is divided by PlaybackDecodeScale, the
 										// scale of the last decode, to estimate the cost at full
 										// size. E.g. at 25 fps with 0.06 s per frame, cnt = 0.1 +
-										// 1.5 = 1.6; with a step of 1.21, scalex = 1 / 1.6 / 1.1,
+										// 1.5 = 1.6; with a step of 1.21, smoothedScale = 1 / 1.6 / 1.1,
 										// about 0.568, clamped to 0.2..1.
-										double dtl = this.mPlaybackFrameStep;
 										// lets say: a render cycle will use up <= max 0.5 sec (2 frames per sec playback)
 										double boundRenderingTime = Math.Min(0.5, Math.Max(
 											this.PlaybackAvgDisplayFrameTime,
-											this.PlaybackAvgRenderFrameTime / this.PlaybackExtraScale1
+											this.PlaybackAvgRenderFrameTime / this.PlaybackDecodeScale
 											));
 										double cnt = Math.Max(1, 0.1 + boundRenderingTime / this.PlaybackFrameTime);
 										if (pspeed < 1)
 											cnt *= pspeed;
-										scalex /= cnt;
-										scalex /= Math.Sqrt(dtl);
-										scalex = Math.Min(1, scalex);
-										scalex = Math.Max(0.2, scalex);
+										smoothedScale /= cnt;
+										smoothedScale /= Math.Sqrt(this.mPlaybackFrameStep);
+										smoothedScale = Math.Min(1, smoothedScale);
+										smoothedScale = Math.Max(0.2, smoothedScale);
 										const double moveEff = 0.1;
 										// Blends the new scale into the previous one in the log
 										// domain, 90% old and 10% new; e.g. previous 1.0 and new
 										// 0.568 give exp(0.1 * ln 0.568), about 0.945, so the
 										// frame size drifts instead of jumping.
-										scalex = Math.Exp(Math.Log(this.PlaybackExtraScale0) * (1 - moveEff) + Math.Log(scalex) * moveEff);
+										smoothedScale = Math.Exp(Math.Log(this.PlaybackSmoothedScale) * (1 - moveEff) + Math.Log(smoothedScale) * moveEff);
 
-										// scaley uses the scale from before this update, rounded
+										// decodeScale uses the scale from before this update, rounded
 										// up to a multiple of 1/16 (0.945 becomes 1.0). So the
 										// decode size lags the estimate by one frame and changes
 										// in coarse steps.
-										scaley = this.PlaybackExtraScale0;
-										scaley = Math.Ceiling(scaley * 16) / 16.0;
-										scaley = Math.Max(0.1, scaley);
-										this.PlaybackExtraScale0 = scalex;
-										this.PlaybackExtraScale1 = scaley;
+										decodeScale = this.PlaybackSmoothedScale;
+										decodeScale = Math.Ceiling(decodeScale * 16) / 16.0;
+										decodeScale = Math.Max(0.1, decodeScale);
+										this.PlaybackSmoothedScale = smoothedScale;
+										this.PlaybackDecodeScale = decodeScale;
 									}
 									if (this.DisplayFieldType == MedullaMedia.DeinterlaceModeType.None
 										&& this.PlaybackVideoInfo.Interlaced)
@@ -457,16 +455,16 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
 
 									Size size = this.GetOptimalDisplayFrameSize(this.PlaybackVideoInfo,
-										scaley,
+										decodeScale,
 										usefieldAsRequested);
-									img = MedullaMedia.GetVideoFrameFormDecoder(mda_video, tme, format,
+									img = MedullaMedia.GetVideoFrameFormDecoder(videoDecoder, frameTime, format,
 										MediaParam.MediaPurpose_Playback,
 										size, this.S3DEyeMask);
 									this.PlaybackRenderSize = size;
 								}
 								else
 								{
-									img = MedullaMedia.GetVideoFrameFormDecoder(mda_video, tme, format,
+									img = MedullaMedia.GetVideoFrameFormDecoder(videoDecoder, frameTime, format,
 										MediaParam.MediaPurpose_Playback,
 										this.S3DEyeMask);
 								}
@@ -557,22 +555,22 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 				if (SystemTime - lastResetTime > 0.1
 					&& renderedFrameCount > 0)
 				{
-					int was = this.PlayFrames.Count;
+					int queuedFrames = this.PlayFrames.Count;
 					int half = this.MaxPlayFrameCount / 2;
-					float preval = this.mPlaybackFrameStep;
-					double tdsp = Math.Min(0.5, Math.Max(this.PlaybackAvgDisplayFrameTime, this.PlaybackAvgRenderFrameTime));
+					float previousStep = this.mPlaybackFrameStep;
+					double frameProcessTime = Math.Min(0.5, Math.Max(this.PlaybackAvgDisplayFrameTime, this.PlaybackAvgRenderFrameTime));
 					// Target step is 0.1 plus the display or render time in frame periods, times
-					// speed. E.g. at 25 fps with tdsp 0.05 this gives 1.35, and the 3:1 smoothing
+					// speed. E.g. at 25 fps with frameProcessTime 0.05 this gives 1.35, and the 3:1 smoothing
 					// from 1.01 gives 1.095.
 					double processInTime =
 						0.1								// important: the work needed every render cycle
-						+ (tdsp / this.PlaybackFrameTime)	// the nominal speed the rendering thread has
+						+ (frameProcessTime / this.PlaybackFrameTime)	// the nominal speed the rendering thread has
 							* pspeed;						// the speed-factor of the upper display thread
 					// This only applies when MaxPlayFrameCount is 8, because with 2 the half is 1.
 					// A nearly empty queue pushes the step up so decoding skips more frames.
-					if (half > 3 && was <= 3)
+					if (half > 3 && queuedFrames <= 3)
 						processInTime += 0.85f; // if nearly no images left we have to slow
-					this.mPlaybackFrameStep = (3 * preval + (float)processInTime) / (3 + 1);
+					this.mPlaybackFrameStep = (3 * previousStep + (float)processInTime) / (3 + 1);
 					// The lower bound of 1.01 keeps the truncated step at least 1, so the decode
 					// position always advances. The upper bound caps skipping at 16 frames.
 					this.mPlaybackFrameStep = Math.Max(1.01f, this.mPlaybackFrameStep);
@@ -581,12 +579,12 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 						&& (this.VerboseFlags & VerboseFlagsType.PlaybackFrameStep) == VerboseFlagsType.PlaybackFrameStep)
 						Medulla.VerboseWriteLine(
 							string.Format("PlaybackRenderThreadFunc Recalc PlaybackFrameStep {0:0.0} -> {1:0.0} ({2:0.000}) AvgDisplay:{3:0.000}s AvgRender:{4:0.000}s F:{5}",
-								preval,
+								previousStep,
 								this.mPlaybackFrameStep,
 								processInTime,
 								this.PlaybackAvgDisplayFrameTime,
 								this.PlaybackAvgRenderFrameTime,
-								was)
+								queuedFrames)
 							);
 
 					lastResetTime = SystemTime;
@@ -667,8 +665,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 			this.PlaybackPredDisplayFrameTime = SystemTime;
 			this.PlaybackCurrDisplayFrameTime = SystemTime;
 			this.PlaybackLastDisplayedFrameTime = -1;
-			this.PlaybackExtraScale0 = 1;
-			this.PlaybackExtraScale1 = 1;
+			this.PlaybackSmoothedScale = 1;
+			this.PlaybackDecodeScale = 1;
 
 			// A finished Thread cannot be restarted, so dead ones are replaced.
 			if (this.PlaybackTriggerThread != null)

@@ -35,8 +35,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
         private int RefreshAfterTimeSlideEnableCount=FrameViewControl.RefreshAfterTimeSlideEnableCountDefault;
         private double RenderFrameStartTime;
 
-        private double PlaybackExtraScale0;
-        private double PlaybackExtraScale1;
+        private double PlaybackSmoothedScale;
+        private double PlaybackDecodeScale;
 
         private int DisableTimerEvent;
         private int DisableNotifyCount;
