@@ -92,7 +92,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             }
 
             Guid displayType = DisplayType;
-            Guid realDisplayType = DisplayType;
             bool AnaglpyhRC = displayType == MediaParam.MediaDisplayType_AnaglpyhRC;
             bool OnlyLeftEye = displayType == MediaParam.MediaDisplayType_OnlyLeftEye;
             bool OnlyRightEye = displayType == MediaParam.MediaDisplayType_OnlyRightEye;
@@ -125,7 +124,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 if (AnySingleMono)
                 {
                     displayType = Guid.Empty;
-                    realDisplayType = Guid.Empty;
                 }
             }
 
@@ -139,15 +137,15 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             {
                 RealDisplayType = displayType;
 
-                if (realDisplayType == MediaParam.MediaDisplayType_AnaglpyhRC)
+                if (displayType == MediaParam.MediaDisplayType_AnaglpyhRC)
                 {
                     this.Metric = new SphericalMetric(this, 0);
                 }
-                else if (realDisplayType == MediaParam.MediaDisplayType_OnlyLeftEye)
+                else if (displayType == MediaParam.MediaDisplayType_OnlyLeftEye)
                 {
                     this.Metric = new SphericalMetric(this, -1);
                 }
-                else if (realDisplayType == MediaParam.MediaDisplayType_OnlyRightEye)
+                else if (displayType == MediaParam.MediaDisplayType_OnlyRightEye)
                 {
                     this.Metric = new SphericalMetric(this, 1);
                 }
@@ -391,17 +389,16 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     imageColorMatrix = new ColorMatrix();
                     // Matrix33 scales alpha.
                     imageColorMatrix.Matrix33 = BackgroundImageOpacity;
-                    float temp;
-                    temp = BackgroundImageColors;
-                    imageColorMatrix.Matrix00 = 0.333f + temp * (1.0f - 0.333f);
-                    imageColorMatrix.Matrix11 = 0.333f + temp * (1.0f - 0.333f);
-                    imageColorMatrix.Matrix22 = 0.333f + temp * (1.0f - 0.333f);
-                    imageColorMatrix.Matrix01 = 0.333f * (1.0f - temp);
-                    imageColorMatrix.Matrix02 = 0.333f * (1.0f - temp);
-                    imageColorMatrix.Matrix10 = 0.333f * (1.0f - temp);
-                    imageColorMatrix.Matrix12 = 0.333f * (1.0f - temp);
-                    imageColorMatrix.Matrix20 = 0.333f * (1.0f - temp);
-                    imageColorMatrix.Matrix21 = 0.333f * (1.0f - temp);
+                    float colorAmount = BackgroundImageColors;
+                    imageColorMatrix.Matrix00 = 0.333f + colorAmount * (1.0f - 0.333f);
+                    imageColorMatrix.Matrix11 = 0.333f + colorAmount * (1.0f - 0.333f);
+                    imageColorMatrix.Matrix22 = 0.333f + colorAmount * (1.0f - 0.333f);
+                    imageColorMatrix.Matrix01 = 0.333f * (1.0f - colorAmount);
+                    imageColorMatrix.Matrix02 = 0.333f * (1.0f - colorAmount);
+                    imageColorMatrix.Matrix10 = 0.333f * (1.0f - colorAmount);
+                    imageColorMatrix.Matrix12 = 0.333f * (1.0f - colorAmount);
+                    imageColorMatrix.Matrix20 = 0.333f * (1.0f - colorAmount);
+                    imageColorMatrix.Matrix21 = 0.333f * (1.0f - colorAmount);
                 }
 
                 ImageAttributes imageAttr = null;
@@ -556,9 +553,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 const int c_bar_height = 4;
                 const int c_bar_gap = 6;
                 const int c_maxima = 15;
-                Brush brham = Brushes.White;
+                Brush textBrush = Brushes.White;
 
-                Brush brback = Brushes.DimGray;
+                Brush backBrush = Brushes.DimGray;
 
                 int text_height = Font.Height + c_text_delta;
 
@@ -613,7 +610,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
                     // Background height is the 30 px header plus five rows of text, gap and bar.
                     g.FillRectangle(
-                        brback,
+                        backBrush,
                         bounds.X,
                         bounds.Y,
                         barWidth,
@@ -622,7 +619,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     //
                     // Text1
                     //
-                    g.DrawString(text1, Font, brham, bounds.Location);
+                    g.DrawString(text1, Font, textBrush, bounds.Location);
                     // Multiplying before dividing keeps integer precision. The +1 keeps the
                     // divisor non-zero, so a full queue of 7 fills 7/8 of the width.
                     g.FillRectangle(
@@ -636,7 +633,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     //
                     //Text2
                     //
-                    g.DrawString(text2, Font, brham, bounds.X, barTop);
+                    g.DrawString(text2, Font, textBrush, bounds.X, barTop);
                     barTop += text_height;
                     // Timing bars use 1 px per millisecond, capped at barWidth.
                     g.FillRectangle(
@@ -652,7 +649,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     //
                     // Text3
                     //
-                    g.DrawString(text3, Font, brham, bounds.X, barTop);
+                    g.DrawString(text3, Font, textBrush, bounds.X, barTop);
                     barTop += text_height;
                     g.FillRectangle(
                         Brushes.Red,
@@ -667,7 +664,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     //
                     // Text4
                     //
-                    g.DrawString(text4, Font, brham, bounds.X, barTop);
+                    g.DrawString(text4, Font, textBrush, bounds.X, barTop);
                     barTop += text_height;
                     g.FillRectangle(
                         Brushes.Red,
@@ -683,7 +680,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     //
                     // Text5
                     //
-                    g.DrawString(text5, Font, brham, bounds.X, barTop);
+                    g.DrawString(text5, Font, textBrush, bounds.X, barTop);
                     barTop += text_height;
                     // The frame-delta bar uses 4 px per frame, capped at barWidth.
                     g.FillRectangle(
@@ -699,7 +696,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     //
                     // Text6
                     //
-                    g.DrawString(text6, Font, brham, bounds.X, barTop);
+                    g.DrawString(text6, Font, textBrush, bounds.X, barTop);
                     barTop += text_height;
                     barTop += c_bar_height;
 
@@ -912,13 +909,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
                 ++DisableNotifyCount;
 
-                Size m2 = new Size(
-                    max.X + ClientSize.Width,
-                    max.Y + this.ClientSize.Height);
-
                 // The scroll range is max + client size - 1, which leaves max - 1 scrollable
                 // positions per axis.
-                this.AutoScrollMinSize = new Size(m2.Width - 1, m2.Height - 1);
+                this.AutoScrollMinSize = new Size(
+                    max.X + ClientSize.Width - 1,
+                    max.Y + this.ClientSize.Height - 1);
 
                 // Wraps the offset into [-max/2, max/2). With max 360, an offset of 200 gives (200
                 // + 540) % 360 - 180 = -160. C# % keeps the sign of the dividend, so this holds

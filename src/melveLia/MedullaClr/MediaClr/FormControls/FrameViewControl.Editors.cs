@@ -218,11 +218,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
                 if(MediaService == null || Media == null || MediaProperty == null) {
                     DisplayFrame = null;
                 } else if(Visible) {
-                    double fs = MediaProperty.FrameRate.IRate * 0.5;
+                    double halfFrameDuration = MediaProperty.FrameRate.IRate * 0.5;
                     // A new frame is fetched only when none is shown or the current time has moved
                     // more than half of FrameRate.IRate away from the shown one. Smaller moves
                     // keep the frame that is already decoded.
-                    if(DisplayFrame == null || Math.Abs(DisplayFrameTimeCode - CurrentTimeCode) > fs) {
+                    if(DisplayFrame == null || Math.Abs(DisplayFrameTimeCode - CurrentTimeCode) > halfFrameDuration) {
                         // Normal Frame
                         RedawRequired = true;
                         DisplayFrameTimeCode = CurrentTimeCode;
@@ -721,13 +721,13 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 
         private class SmartGraphics : IDisposable {
             private MediaDXGraphicsClr mDXGfx;
-            private Graphics mDXG;
-            private Graphics mG;
+            private Graphics mDXOverlayGraphics;
+            private Graphics mGdiGraphics;
             private bool mNeedPresent;
 
             public SmartGraphics(MediaDisplayClr dis, Graphics g) {
                 mDXGfx = dis == null ? null : dis.CreateGraphics();
-                mG = g;
+                mGdiGraphics = g;
                 mNeedPresent = false;
             }
             public SmartGraphics(Graphics g) : this((MediaDisplayClr)null, g) {
@@ -741,11 +741,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
             }
 
             /// <summary>
-            /// mDXG is cleared even when nothing is presented, so the next Graphics access starts a
-            /// fresh DX graphics.
+            /// mDXOverlayGraphics is cleared even when nothing is presented, so the next Graphics access
+            /// starts a fresh DX graphics.
             /// </summary>
             public void Present() {
-                mDXG = null;
+                mDXOverlayGraphics = null;
                 if(mDXGfx != null && mNeedPresent) {
                     mNeedPresent = false;
                     mDXGfx.Present();
@@ -767,14 +767,14 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
             /// </summary>
             public Graphics Graphics {
                 get {
-                    if(mDXGfx != null && mDXG == null) {
+                    if(mDXGfx != null && mDXOverlayGraphics == null) {
                         NeedPresent();
-                        mDXG = mDXGfx.CreateGraphics();
+                        mDXOverlayGraphics = mDXGfx.CreateGraphics();
                     }
-                    if(mDXG != null) {
-                        return mDXG;
+                    if(mDXOverlayGraphics != null) {
+                        return mDXOverlayGraphics;
                     }
-                    return mG;
+                    return mGdiGraphics;
                 }
             }
         }

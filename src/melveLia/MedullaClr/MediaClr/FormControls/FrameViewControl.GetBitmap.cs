@@ -14,13 +14,13 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         public Bitmap GetCurrentSaveableBitmap()
         {
 
-            var sf = GetNormalFrame(CurrentTimeCode);
+            var frame = GetNormalFrame(CurrentTimeCode);
 
             Bitmap image = null;
 
-            if (sf != null)
+            if (frame != null)
             {
-                image = sf.CreateBitmap(DisplayFieldType);
+                image = frame.CreateBitmap(DisplayFieldType);
             }
 
             return image;

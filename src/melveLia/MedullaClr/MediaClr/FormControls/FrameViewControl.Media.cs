@@ -101,9 +101,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
         void OnDisplayPropertyChanged()
         {
-            foreach (EditorBase pv in this.Editors)
+            foreach (EditorBase editor in this.Editors)
             {
-                pv.OnDisplayPropertyChanged(this, EventArgs.Empty);
+                editor.OnDisplayPropertyChanged(this, EventArgs.Empty);
             }
         }
 

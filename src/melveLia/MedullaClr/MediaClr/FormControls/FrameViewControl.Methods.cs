@@ -183,7 +183,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             // example, 1000 samples at a width of 300 give pack 3 and 333 bars. Integer division
             // drops the last sample.
             int pack = Math.Max(1, (mPlaybackFrameStepArray.Length / sz.Width));
-            int maxs = mPlaybackFrameStepArray.Length / pack;
+            int barCount = mPlaybackFrameStepArray.Length / pack;
 
             double pt1 = SystemTime - PlaybackSysTime;
 
@@ -193,8 +193,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 tGr.FillRectangle(Brushes.Transparent, new Rectangle(0, 0, sz.Width, sz.Height));
 
 
-                using (Brush tBrsh = new SolidBrush(Color.OrangeRed))
-                    for (int i = 0; i < maxs; i++)
+                using (Brush barBrush = new SolidBrush(Color.OrangeRed))
+                    for (int i = 0; i < barCount; i++)
                     {
                         float r = 0;
                         for (int j = 0; j < pack; j++)
@@ -209,13 +209,13 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                         {
                             // Bar edges are computed as fractions of the width, so the bars tile
                             // the full width without gaps.
-                            int x0 = i * sz.Width / maxs;
-                            int x1 = (i + 1) * sz.Width / maxs;
+                            int x0 = i * sz.Width / barCount;
+                            int x1 = (i + 1) * sz.Width / barCount;
                             int h = (int)(sz.Height * r * 0.33f);
                             // Any drawn bar is at least 1 px high. The bars are vertically
                             // centred.
                             h = Math.Max(1, h);
-                            tGr.FillRectangle(tBrsh, x0, (sz.Height - h) / 2, x1 - x0, h);
+                            tGr.FillRectangle(barBrush, x0, (sz.Height - h) / 2, x1 - x0, h);
                         }
 
                     }
@@ -468,14 +468,12 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             // The step is 4% of the current depth, so steps shrink near the minimum. At 2.0 the
             // step is ±0.08.
-            float cr = mZeroParallaxDepth * 4f;
-            AddZeroParallaxDepth(0.01f * cr, true);
+            AddZeroParallaxDepth(0.01f * (mZeroParallaxDepth * 4f), true);
         }
 
         public void SubZeroParallaxDepth()
         {
-            float cr = mZeroParallaxDepth * 4f;
-            AddZeroParallaxDepth(-0.01f * cr, true);
+            AddZeroParallaxDepth(-0.01f * (mZeroParallaxDepth * 4f), true);
         }
 
 
@@ -1023,13 +1021,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             var dataObject = e.Data as DataObject;
             if (dataObject != null && MediaBinService != null)
             {
-                StringCollection strCol;
                 if (dataObject.ContainsFileDropList())
                 {
-                    strCol = dataObject.GetFileDropList();
                     // The effect stays None unless at least one file passes the quick load check.
                     e.Effect = DragDropEffects.None;
-                    foreach (string path in strCol)
+                    foreach (string path in dataObject.GetFileDropList())
                         if (MediaServiceComponent.QuickCanLoadCheck(path))
                         {
                             e.Effect = DragDropEffects.Copy;

@@ -387,12 +387,12 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 					ret.DrawBounds.Width = frameInf.ROI.Width;
 					ret.DrawBounds.Height = frameInf.ROI.Height;
 				} else {
-					float f1 = (float)ret.VirtualDrawBounds.Width / (float)frameInf.VirtualSize.Width;
-					float f2 = (float)ret.VirtualDrawBounds.Height / (float)frameInf.VirtualSize.Height;
-					ret.DrawBounds.X -= (int)(frameInf.ROI.X * f1);
-					ret.DrawBounds.Y -= (int)(frameInf.ROI.Y * f2);
-					ret.DrawBounds.Width = (int)(frameInf.ROI.Width * f1);
-					ret.DrawBounds.Height = (int)(frameInf.ROI.Height * f2);
+					float scaleX = (float)ret.VirtualDrawBounds.Width / frameInf.VirtualSize.Width;
+					float scaleY = (float)ret.VirtualDrawBounds.Height / frameInf.VirtualSize.Height;
+					ret.DrawBounds.X -= (int)(frameInf.ROI.X * scaleX);
+					ret.DrawBounds.Y -= (int)(frameInf.ROI.Y * scaleY);
+					ret.DrawBounds.Width = (int)(frameInf.ROI.Width * scaleX);
+					ret.DrawBounds.Height = (int)(frameInf.ROI.Height * scaleY);
 				}
 			}
 
@@ -440,12 +440,12 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 					ret.DrawBounds.Width = frameInf.ROI.Width;
 					ret.DrawBounds.Height = frameInf.ROI.Height;
 				} else {
-					float f1 = (float)ret.VirtualDrawBounds.Width / (float)frameInf.VirtualSize.Width;
-					float f2 = (float)ret.VirtualDrawBounds.Height / (float)frameInf.VirtualSize.Height;
-					ret.DrawBounds.X -= (int)(frameInf.ROI.X * f1);
-					ret.DrawBounds.Y -= (int)(frameInf.ROI.Y * f2);
-					ret.DrawBounds.Width = (int)(frameInf.ROI.Width * f1);
-					ret.DrawBounds.Height = (int)(frameInf.ROI.Height * f2);
+					float scaleX = (float)ret.VirtualDrawBounds.Width / frameInf.VirtualSize.Width;
+					float scaleY = (float)ret.VirtualDrawBounds.Height / frameInf.VirtualSize.Height;
+					ret.DrawBounds.X -= (int)(frameInf.ROI.X * scaleX);
+					ret.DrawBounds.Y -= (int)(frameInf.ROI.Y * scaleY);
+					ret.DrawBounds.Width = (int)(frameInf.ROI.Width * scaleX);
+					ret.DrawBounds.Height = (int)(frameInf.ROI.Height * scaleY);
 				}
 			}
 
@@ -677,9 +677,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
 			// Rounds down to a multiple of mPlaybackFrameStep frames; that value must be nonzero.
 			// For example, frame 7 with a step of 3 becomes frame 6.
-			long fnr = tc.Value / tc.Step;
-			fnr -= fnr % (int)mPlaybackFrameStep;
-			tc.Value = fnr*tc.Step;
+			long frameNumber = tc.Value / tc.Step;
+			frameNumber -= frameNumber % (int)mPlaybackFrameStep;
+			tc.Value = frameNumber*tc.Step;
 		}
 		#endregion
 		#endregion

@@ -20,7 +20,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
         }
         
         
-        public delegate void DrawBitmapCall(DrawBitmapParam view);
+        public delegate void DrawBitmapCall(DrawBitmapParam param);
         public delegate Bitmap FrameToBitmapCall(ISuperVidFrame frame);
         public delegate ISuperMedia CreateMediaCall(ISuperMedia masterMedia);
         /// <summary>
@@ -144,8 +144,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
         }
         public class PropertyEventArgs: EventArgs {
             public string Name;
-            public PropertyEventArgs(string fn) {
-                Name = fn;
+            public PropertyEventArgs(string name) {
+                Name = name;
             }
         }
         public class DragValueEventArgs: EventArgs {
