@@ -204,9 +204,7 @@ namespace melveLia.MedullaClr.MediaClr {
 		/// </summary>
 		public override Int32 Abort ()
 		{
-			Int32				ret			= 0;
-
-			return ret;
+			return 0;
 			}
 		/// <summary>
 		/// Both branches end in FreeUnmanaged, because the native transcoder process must be

@@ -124,7 +124,7 @@ private static Keys ToKeyCode(int c) {
 if ((c >= 48) && (c <= 57)) {
 return Keys.D0 + (c - 48);
 } else if ((c >= 'a') && (c <= 'z')) {
-return Keys.A + ((int)c - (int)'a');
+return Keys.A + (c - 'a');
 } else if ((c >= 'A') && (c <= 'Z')) {
 return Keys.A + (c - 'A');
 } else if ((c >= 1) && (c <= 31)) {

@@ -525,8 +525,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			set {
 				if (!TimeCode.IsDisabledOrInvalid(value)) 
 				{
-					TimeCode newT=value-RelativeMediaStartTimeCode;
-					MediaTimeCode=newT;
+					MediaTimeCode=value-RelativeMediaStartTimeCode;
 				}
 			}
 		}
@@ -1770,8 +1769,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			} else {
 				VideoPixelText=MedullaMedia.VideoFormatStaticText(inf.MediaFormat);
 				VideoCodecText=inf.CodecName;
-				VideoFormatText=String.Format(@"{0}x{1} : {2:0.000}",inf.Size.Width,inf.Size.Height,((Rational)inf.PixelAspectRatio).Rate);
-				VideoRateText = String.Format(@"{0}{1:0.000} {2}", (inf.VariableRate ? @"~" : @""), ((Rational)inf.FrameRate).Rate, Localize.Unit_ShortFps_230AB11961204AB98A3C794A47E61755);
+				VideoFormatText=String.Format(@"{0}x{1} : {2:0.000}",inf.Size.Width,inf.Size.Height,inf.PixelAspectRatio.Rate);
+				VideoRateText = String.Format(@"{0}{1:0.000} {2}", (inf.VariableRate ? @"~" : @""), inf.FrameRate.Rate, Localize.Unit_ShortFps_230AB11961204AB98A3C794A47E61755);
 				if (inf.FramePacking==MediaParam.FramePacking_S3D_SideBySide) 
 					VidFramePackingText=Localize.Standard_Left_Right_EE80BD8D831D431692F6275561A356FF;
 				else if (inf.FramePacking==MediaParam.FramePacking_S3D_TopBottom) 

@@ -314,9 +314,9 @@ return CreateMedia(path, Guid.Empty, null);
 }
 
 public void SetError_MediaOffline(string path) {
-string extxt = Localize.Dialog_FileNotFound_54003310CBF14D0CB0D70064DB1E3FA8;
-extxt = extxt + "\n\n" + path ;
-SetError(extxt, ErrorExtensionType.None);
+string errorText = Localize.Dialog_FileNotFound_54003310CBF14D0CB0D70064DB1E3FA8;
+errorText = errorText + "\n\n" + path ;
+SetError(errorText, ErrorExtensionType.None);
 }
 
 public bool IsClipLoaded(MediaClip clip) {
@@ -401,42 +401,42 @@ return (Media != null) ;
 
 public bool OpenFromPath(OpenMediaParam[] p, ValueItem[] props)
 {
-ErrorExtensionType ext = ErrorExtensionType.None;
-string extxt = null ;
+ErrorExtensionType errorExtension = ErrorExtensionType.None;
+string errorText = null ;
 bool ok = false ;            
 try {
 ok = OpenMedia(CreateMedia(p, props));
 if (!ok) {
 // extended error info:
 if (!MedullaMedia.HasInstalledMediaFileImportService()) {
-extxt = Localize.Dialog_CodecsNotInstalled_2556C00438DF448CAB9716ECA5798DBC ;
-ext = ErrorExtensionType.InstallCodec;
+errorText = Localize.Dialog_CodecsNotInstalled_2556C00438DF448CAB9716ECA5798DBC ;
+errorExtension = ErrorExtensionType.InstallCodec;
 }
-if (extxt == null) {
+if (errorText == null) {
 // Test2: File exists func ?
-foreach (OpenMediaParam finfo in p) {                        
-if (!File.Exists(finfo.FileName)) { 
-extxt = Localize.Dialog_FileNotFound_54003310CBF14D0CB0D70064DB1E3FA8;
-extxt = extxt + "\n\n" + finfo.FileName ;                
+foreach (OpenMediaParam param in p) {                        
+if (!File.Exists(param.FileName)) { 
+errorText = Localize.Dialog_FileNotFound_54003310CBF14D0CB0D70064DB1E3FA8;
+errorText = errorText + "\n\n" + param.FileName ;                
 }
 }
 }
-if (extxt == null) {
+if (errorText == null) {
 // Test3: Multimedia pakage functioning ?
-foreach (OpenMediaParam finfo in p) {            
-if (File.Exists(finfo.FileName)) {
-extxt = Localize.Dialog_CouldNotDecodeMedia_123B0C02EB124D489121E83E17B1F9FA ;
-extxt = extxt + "\n\n" + finfo.FileName ;
+foreach (OpenMediaParam param in p) {            
+if (File.Exists(param.FileName)) {
+errorText = Localize.Dialog_CouldNotDecodeMedia_123B0C02EB124D489121E83E17B1F9FA ;
+errorText = errorText + "\n\n" + param.FileName ;
 }
 }
 }
 }            
 } catch (Exception ex) {
 Medulla.VerboseWriteLine(ex.StackTrace + "\n" + ex.Message);
-extxt = ex.Message ; 
+errorText = ex.Message ; 
 Close() ;                
 }            
-SetError(extxt, ext);
+SetError(errorText, errorExtension);
 return ok ;
 }
 
@@ -642,8 +642,8 @@ public static ISuperMedia DirectOpenMedia(MediaClip clip, bool forExporting) {
 if (clip == null) {
 return null;
 }
-OpenMediaParam[] fileNames = CreateOpenMediaParam(clip);                                    
-return SuperMedia.FromPath(fileNames, clip.PropertiesToArray(), forExporting);   
+OpenMediaParam[] openParams = CreateOpenMediaParam(clip);                                    
+return SuperMedia.FromPath(openParams, clip.PropertiesToArray(), forExporting);   
 }
 
 /// <summary>
@@ -684,15 +684,15 @@ return null;
 // The first entry carries the clip's full file name and crypt settings; later entries take the
 // file name of each part, and then every entry gets its properties from the matching part, so
 // Parts must not be empty.
-OpenMediaParam[] fileNames = new OpenMediaParam[clip.Parts.Count];
-fileNames[0] = new OpenMediaParam(clip.GetFullFileName(), clip.CryptType, clip.CryptKey, clip.PropertiesToArray());
-for (int i = 1;i < fileNames.Length; ++i) {
-fileNames[i] = new OpenMediaParam(clip.Parts[i].FileName);
+OpenMediaParam[] openParams = new OpenMediaParam[clip.Parts.Count];
+openParams[0] = new OpenMediaParam(clip.GetFullFileName(), clip.CryptType, clip.CryptKey, clip.PropertiesToArray());
+for (int i = 1;i < openParams.Length; ++i) {
+openParams[i] = new OpenMediaParam(clip.Parts[i].FileName);
 }
-for (int i = 0; i < fileNames.Length; ++i) {
-fileNames[i].Properties = clip.Parts[i].PropertiesToArray();
+for (int i = 0; i < openParams.Length; ++i) {
+openParams[i].Properties = clip.Parts[i].PropertiesToArray();
 }
-return fileNames;
+return openParams;
 }
 
 private void propertyTimer_Tick(object sender, EventArgs e) {
