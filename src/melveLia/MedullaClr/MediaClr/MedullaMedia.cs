@@ -106,65 +106,55 @@ namespace melveLia.MedullaClr.MediaClr
 		//
 		public static IMediaStream GetVideoStream(IMedia media)
 		{
-			IMediaStream res = GetStream(media, MediaParam.StreamType_Video);
-			return res;
+			return GetStream(media, MediaParam.StreamType_Video);
 		}
 
 		public static IMediaStream GetAudioStream(IMedia media)
 		{
-			IMediaStream res = GetStream(media, MediaParam.StreamType_Audio);
-			return res;
+			return GetStream(media, MediaParam.StreamType_Audio);
 		}
 
 		public static VideoStreamInfo GetVideoStreamInfo(IMediaStream stream)
 		{
-			VideoStreamInfo res = GetVideoStreamInfo(GetValueSet(stream));
-			return res;
+			return GetVideoStreamInfo(GetValueSet(stream));
 		}
 
 		public static VideoStreamInfo GetVideoStreamInfo(IMediaSettings settings)
 		{
-			VideoStreamInfo res = GetVideoStreamInfo(GetValueSet(settings));
-			return res;
+			return GetVideoStreamInfo(GetValueSet(settings));
 		}
 
 		public static AudioStreamInfo GetAudioStreamInfo(IMediaStream stream)
 		{
-			AudioStreamInfo res = GetAudioStreamInfo(GetValueSet(stream));
-			return res;
+			return GetAudioStreamInfo(GetValueSet(stream));
 		}
 
 		public static AudioStreamInfo GetAudioStreamInfo(IMediaSettings settings)
 		{
-			AudioStreamInfo res = GetAudioStreamInfo(GetValueSet(settings));
-			return res;
+			return GetAudioStreamInfo(GetValueSet(settings));
 		}
 
 		public static IMediaVideoCpuFrameDecoder GetVideoCpuFrameDecoder(IMedia media)
 		{
-			IMediaVideoCpuFrameDecoder fd = GetVideoCpuFrameDecoder(GetVideoStream(media));
-			return fd;
+			return GetVideoCpuFrameDecoder(GetVideoStream(media));
 		}
 
 		public static IMediaFrame GetVideoFrame(IMediaVideoCpuFrameDecoder decoder,
 												double tc, Guid purpose)
 		{
-			IMediaFrame frame = GetVideoFrame(decoder, tc, MediaParam.MediaFormat_BGRA_UNIT8,
-											  purpose);
-			return frame;
+			return GetVideoFrame(decoder, tc, MediaParam.MediaFormat_BGRA_UNIT8,
+								 purpose);
 		}
 
 
 		public static VideoFrameInfo GetVideoFrameInfo(IMediaFrame frame)
 		{
-			VideoFrameInfo fi = GetVideoFrameInfo((IMediaSettings)frame);
-			return fi;
+			return GetVideoFrameInfo((IMediaSettings)frame);
 		}
 
 		public static VideoFrameInfo GetVideoFrameInfo(IMediaSettings settings)
 		{
-			VideoFrameInfo info = GetVideoFrameInfo(GetValueSet(settings));
-			return info;
+			return GetVideoFrameInfo(GetValueSet(settings));
 		}
 
 		//
@@ -257,8 +247,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static bool NonDroppedTimeCodeFormat(TimeCodeFormatType fmt)
 		{
-			bool nd = (fmt == TimeCodeFormatType.SmpteNonDropped);
-			return nd;
+			return fmt == TimeCodeFormatType.SmpteNonDropped;
 		}
 
 
@@ -268,22 +257,19 @@ namespace melveLia.MedullaClr.MediaClr
 		//
 		public static string SmpteTimeCodeTextFrom(TimeCode tc)
 		{
-			string res = SmpteTimeCodeTextFrom(tc, TimeCodeFormatType.Unspecified);
-			return res;
+			return SmpteTimeCodeTextFrom(tc, TimeCodeFormatType.Unspecified);
 		}
 
 		public static bool TryParseSmpteTimeCode(out TimeCode tc, string text, Rational frameRate)
 		{
-			bool ret = TryParseSmpteTimeCode(out tc, text, frameRate,
-											  TimeCodeFormatType.Unspecified);
-			return ret;
+			return TryParseSmpteTimeCode(out tc, text, frameRate,
+										  TimeCodeFormatType.Unspecified);
 		}
 
 		public static Bitmap CloneBitmap(Image image, Color backgroundColor)
 		{
 			Graphics imageRender = null;
 			Bitmap bitmap = null;
-			imageRender = null;
 
 			using (Brush brush = new SolidBrush(backgroundColor))
 			{
@@ -311,7 +297,6 @@ namespace melveLia.MedullaClr.MediaClr
 		public static IValueSet GetValueSet(IMediaSettings settings)
 		{
 			object vsObject = null;
-			vsObject = null;
 			// A null settings object gives a null value set instead of throwing. GetString passes
 			// this on as a null result.
 			if (settings != null)
@@ -323,8 +308,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static string GetString(IMediaSettings settings, Guid paramKey)
 		{
-			IValueSet vs = null;
-			vs = GetValueSet(settings);
+			IValueSet vs = GetValueSet(settings);
 			if (vs == null)
 				return null;
 			return Medulla.GetString(vs, paramKey);
@@ -332,8 +316,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static string GetPath(IMediaSettings settings)
 		{
-			string path = GetString(settings, MediaParam.MediaObjectValue_Path);
-			return path;
+			return GetString(settings, MediaParam.MediaObjectValue_Path);
 		}
 
 
@@ -344,8 +327,7 @@ namespace melveLia.MedullaClr.MediaClr
 												   string textMinutes, string textHour,
 												   string textHours)
 		{
-			string result = null;
-			result = "";
+			string result = "";
 
 			int second;
 			int minute;
@@ -399,15 +381,13 @@ namespace melveLia.MedullaClr.MediaClr
 		public static unsafe bool ContainsTimeCode(ValueSet vs, Guid id)
 		{
 			Guid type = Module1.aig(Module1.aqg());
-			bool res = vs.Contains(id, type);
-			return res;
+			return vs.Contains(id, type);
 		}
 
 		public static unsafe bool ContainsTimeBounds(ValueSet vs, Guid id)
 		{
 			Guid type = Module1.aig(Module1.aov());
-			bool res = vs.Contains(id, type);
-			return res;
+			return vs.Contains(id, type);
 		}
 	}
 
@@ -445,8 +425,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			get
 			{
-				IAsyncProgress ap = null;
-				return ap;
+				return null;
 			}
 			internal set
 			{
@@ -504,8 +483,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			get
 			{
-				IMediaTimeRegionClr ti = null;
-				return ti;
+				return null;
 			}
 			set
 			{
@@ -522,28 +500,23 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public ISuperVidFrame GetVideoFrame(double time)
 		{
-			ISuperVidFrame res;
 			TimeCode tc = TimeCode.FromSeconds(time);
 			// The seconds-only overloads default to the BGR 8-bit format. The static
 			// MedullaMedia.GetVideoFrame defaults to BGRA instead.
-			res = GetVideoFrame(tc, MediaParam.MediaFormat_BGR_UNIT8);
-			return res;
+			return GetVideoFrame(tc, MediaParam.MediaFormat_BGR_UNIT8);
 		}
 
 		public ISuperVidFrame GetVideoFrame(double time, Guid format)
 		{
-			ISuperVidFrame res;
 			TimeCode tc = TimeCode.FromSeconds(time);
-			res = GetVideoFrame(tc, format);
-			return res;
+			return GetVideoFrame(tc, format);
 		}
 
 
 		public ISuperVidFrame GetVideoFrame(TimeCode tc, Guid format)
 		{
 			// Size.Empty is passed as the size for this overload.
-			ISuperVidFrame frame = GetVideoFrame(Size.Empty, tc, format);
-			return frame;
+			return GetVideoFrame(Size.Empty, tc, format);
 		}
 
 		public abstract ISuperVidFrame GetVideoFrame(Size size, TimeCode tc, Guid format);
@@ -553,35 +526,28 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public ISuperVidFrame GetDisplayVideoFrame(double time)
 		{
-			ISuperVidFrame res;
 			TimeCode tc = TimeCode.FromSeconds(time);
 			// uint.MaxValue sets every bit of the eye mask, so no eye is filtered out.
-			res = GetDisplayVideoFrame(DisplayFrameParams.Empty, tc, MediaParam.MediaFormat_BGR_UNIT8,
-									   uint.MaxValue);
-			return res;
+			return GetDisplayVideoFrame(DisplayFrameParams.Empty, tc, MediaParam.MediaFormat_BGR_UNIT8,
+										uint.MaxValue);
 		}
 
 		public ISuperVidFrame GetDisplayVideoFrame(double time, Guid format)
 		{
-			ISuperVidFrame res;
 			TimeCode tc = TimeCode.FromSeconds(time);
-			res = GetDisplayVideoFrame(DisplayFrameParams.Empty, tc, format, uint.MaxValue);
-			return res;
+			return GetDisplayVideoFrame(DisplayFrameParams.Empty, tc, format, uint.MaxValue);
 		}
 
 		public ISuperVidFrame GetDisplayVideoFrame(TimeCode tc, Guid format)
 		{
-			ISuperVidFrame frame = GetDisplayVideoFrame(DisplayFrameParams.Empty, tc, format, uint.MaxValue);
-			return frame;
+			return GetDisplayVideoFrame(DisplayFrameParams.Empty, tc, format, uint.MaxValue);
 		}
 
 		public ISuperVidFrame GetDisplayVideoFrame(Size size, TimeCode tc, Guid format)
 		{
-			ISuperVidFrame res;
 			// An explicit size is wrapped in display parameters with a scale of 1.0.
 			DisplayFrameParams display = new DisplayFrameParams(size, 1.0f);
-			res = GetDisplayVideoFrame(display, tc, format, uint.MaxValue);
-			return res;
+			return GetDisplayVideoFrame(display, tc, format, uint.MaxValue);
 		}
 
 		public abstract ISuperVidFrame GetDisplayVideoFrame(DisplayFrameParams param, TimeCode tc,
@@ -616,8 +582,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				IMediaFrame frame = mFrame;
-				return frame;
+				return mFrame;
 			}
 		}
 
@@ -626,8 +591,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				VideoFrameInfo fi = MedullaMedia.GetVideoFrameInfo(mFrame);
-				return fi;
+				return MedullaMedia.GetVideoFrameInfo(mFrame);
 			}
 		}
 
@@ -708,8 +672,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				IMediaFrame frame = mFrame;
-				return frame;
+				return mFrame;
 			}
 		}
 
@@ -724,8 +687,7 @@ namespace melveLia.MedullaClr.MediaClr
 				{
 					mVideoFrameInf = MedullaMedia.GetVideoFrameInfo(mFrame);
 				}
-				VideoFrameInfo fi = mVideoFrameInf;
-				return fi;
+				return mVideoFrameInf;
 			}
 		}
 
@@ -733,8 +695,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			get
 			{
-				IAsyncProgress ap = mAsyncProgress;
-				return ap;
+				return mAsyncProgress;
 			}
 			internal set
 			{
@@ -818,61 +779,50 @@ namespace melveLia.MedullaClr.MediaClr
 			}
 			// GetObjectForIUnknown wraps the pointer in a runtime-callable wrapper. The SuperMedia
 			// then owns that wrapper and releases it in Close.
-			SuperMedia res = FromMedia(Marshal.GetObjectForIUnknown(mediaObject));
-			return res;
+			return FromMedia(Marshal.GetObjectForIUnknown(mediaObject));
 		}
 
 		public static SuperMedia FromMedia(object mediaObject)
 		{
-			SuperMedia res = null;
 			if (mediaObject == null) {
 				throw new NullReferenceException("mediaObject");
 			}
-			res = null;
-			res = new SuperMedia();
+			SuperMedia res = new SuperMedia();
 			res.mMediaObject = mediaObject;
 			// The cast throws InvalidCastException if the object does not support IMedia. In that
 			// case the new instance is left unclosed.
 			res.mMedia = (IMedia)mediaObject;
-			SuperMedia s = res;
-			return s;
+			return res;
 		}
 
 		public static SuperMedia FromPath(string path)
 		{
-			SuperMedia res = FromPath(path, Guid.Empty, null);
-			return res;
+			return FromPath(path, Guid.Empty, null);
 		}
 
 		public static SuperMedia FromPath(string path, Guid cryptType, string cryptKey)
 		{
-			SuperMedia res;
 			OpenMediaParam p = new OpenMediaParam(path, cryptType, cryptKey);
-			res = FromPath(p);
-			return res;
+			return FromPath(p);
 		}
 
 		public static SuperMedia FromPath(OpenMediaParam p)
 		{
 			SuperMedia res = null;
 			object mediaObject = null;
-			res = null;
 			// If opening fails, the result is null rather than an exception.
 			if (MedullaMedia.TryOpenMedia(out mediaObject, p.FileName, p.CryptType, p.CryptKey))
 				res = FromPathMO(mediaObject, p.Properties);
-			SuperMedia s = res;
-			return s;
+			return res;
 		}
 
 		public static SuperMedia FromPathMO(object mediaObject, ValueItem[] properties)
 		{
 			SuperMedia res = null;
-			string exc = null;
-			const string paramExc = "Unsupported video format";
+			string errorText = null;
+			const string UnsupportedFormatText = "Unsupported video format";
 			VideoStreamInfo vsi;
-			res = null;
 			if (mediaObject != null) {
-				exc = null;
 				res = new SuperMedia();
 				res.mMediaObject = mediaObject;
 				res.mMedia = (IMedia)mediaObject;
@@ -882,27 +832,26 @@ namespace melveLia.MedullaClr.MediaClr
 				vsi = null;
 
 				if (res.VideoStream == null) {
-					exc = paramExc;
+					errorText = UnsupportedFormatText;
 				}
 				else {
 					vsi = res.VideoStreamInf;
 					if (vsi == null) {
-						exc = paramExc;
+						errorText = UnsupportedFormatText;
 					}
 					else if (vsi.Duration.FrameNumber <= 0) {
-						exc = paramExc + " (Duration <= 0 frames)";
+						errorText = UnsupportedFormatText + " (Duration <= 0 frames)";
 					}
 					else if (vsi.Size.Width < 4 || vsi.Size.Height < 4 || vsi.Size.Width > 64000 || vsi.Size.Height > 64000) {
-						exc = paramExc + " (Resolution " + vsi.Size.Width + "x" + vsi.Size.Height + ")";
+						errorText = UnsupportedFormatText + " (Resolution " + vsi.Size.Width + "x" + vsi.Size.Height + ")";
 					}
 				}
-				if (exc != null) {
+				if (errorText != null) {
 					// The media object is not released before this exception is thrown.
-					throw new Exception(exc);
+					throw new Exception(errorText);
 				}
 			}
-			SuperMedia s = res;
-			return s;
+			return res;
 		}
 
 		public override string Path
@@ -910,8 +859,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				string path = MedullaMedia.GetPath(mMedia);
-				return path;
+				return MedullaMedia.GetPath(mMedia);
 			}
 		}
 
@@ -920,8 +868,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				IMedia m = mMedia;
-				return m;
+				return mMedia;
 			}
 		}
 
@@ -929,8 +876,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			get
 			{
-				IAsyncProgress ap = mAsyncProgress;
-				return ap;
+				return mAsyncProgress;
 			}
 			set
 			{
@@ -942,8 +888,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			get
 			{
-				IMediaTimeRegionClr ti = mCacheTimeRegion;
-				return ti;
+				return mCacheTimeRegion;
 			}
 			set
 			{
@@ -956,8 +901,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				IMediaStream s = ValidateVidStream();
-				return s;
+				return ValidateVidStream();
 			}
 		}
 
@@ -966,8 +910,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				VideoStreamInfo i = MedullaMedia.GetVideoStreamInfo(ValidateVidStream());
-				return i;
+				return MedullaMedia.GetVideoStreamInfo(ValidateVidStream());
 			}
 		}
 
@@ -976,8 +919,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				IMediaVideoCpuFrameDecoder d = ValidateVidCpuFrameDecoder();
-				return d;
+				return ValidateVidCpuFrameDecoder();
 			}
 		}
 
@@ -986,8 +928,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				IMediaStream s = ValidateAudStream();
-				return s;
+				return ValidateAudStream();
 			}
 		}
 
@@ -996,8 +937,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				AudioStreamInfo i = MedullaMedia.GetAudioStreamInfo(ValidateAudStream());
-				return i;
+				return MedullaMedia.GetAudioStreamInfo(ValidateAudStream());
 			}
 		}
 
@@ -1026,10 +966,8 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public override ISuperVidFrame GetVideoFrame(Size size, TimeCode tc, Guid format)
 		{
-			IMediaFrame frame = null;
-			frame = null;
-			frame = MedullaMedia.GetVideoFrame(ValidateVidCpuFrameDecoder(), size, tc, format,
-											   Guid.Empty);
+			IMediaFrame frame = MedullaMedia.GetVideoFrame(ValidateVidCpuFrameDecoder(), size, tc, format,
+														   Guid.Empty);
 			SuperVidFrame vidFrame;
 			if (frame == null) {
 				vidFrame = null;
@@ -1037,17 +975,14 @@ namespace melveLia.MedullaClr.MediaClr
 			else {
 				vidFrame = new SuperVidFrame(frame);
 			}
-			ISuperVidFrame result = vidFrame;
-			return result;
+			return vidFrame;
 		}
 
 		public override ISuperVidFrame GetDisplayVideoFrame(DisplayFrameParams param, TimeCode tc,
 															   Guid format, uint s3dEyeMask)
 		{
-			IMediaFrame frame = null;
-			frame = null;
-			frame = MedullaMedia.GetVideoFrame(ValidateVidCpuFrameDecoder(), param, tc, format,
-											   MediaParam.MediaPurpose_Preview, s3dEyeMask);
+			IMediaFrame frame = MedullaMedia.GetVideoFrame(ValidateVidCpuFrameDecoder(), param, tc, format,
+														   MediaParam.MediaPurpose_Preview, s3dEyeMask);
 			SuperDisplayVidFrame vidFrame;
 			if (frame == null) {
 				vidFrame = null;
@@ -1055,8 +990,7 @@ namespace melveLia.MedullaClr.MediaClr
 			else {
 				vidFrame = new SuperDisplayVidFrame(frame, AsyncProgress);
 			}
-			ISuperVidFrame result = vidFrame;
-			return result;
+			return vidFrame;
 		}
 
 		public override void UpdateVideoProperty(ValueItem[] props)
@@ -1090,8 +1024,7 @@ namespace melveLia.MedullaClr.MediaClr
 			if (mVidStream == null && mMedia != null) {
 				mVidStream = MedullaMedia.GetVideoStream(mMedia);
 			}
-			IMediaStream stream = mVidStream;
-			return stream;
+			return mVidStream;
 		}
 
 		private IMediaVideoCpuFrameDecoder ValidateVidCpuFrameDecoder()
@@ -1101,8 +1034,7 @@ namespace melveLia.MedullaClr.MediaClr
 				// stream is passed through as it is.
 				mVidCpuFrameDecoder = MedullaMedia.GetVideoCpuFrameDecoder(ValidateVidStream());
 			}
-			IMediaVideoCpuFrameDecoder decoder = mVidCpuFrameDecoder;
-			return decoder;
+			return mVidCpuFrameDecoder;
 		}
 
 		private IMediaStream ValidateAudStream()
@@ -1110,8 +1042,7 @@ namespace melveLia.MedullaClr.MediaClr
 			if (mAudStream == null && mMedia != null) {
 				mAudStream = MedullaMedia.GetAudioStream(mMedia);
 			}
-			IMediaStream result = mAudStream;
-			return result;
+			return mAudStream;
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -1344,8 +1275,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			get
 			{
-				string res = mRegistrySpecPath;
-				return res;
+				return mRegistrySpecPath;
 			}
 			set
 			{
