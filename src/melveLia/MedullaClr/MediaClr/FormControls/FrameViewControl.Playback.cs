@@ -418,6 +418,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 										// size. E.g. at 25 fps with 0.06 s per frame, cnt = 0.1 +
 										// 1.5 = 1.6; with a step of 1.21, smoothedScale = 1 / 1.6 / 1.1,
 										// about 0.568, clamped to 0.2..1.
+										double frameStep = this.mPlaybackFrameStep;
 										// lets say: a render cycle will use up <= max 0.5 sec (2 frames per sec playback)
 										double boundRenderingTime = Math.Min(0.5, Math.Max(
 											this.PlaybackAvgDisplayFrameTime,
@@ -427,7 +428,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 										if (pspeed < 1)
 											cnt *= pspeed;
 										smoothedScale /= cnt;
-										smoothedScale /= Math.Sqrt(this.mPlaybackFrameStep);
+										smoothedScale /= Math.Sqrt(frameStep);
 										smoothedScale = Math.Min(1, smoothedScale);
 										smoothedScale = Math.Max(0.2, smoothedScale);
 										const double moveEff = 0.1;
