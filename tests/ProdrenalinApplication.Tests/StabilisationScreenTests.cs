@@ -83,5 +83,21 @@ namespace ProdrenalinApplication.Tests
         Assert.False(page.UndoAble);
       }
     }
+
+    [Fact]
+    public void DisposedControlsLeaveTheService()
+    {
+      using (var service = new MercalliMediaServiceComponent())
+      {
+        // the charts and the result viewer create no components container; disposing still unhooks them
+        int before = Field<System.EventHandler>(service, "MediaChanged")?.GetInvocationList().Length ?? 0;
+        var controls = new Control[] { new AmatureFlightSuppressControl { Service = service },
+          new AmatureFlightRollControl { Service = service }, new DeshakeViewFrameControl { Service = service } };
+        Assert.Equal(before + 3, Field<System.EventHandler>(service, "MediaChanged").GetInvocationList().Length);
+        foreach (Control control in controls)
+          control.Dispose();
+        Assert.Equal(before, Field<System.EventHandler>(service, "MediaChanged")?.GetInvocationList().Length ?? 0);
+      }
+    }
   }
 }
